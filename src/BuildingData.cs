@@ -144,7 +144,7 @@ public class BuildingData : System.IComparable<BuildingData>
     //===================================
     //  전역
     //===================================
-    private GLEnum.BuildingType     m_BuildingType  = GLEnum.BuildingType.end;
+    private GLEnum.BuildingType     m_BuildingType  = GLEnum.BuildingType.None;
     private GLEnum.TerritoryLandType m_LandType     = GLEnum.TerritoryLandType.None;
     private int m_MaxLevel      = 0;
     private long    m_NameFmID          = 0L;

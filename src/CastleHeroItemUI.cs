@@ -427,7 +427,7 @@ public class CastleHeroItemUI : PopupCommonItemUIBase, IRecyclerView
 		m_TabMilitaryUIObj.SetActive(!isInheritanceTab);
 		
 		m_TabTitleLabel.text = GL.Inst.LocalStringMgr.GetButtonString(isInheritanceTab ? 
-		                       GLEnum.ButtonStringType.HeroInheritance : GLEnum.ButtonStringType.HeroMilitary);
+		                       GLEnum.ButtonStringType.CastleResTitle : GLEnum.ButtonStringType.CastleMilTitle);
 
 		// Heroes with no arm section get no section icon. The sprite is hidden rather than given
 		// an empty name.

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using GLEnum;
+using static GLEnum;
 
 /// <summary>
 /// CastleInfo 팝업.

@@ -14,7 +14,7 @@ public class ChattingMessageData : System.IComparable<ChattingMessageData>
     private long        m_TargetUserID      = 0L;
     private string      m_TargetNickName    = string.Empty;
 
-    private GLEnum.ChattingMessageType  m_MessageType       = GLEnum.ChattingMessageType.end;
+    private GLEnum.ChattingMessageType  m_MessageType       = GLEnum.ChattingMessageType.None;
     private long        m_MessageTypeID     = 0L;
 
     private GLEnum.ChattingMessageClass m_MessageClass      = GLEnum.ChattingMessageClass.User;
@@ -98,7 +98,7 @@ public class ChattingMessageData : System.IComparable<ChattingMessageData>
         string userNickNameString = string.Format( "[ {0} ]", UserNickName );
 
         //  시간 정보 구하기
-        string timeString = ( this.MessageType == GLEnum.ChattingMessageType.Public )
+        string timeString = ( this.MessageType == GLEnum.ChattingMessageType.Common )
             ? GL.Inst.TimeMgr.TimeString(CreatedTime)
             : GL.Inst.TimeMgr.DateTimeShortString(CreatedTime);
 

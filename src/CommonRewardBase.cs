@@ -31,7 +31,7 @@ public class CommonRewardBase : System.IComparable<CommonRewardBase>
         //===================================
         //  전역
         //===================================
-        protected GLEnum.QuestRewardType    m_RewardType    = GLEnum.QuestRewardType.end;
+        protected GLEnum.QuestRewardType    m_RewardType    = GLEnum.QuestRewardType.None;
         protected long                      m_RewardCount   = 0L;
 		protected int						m_RewardTarget	= 0;
 		protected int						m_ReplaceTarget	= 0;

@@ -165,6 +165,24 @@ public class DM
 		dataList.Sort();
 		return dataList;
     }
+	/// <summary>
+	/// The clearing cost of one level of the building on a land of the current territory; null when
+	/// the land holds no building or the level is not defined.
+	/// </summary>
+	public LandClearingData GetLandClearingData(GLEnum.TerritoryLandIndex landIndex, int level)
+	{
+		TerritoryData.LandData landData			= UserInfoData.CurrTerritoryData.GetLandData(landIndex);
+		if (landData == null || landData.Building == null) return null;
+		BuildingData.LevelData levelData		= landData.Building.GetLevelData(level);
+		return (levelData == null) ? null : new LandClearingData(levelData);
+	}
+	/// <summary>
+	/// What the user can pay now; null while there is no current territory.
+	/// </summary>
+	public UserInfoTableData GetUserInfoTableData()
+	{
+		return (UserInfoData.CurrTerritoryData == null) ? null : new UserInfoTableData(UserInfoData.CurrTerritoryData);
+	}
 	//--------------------------------------------------------------------------
 	// ShrineExplorationData
 	//--------------------------------------------------------------------------
@@ -203,6 +221,12 @@ public class DM
 			GL.Inst.DebugLogWarning("DataManager::GetArmUnitData(" + type.ToString() + "): key has not found!");
         return data;
     }
+	/// <summary>
+	/// The rule row of a drilled unit type; its QuickClearCost is the gold per unit.
+	/// </summary>
+	public ArmUnitData GetTroopDrilledData(int unitType)
+	{	return GetArmUnitData(unitType);
+	}
 	/// <summary>
 	/// IsDrillSort is static and shared, so it is set just before each sort so the comparer uses
 	/// drill order.
@@ -309,6 +333,14 @@ public class DM
 	    if (m_TechDataDict.TryGetValue(type, out data) == false)
 			GL.Inst.DebugLogWarning("DataManager::GetTechData(" + type.ToString() + "): key has not found!");
 	    return data;
+	}
+	/// <summary>
+	/// One level of a tech; null for an unknown tech or a level above its max.
+	/// </summary>
+	public TechnologyLevelData GetTechnologyLevelData(GLEnum.TechnologyType techType, int level)
+	{	TechnologyData techData = GetTechData((int)techType);
+		if (techData == null || level < 1 || level > techData.MaxLevel) return null;
+		return new TechnologyLevelData(techData, level);
 	}
 	/// <summary>
 	/// Only techs with a positive effect value for the type are included. The list is returned

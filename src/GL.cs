@@ -486,6 +486,11 @@ public class GL
 		}
 	}
 
+	public static double ConvertTimeProgressValue(DateTime startTime, double reqSeconds)
+	{
+		return Inst.TimeMgr.GetTimeProgressValue(startTime, reqSeconds);
+	}
+
 	public float ProgressIntevalTime(long totalTime)
 	{
 		int frameRate = DM.Inst.ConfigData.FrameRate;

@@ -200,6 +200,12 @@ public class GLEnum
 		Count
 	}
 
+	// Arm unit type ids are plain ints from the code data; this names none of them.
+	public enum ArmType
+	{
+		None = -1
+	}
+
 	public enum ArmUnitDeleteType
 	{
 		None = -1,
@@ -1934,6 +1940,13 @@ public class GLEnum
 	// Family END // 
 
 	// Game START //
+
+	// Android API levels.
+	public enum AndroidSDKVerInfo
+	{
+		AndroidVersionOfIceCreamSandwich = 14,
+		AndroidVersionOfMarshmallow = 23
+	}
 
 	public enum AppType
 	{
@@ -5059,6 +5072,7 @@ public class GLEnum
 		Period,
 		ETC,
 		Event, 
+		Parts,
 
 		Count
 	}
@@ -5073,6 +5087,7 @@ public class GLEnum
 		Food,
 		Wood,
 		Iron,
+		Free,
 
 		/// <summary>
 		/// ETC is pinned to 99, which leaves room for more pay kinds after Iron (4).

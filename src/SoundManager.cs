@@ -74,7 +74,7 @@ public class SoundManager : MonoBehaviour
         m_GlobalSound = new GameObject(GLOBAL_SOUND_OBJNAME);
         m_GlobalSound.transform.parent = m_SoundParentObj.transform;
 
-        int cntEnumType = (int)GLEnum.GlobalSound.Max;
+        int cntEnumType = (int)GLEnum.GlobalSound.Count;
         
         AudioSource addAudio = null;
         AudioClip audioClip = null;
@@ -126,19 +126,19 @@ public class SoundManager : MonoBehaviour
         switch (m_CurrSceneType)
         {
             case GLEnum.SceneType.LogoScene:
-                int cntLogoSceneSoundEnumType = (int)GLEnum.LogoSceneSound.Max;
+                int cntLogoSceneSoundEnumType = (int)GLEnum.LogoSceneSound.Count;
                 for (int i = 0; i < cntLogoSceneSoundEnumType; ++i)
                     AddAudioClip(m_CurrSceneType, ((GLEnum.LogoSceneSound)i).ToString(), true);
 
                 break;
             case GLEnum.SceneType.LoginScene:
-                int cntLoginSceneSoundEnumType = (int)GLEnum.LoginSceneSound.Max;
+                int cntLoginSceneSoundEnumType = (int)GLEnum.LoginSceneSound.Count;
                 for (int i = 0; i < cntLoginSceneSoundEnumType; ++i)
                     AddAudioClip(m_CurrSceneType, ((GLEnum.LoginSceneSound)i).ToString(), true);
 
                 break;
             case GLEnum.SceneType.TerritoryScene:
-                int cntTerritorySceneSoundEnumType = (int)GLEnum.TerritorySceneSound.Max;
+                int cntTerritorySceneSoundEnumType = (int)GLEnum.TerritorySceneSound.Count;
                 for (int i = 0; i < cntTerritorySceneSoundEnumType; ++i)
                     AddAudioClip(m_CurrSceneType, ((GLEnum.TerritorySceneSound)i).ToString(), false);
 
@@ -158,13 +158,13 @@ public class SoundManager : MonoBehaviour
                 break;
 
             case GLEnum.SceneType.ShrineScene:
-                int shrineEnumType = (int)GLEnum.ShrineSceneSound.Max;
+                int shrineEnumType = (int)GLEnum.ShrineSceneSound.Count;
                 for (int i = 0; i < shrineEnumType; ++i)
                     AddAudioClip(m_CurrSceneType, ((GLEnum.ShrineSceneSound)i).ToString(), false);
 
                 break;
             case GLEnum.SceneType.BattleScene:
-                int cntBattleSceneSoundEnumType = (int)GLEnum.BattleSceneSound.Max;
+                int cntBattleSceneSoundEnumType = (int)GLEnum.BattleSceneSound.Count;
                 for (int i = 0; i < cntBattleSceneSoundEnumType; ++i)
                     AddAudioClip(m_CurrSceneType, ((GLEnum.BattleSceneSound)i).ToString(), false);
 
@@ -460,31 +460,31 @@ public class SoundManager : MonoBehaviour
         switch (m_CurrSceneType)
         {
             case GLEnum.SceneType.LogoScene:
-                int cntLogoSceneSoundEnumType = (int)GLEnum.LogoSceneSound.Max;
+                int cntLogoSceneSoundEnumType = (int)GLEnum.LogoSceneSound.Count;
                 for (int i = 0; i < cntLogoSceneSoundEnumType; ++i)
                     LoadAudioClip(sAssPath, ((GLEnum.LogoSceneSound)i).ToString());
 
                 break;
             case GLEnum.SceneType.LoginScene:
-                int cntLoginSceneSoundEnumType = (int)GLEnum.LoginSceneSound.Max;
+                int cntLoginSceneSoundEnumType = (int)GLEnum.LoginSceneSound.Count;
                 for (int i = 0; i < cntLoginSceneSoundEnumType; ++i)
                     LoadAudioClip(sAssPath, ((GLEnum.LoginSceneSound)i).ToString());
 
                 break;
             case GLEnum.SceneType.TerritoryScene:
-                int cntTerritorySceneSoundEnumType = (int)GLEnum.TerritorySceneSound.Max;
+                int cntTerritorySceneSoundEnumType = (int)GLEnum.TerritorySceneSound.Count;
                 for (int i = 0; i < cntTerritorySceneSoundEnumType; ++i)
                     LoadAudioClip(sAssPath, ((GLEnum.TerritorySceneSound)i).ToString());
 
                 break;
             case GLEnum.SceneType.VisualNovelScene:
-                int cntVisualNovelSceneSoundEnumType = (int)GLEnum.VisualNovelSceneSound.Max;
+                int cntVisualNovelSceneSoundEnumType = (int)GLEnum.VisualNovelSceneSound.Count;
                 for (int i = 0; i < cntVisualNovelSceneSoundEnumType; ++i)
                     LoadAudioClip(sAssPath, ((GLEnum.VisualNovelSceneSound)i).ToString());
 
                 break;
             case GLEnum.SceneType.ShrineScene:
-                int shrineEnumType = (int)GLEnum.ShrineSceneSound.Max;
+                int shrineEnumType = (int)GLEnum.ShrineSceneSound.Count;
                 for (int i = 0; i < shrineEnumType; ++i)
                     LoadAudioClip(sAssPath, ((GLEnum.ShrineSceneSound)i).ToString());
 

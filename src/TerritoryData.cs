@@ -47,7 +47,7 @@ public partial class TerritoryData : IArmCorpsData
     private int m_KingdomLandAddrY = 0;
 
     // 국가 땅 상태
-    private GLEnum.KingdomLandState m_KingdomLandState = GLEnum.KingdomLandState.Actived;
+    private GLEnum.KingdomLandState m_KingdomLandState = GLEnum.KingdomLandState.Normal;
 
     // 국가 땅 상태 시작 시간
     private DateTime m_StateStartTime;
@@ -680,7 +680,7 @@ public partial class TerritoryData : IArmCorpsData
             // A land counts as normal when it is Actived, or when its timed state has fully run
             // its duration (progress of 1 or more). A non-active state therefore stops blocking by
             // itself once the time is up, without waiting for a state change from outside.
-            return KingdomLandState == GLEnum.KingdomLandState.Actived || GL.Inst.TimeMgr.GetTimeProgressValue(StateStartTime, StateDurationTime) >= 1f;
+            return KingdomLandState == GLEnum.KingdomLandState.Normal || GL.Inst.TimeMgr.GetTimeProgressValue(StateStartTime, StateDurationTime) >= 1f;
         }
     }
 
@@ -1379,10 +1379,10 @@ public partial class TerritoryData : IArmCorpsData
 
     // 땅 데이터
     #region LandData
-    public class LandData
+    public partial class LandData
     {
         // 땅 인덱스
-        private GLEnum.TerritoryLandIndex m_LandIndex = GLEnum.TerritoryLandIndex.LAND_01;
+        private GLEnum.TerritoryLandIndex m_LandIndex = GLEnum.TerritoryLandIndex.Land01;
 
         // 땅 레벨
         private int m_Level = 0;
@@ -1564,7 +1564,7 @@ public partial class TerritoryData : IArmCorpsData
 
     // 병력 교육(징병) 데이터
     #region ArmUnitDrillData
-    public class ArmUnitDrillData
+    public partial class ArmUnitDrillData
     {
         // 병과 타입
         private int m_ArmTypeValue = 0;
@@ -1735,7 +1735,7 @@ public partial class TerritoryData : IArmCorpsData
 
     // 기술 연구 데이터
     #region TechResearchData
-    public class TechResearchData
+    public partial class TechResearchData
     {
         // 기술 인덱스
         private int m_TechIndex = 0;
@@ -1808,7 +1808,7 @@ public partial class TerritoryData : IArmCorpsData
             {
                 // The cost is looked up for the next level, Level + 1, which is the level being
                 // researched.
-                TechnologyLevelData currentTechData = DM.Inst.GetTechnologyLevelData((GLEnum.TechType)m_TechIndex, m_Level + 1);
+                TechnologyLevelData currentTechData = DM.Inst.GetTechnologyLevelData((GLEnum.TechnologyType)m_TechIndex, m_Level + 1);
                 if (currentTechData != null)
                 {
                     UserInfoTableData userInfoTbData = DM.Inst.GetUserInfoTableData();

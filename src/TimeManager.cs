@@ -308,6 +308,12 @@ public class TimeManager : MonoBehaviour
 
         return (float)((reqSeconds - dleft) / reqSeconds);
     }
+
+    // True while the duration from startTime has not run out yet.
+    public bool CheckDurationTime(DateTime startTime, double reqSeconds)
+    {
+        return ServerTime < startTime.AddSeconds(reqSeconds);
+    }
     
     public TimeSpan GetProgressTime(DateTime startTime)
     {

@@ -39,7 +39,7 @@ namespace Project.Network.Http
             {
                 // Real-money items are removed from the unprocessed list once the server confirms
                 // them.
-                if (shopItemData.PayType == GLEnum.ShopItemBuyType.Real)
+                if (shopItemData.PayType == GLEnum.ShopItemPayType.Cash)
                 {
                     DM.Inst.UserInfoData.CurrTerritoryData.RemoveUnprocItem(m_ItemID);
                 }

@@ -47,7 +47,7 @@ namespace Project.Network.Http
                 ShopItemData shopItemData = DM.Inst.GetShopItemData(m_ItemID);
                 // shopItemData is read with no null check, so m_ItemID must exist in the shop
                 // table.
-                if (shopItemData.PayType == GLEnum.ShopItemBuyType.Real)
+                if (shopItemData.PayType == GLEnum.ShopItemPayType.Cash)
                 {
                     DM.Inst.UserInfoData.CurrTerritoryData.RemoveUnprocItem(m_ItemID);
                 }

@@ -1,0 +1,5 @@
+public interface IGoogleADManager
+{
+	void Init();
+	void ShowInterstitialAd();
+}

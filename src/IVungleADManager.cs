@@ -1,0 +1,6 @@
+public interface IVungleADManager
+{
+	void Init();
+	void SetSound(bool isEnable);
+	void PlayVideo();
+}

@@ -1,0 +1,65 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace Project.Network.Http
+{
+    /// <summary>
+    /// Fills the current territory from the server: kingdom place, resources, lands, research,
+    /// drills, troops, heroes and items in use.
+    /// </summary>
+    [AddComponentMenu("Project/Network/Http/Protocol/TerritoryInfo")]
+    public class TerritoryInfo : ProtocolBase
+    {
+        public TerritoryInfo()
+        {
+        }
+
+        protected override Dictionary<string, object> MakeSendingPacket()
+        {
+            m_HeaderID = 1201;
+            Dictionary<string, object> RootDict;
+            RootDict = new Dictionary<string, object>();
+            RootDict.Add(PROTOCOLID_KEYSTRING, m_HeaderID);
+            return RootDict;
+        }
+
+        protected override void ProcessResponse(Dictionary<string, object> dataDict)
+        {
+            CommonCBData CBData = new CommonCBData();
+            CBData.ResCode = JsonUtil.GetIntValue(dataDict, RESCODE_KEYSTRING);
+
+            TerritoryData territoryData = DM.Inst.UserInfoData.CurrTerritoryData;
+            territoryData.TerritoryID = JsonUtil.GetLongValue(dataDict, "TerritoryID");
+            territoryData.NameValue = JsonUtil.GetStringValue(dataDict, "TerritoryNameValue");
+
+            DM.Inst.UserInfoData.ExtractDiaCount(dataDict);
+            DM.TerritoryDataExtractor.ExtractTerritoryKingdomData(dataDict);
+            DM.TerritoryDataExtractor.ExtractRestrictStartTimeData(dataDict);
+            DM.TerritoryDataExtractor.ExtractResourceData(dataDict);
+            DM.TerritoryDataExtractor.ExtractTotalTradeGoldCountData(dataDict);
+            DM.TerritoryDataExtractor.ExtractHiringHeroLineData(dataDict);
+
+            foreach (Dictionary<string, object> jLand in JsonUtil.GetListValue(dataDict, "LandList"))
+            {
+                DM.TerritoryDataExtractor.ExtractLandData((GLEnum.TerritoryLandIndex)JsonUtil.GetIntValue(jLand, "LandID"), jLand);
+            }
+            foreach (Dictionary<string, object> jResearch in JsonUtil.GetListValue(dataDict, "ResearchList"))
+            {
+                DM.TerritoryDataExtractor.ExtractTechResearchData(JsonUtil.GetIntValue(jResearch, "TechType"), jResearch);
+            }
+            foreach (Dictionary<string, object> jDrill in JsonUtil.GetListValue(dataDict, "DrillList"))
+            {
+                DM.TerritoryDataExtractor.ExtractArmUnitDrillData(JsonUtil.GetIntValue(jDrill, "UnitType"), jDrill);
+            }
+
+            DM.TerritoryDataExtractor.ExtractArmUnitData(dataDict);
+            DM.TerritoryDataExtractor.ExtractArmUnitInjuredData(dataDict);
+            DM.TerritoryDataExtractor.ExtractTerritoryHeroList(dataDict);
+            DM.TerritoryDataExtractor.ExtractTempleHeroList(dataDict);
+            DM.TerritoryDataExtractor.ExtractItemUsingDataList(dataDict);
+            DM.TerritoryDataExtractor.TerritoryBuildingStatusChanged();
+
+            m_CallBack(CBData);
+        }
+    }
+}

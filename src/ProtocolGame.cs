@@ -1,0 +1,2 @@
+// Namespace the Iface_* reply files import.
+namespace PROTOCOL.GAME { }

@@ -1,0 +1,14 @@
+using System;
+
+/// <summary>
+/// An exploration of the territory's shrine: its tier, its status and when it started.
+/// </summary>
+public class ShrineExplorationInfoData
+{
+	public long							ExplorationID		{ get; set; }
+	public ShrineExplorationData		ExplorationData		{ get; set; }
+	public GLEnum.ExplorationStatus		Status				{ get; set; }
+	public DateTime						StartTime			{ get; set; }
+	// Seconds.
+	public long							DurationTime		{ get; set; }
+}
