@@ -1,0 +1,14 @@
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+	[Fact]
+	public void TheGameStartsItsManagersAndLaunchesLogoScene()
+	{
+		TheGame.Start();
+		Assert.NotNull(GL.Inst.PopupMgr);
+		Assert.NotNull(GL.Inst.HttpNetMgr);
+		Assert.Equal("LogoScene", Application.loadedLevelName);
+	}
+}

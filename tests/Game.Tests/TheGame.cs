@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game once per test run as the player does (GlobalScripts on the engine stand-in), with
+/// its data folder under the temp folder, and pumps frames for the tests.
+/// </summary>
+public static class TheGame
+{
+	private static bool s_Started;
+
+	public static void Start()
+	{
+		if (s_Started) return;
+		s_Started = true;
+		string dataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", dataPath);
+		new GameObject("GlobalScripts").AddComponent<GlobalScripts>();
+		Assert.True(PumpUntil(() => Application.loadedLevelName == "LogoScene"), "the game did not reach LogoScene");
+	}
+
+	/// <summary>
+	/// Runs frames until the condition holds (true) or the frames run out (false).
+	/// </summary>
+	public static bool PumpUntil(Func<bool> condition, int maxFrames = 600)
+	{
+		for (int frame = 0; frame < maxFrames; ++frame)
+		{
+			if (condition()) return true;
+			PlayerLoop.RunFrame();
+			System.Threading.Thread.Sleep(5);
+		}
+		return condition();
+	}
+
+	public static void Pump(int frames)
+	{
+		PumpUntil(() => false, frames);
+	}
+}
