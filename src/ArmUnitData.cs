@@ -26,6 +26,9 @@ public class ArmUnitData : System.IComparable<ArmUnitData>
 	public int						LightArmorPoint		{ get { return m_Data.LightArmorPoint; } }
 	public int						HeavyArmorPoint		{ get { return m_Data.HeavyArmorPoint; } }
 	public int						MagicArmorPoint		{ get { return m_Data.MagicArmorPoint; } }
+	public GLEnum.ArmAttackType		AttackType			{ get { return m_Data.AttackType; } }
+	public GLEnum.WeaponType[]		WeaponList			{ get { return m_Data.WeaponList; } }
+	public string					ProfileSpriteName	{ get { return m_Data.ProfileSpriteName; } }
 	#endregion
 
 	public int CompareTo(ArmUnitData other)

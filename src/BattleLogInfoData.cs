@@ -67,11 +67,14 @@ public class BattleLogInfoData
 		{
 			ATKTGHeroID		= JsonUtil.GetIntValue(dataDict, "ATKTGHeroID", -1);
 			ATKTGUnitType	= JsonUtil.GetIntValue(dataDict, "ATKTGUnitType", -1);
+			ATKTGReduceCount	= JsonUtil.GetLongValue(dataDict, "ATKTGReduceCount");
 		}
 
 		// -1 when a troop is hit.
 		public int	ATKTGHeroID		{ get; private set; }
 		public int	ATKTGUnitType	{ get; private set; }
+		// Troops (or a hero's count) the target loses.
+		public long	ATKTGReduceCount	{ get; private set; }
 	}
 
 	public class TurnATKStrategyData

@@ -16,7 +16,8 @@ public class BattleUnitData
 
 	public int						ArmUnitType		{ get; private set; }
 	public GLEnum.ArmSectionType	ArmSectionType	{ get; private set; }
-	public long						UnitCount		{ get; private set; }
+	// The replay lowers it as the unit takes losses.
+	public long						UnitCount		{ get; set; }
 	public int						HeroID			{ get; private set; }
 
 	public bool IsExistHero(int heroID)

@@ -120,7 +120,7 @@ public class CastleInfoPopup : TabbedFramePopupBase
 
 				m_ContentsUI.ActiveTab = m_ActivatedTab;
 
-				if(m_ActivatedTab == CastleInfoType.CastleStatus)
+				if(m_ActivatedTab == CastleInfoType.State)
 				{
 					// The status tab reuses the building's own tip; the other tabs take a
 					// localized tip keyed by the tab's enum value.

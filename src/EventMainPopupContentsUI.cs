@@ -399,7 +399,7 @@ public class EventMainPopupContentsUI : MonoBehaviour
                 case GLEnum.EventType.TimeLimit:
                     {
                         TimeSpan remainTimeStart = GL.Inst.TimeMgr.GetEventRemainTime(m_EventData.StartTime, m_EventData.DurationTime);
-                        string dateTimeStr = GL.Inst.TimeMgr.GetEventCompleteTime(m_EventData.StartTime, m_EventData.DurationTime);
+                        DateTime dateTimeStr = GL.Inst.TimeMgr.GetEventCompleteTime(m_EventData.StartTime, m_EventData.DurationTime);
                         TimeSpan remainTimeEnd = GL.Inst.TimeMgr.GetEventRemainTime(dateTimeStr, m_EventData.DurationTime);
 
                         // A time-limited event keeps its timer while it has not yet started, or
@@ -458,7 +458,7 @@ public class EventMainPopupContentsUI : MonoBehaviour
                         }
 
                         TimeSpan remainTimeStart = GL.Inst.TimeMgr.GetEventRemainTime(m_EventData.StartTime, m_EventData.DurationTime);
-                        string dateTimeStr = GL.Inst.TimeMgr.GetEventCompleteTime(m_EventData.StartTime, m_EventData.DurationTime);
+                        DateTime dateTimeStr = GL.Inst.TimeMgr.GetEventCompleteTime(m_EventData.StartTime, m_EventData.DurationTime);
                         TimeSpan remainTimeEnd = GL.Inst.TimeMgr.GetEventRemainTime(dateTimeStr, m_EventData.DurationTime);
 
                         // The checks run in order: not-yet-started shows the start countdown, then

@@ -25,6 +25,8 @@ public class QuestData
 		public int		MissionID		{ get { return m_Data.MissionID; } }
 		public int		VisualNovelID	{ get { return m_Data.VisualNovelID; } }
 		public bool		HasVisualNovel	{ get { return m_Data.VisualNovelID > 0; } }
+		// Seconds the mission runs once ordered; 0 for none.
+		public int		ReqTime			{ get { return m_Data.ReqTime; } }
 		public JStruct.QuestCodeData.QuestData.MissionData.EndCondition[] EndConditionList { get { return m_Data.EndConditionList; } }
 
 		// The mission's own list, in server order; callers share it.
@@ -90,6 +92,7 @@ public class QuestData
 	public GLEnum.QuestType			QuestType		{ get { return m_Data.QuestType; } }
 	public GLEnum.DailyQuestType	DailyQuestType	{ get { return m_Data.DailyQuestType; } }
 	public string					Title			{ get { return GL.Inst.LocalStringMgr.FormatCode.GetFormatContents(m_Data.QuestTitleFmID); } }
+	public string					ProfileSpriteName	{ get { return m_Data.ProfileSpriteName; } }
 
 	// Null when the quest has no such mission.
 	public MissionData GetMissionData(int missionID)

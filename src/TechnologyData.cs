@@ -43,6 +43,7 @@ public class TechnologyData : IComparable<TechnologyData>
 	public GLEnum.TechCategory		Category		{ get { return m_Data.TechCategory; } }
 	public string					Name			{ get { return GL.Inst.LocalStringMgr.FormatCode.GetFormatContents(m_Data.NameFmID); } }
 	public int						MaxLevel		{ get { return m_Data.MaxLevel; } }
+	public string					ProfileSpriteName	{ get { return m_Data.ProfileSpriteName; } }
 	// Tech type -> level needed to research, to be shown, and that hides this tech.
 	public Dictionary<int, int>		ReqTechDict		{ get { return m_ReqTechDict; } }
 	public Dictionary<int, int>		ViewTechDict	{ get { return m_ViewTechDict; } }

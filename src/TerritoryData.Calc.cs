@@ -332,6 +332,7 @@ public partial class TerritoryData
     public bool IsLordHero(TerritoryHeroData heroData)              { return heroData != null && heroData.HiredID == m_LordHeroHiredID; }
     public void ClearHeroData()                                     { m_HeroDataDict.Clear(); }
     public void AddHeroData(TerritoryHeroData heroData)             { m_HeroDataDict[heroData.HiredID] = heroData; }
+    public List<TerritoryHeroData> GetHeroDataList()                { return new List<TerritoryHeroData>(m_HeroDataDict.Values); }
     public void ClearDispatchData()                                 { m_DispatchDataDict.Clear(); m_DispatchingHiredIDDataDict.Clear(); }
 
     // Keyed by dispatch id; the dispatched hero's hire id maps to it.

@@ -215,6 +215,10 @@ public class UserInfoData
 		m_UserQuestDataDict.TryGetValue(orderedID, out userQuestData);
 		return userQuestData;
 	}
+	public List<UserQuestData> GetUserQuestList()
+	{
+		return new List<UserQuestData>(m_UserQuestDataDict.Values);
+	}
 	/// <summary>
 	/// The highest mission id among the user's main quests; 0 without one.
 	/// </summary>

@@ -29,6 +29,19 @@ public class TweenPosition : UITweener
 	public Vector3 from;
 	public Vector3 to;
 
+	// Starts a move from where the object is to pos.
+	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
+	{
+		TweenPosition comp = go.GetComponent<TweenPosition>();
+		if (comp == null) comp = go.AddComponent<TweenPosition>();
+		comp.from = go.transform.localPosition;
+		comp.to = pos;
+		comp.duration = duration;
+		comp.m_Elapsed = 0f;
+		comp.enabled = true;
+		return comp;
+	}
+
 	protected override void OnUpdate(float factor)
 	{
 		transform.localPosition = Vector3.Lerp(from, to, factor);
