@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -7,11 +9,14 @@ using Xunit;
 
 /// <summary>
 /// Starts the game once per test run as the player does (GlobalScripts on the engine stand-in), with
-/// its data folder under the temp folder, and pumps frames for the tests.
+/// its data folder under the temp folder and the server stand-in on a free loopback port, and pumps
+/// frames for the tests.
 /// </summary>
 public static class TheGame
 {
 	private static bool s_Started;
+
+	public static GameServer Server { get; private set; }
 
 	public static void Start()
 	{
@@ -19,6 +24,12 @@ public static class TheGame
 		s_Started = true;
 		string dataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", dataPath);
+		TcpListener freePort = new TcpListener(IPAddress.Loopback, 0);
+		freePort.Start();
+		int port = ((IPEndPoint)freePort.LocalEndpoint).Port;
+		freePort.Stop();
+		Server = new GameServer(port);
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", Server.Url);
 		new GameObject("GlobalScripts").AddComponent<GlobalScripts>();
 		Assert.True(PumpUntil(() => Application.loadedLevelName == "LogoScene"), "the game did not reach LogoScene");
 	}

@@ -1,0 +1,19 @@
+// Stand-in for the game server's code data requests (not rebuilt): the seed's tables.
+using System.Collections.Generic;
+
+public partial class GameServer
+{
+	/// <summary>
+	/// The reply is the seed's table of that protocol id (CodeData, in the JStruct shape) beside the
+	/// header.
+	/// </summary>
+	[Protocol(1101)]	// BuildingCodeData
+	[Protocol(1104)]	// TechCodeData
+	[Protocol(1108)]	// BundleInfoCodeData
+	[Protocol(1112)]	// FormatCodeData
+	private void CodeData(Dictionary<string, object> request, Dictionary<string, object> reply)
+	{
+		foreach (KeyValuePair<string, object> entry in Dict(Dict(State["CodeData"])[JsonUtil.GetStringValue(request, Project.Network.Http.ProtocolBase.PROTOCOLID_KEYSTRING)]))
+			reply[entry.Key] = entry.Value;
+	}
+}
