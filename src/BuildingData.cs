@@ -260,7 +260,7 @@ public class BuildingData : System.IComparable<BuildingData>
         // unlisted statuses.
         GLEnum.BuildingStatus thisStatus    = (thisLandData != null) ? thisLandData.BuildingStatus : GLEnum.BuildingStatus.None;
         GLEnum.BuildingStatus otherStatus   = (otherLandData != null) ? otherLandData.BuildingStatus : GLEnum.BuildingStatus.None;
-        if (thisStatus != otherStatus)
+        if (BuildingStatusOrder(thisStatus) != BuildingStatusOrder(otherStatus))
         {
             return BuildingStatusOrder(thisStatus).CompareTo(BuildingStatusOrder(otherStatus));
         }
