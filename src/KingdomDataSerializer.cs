@@ -530,10 +530,7 @@ public class KingdomDataSerializer
             // UserGuildBuildingType and the counts from the territory reader keep their earlier
             // values.
             dicLand.Add( KEY_REPUVALUE, landData.ReputationValue);
-            // This writes ReputationName under the same key that the readers parse into
-            // ReputationNameFmID as a long. A round trip therefore depends on what ReputationName
-            // holds.
-            dicLand.Add( KEY_REPUNAME, landData.ReputationName);
+            dicLand.Add( KEY_REPUNAME, landData.ReputationNameFmID);
             dicLand.Add( KEY_LNAME, landData.LandNameValue);
             dicLand.Add( KEY_TID, landData.TerritoryID);
             dicLand.Add( KEY_TNAME, landData.TerritoryNameValue);
