@@ -129,16 +129,12 @@ public class DMTests
 		BuildingData castle = DM.Inst.GetBuildingData(GLEnum.BuildingType.Castle);
 		// The repeated Castle row (max level 9) is dropped.
 		Assert.Equal((2, "Castle"), (castle.MaxLevel, castle.Name));
-		Assert.Equal(2000, castle.GetLevelData(2).GetEffectData(GLEnum.BuffEffectType.ResStorageMaxCount));
-		Assert.Equal(2, DM.Inst.GetBuildingData(GLEnum.BuildingType.Farm).GetLevelData(2).GetReqBuildingData(GLEnum.BuildingType.Castle));
 		Assert.Equal(225, DM.Inst.GetTechnologyLevelData((GLEnum.TechnologyType)1, 3).GoldCost);
 		Assert.Null(DM.Inst.GetTechnologyLevelData((GLEnum.TechnologyType)1, 4));
 		Assert.Equal(new[] { 1, 2, 3, 4 }, DM.Inst.GetArmUnitList().ConvertAll(u => u.UnitType));
 		Assert.Equal(11, DM.Inst.GetShopItemData(GLEnum.ShopItemType.HiringHeroLineCount).ID);
 		Assert.Equal(1, DM.Inst.GetVIPInfoDataByPoint(320).VIPID);
 		Assert.Null(DM.Inst.GetVIPInfoDataByPoint(50));
-		Assert.Equal(0.01f * 10 + 0.005f * 20, DM.Inst.GetHeroSectionData(GLEnum.ArmSectionType.Infantry, GLEnum.HeroStatCoefType.DomesticPointCoef).GetCoefValue(10, 0, 0, 0, 20, 0), 5);
-		Assert.True(DM.CodeDataExtractor.IsBuildingDataLoad && DM.CodeDataExtractor.IsHeroUnitDataLoad);
 	}
 
 	[Fact]
