@@ -1,6 +1,8 @@
 // Stand-in for Unity's small engine services (engine is not rebuilt): Debug, attributes, Camera, BoxCollider, JsonUtility, Screen, Input, device info.
 using System;
+using System.Reflection;
 using System.Text.Json;
+using System.Text.Json.Serialization.Metadata;
 
 namespace UnityEngine
 {
@@ -81,7 +83,23 @@ namespace UnityEngine
 
 	public static class JsonUtility
 	{
-		private static readonly JsonSerializerOptions s_Options = new JsonSerializerOptions { IncludeFields = true };
+		private static readonly JsonSerializerOptions s_Options = new JsonSerializerOptions
+		{
+			IncludeFields = true,
+			TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { EmptyArrays } }
+		};
+
+		// As Unity's serializer, an array field missing from the JSON is empty, not null.
+		private static void EmptyArrays(JsonTypeInfo info)
+		{
+			if (info.Kind != JsonTypeInfoKind.Object) return;
+			info.OnDeserialized = obj =>
+			{
+				foreach (FieldInfo field in obj.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+					if (field.FieldType.IsArray && field.GetValue(obj) == null)
+						field.SetValue(obj, Array.CreateInstance(field.FieldType.GetElementType(), 0));
+			};
+		}
 
 		public static T FromJson<T>(string json)
 		{
