@@ -1852,7 +1852,7 @@ public class GL
 
 			switch(orpheusUrl.Host)
 			{
-				case "Popup" :
+				case "popup" :
 				{
 					string popupName = null;
 					string popupData = null;

@@ -8,8 +8,11 @@ public partial class GameServer
 	/// header.
 	/// </summary>
 	[Protocol(1101)]	// BuildingCodeData
+	[Protocol(1102)]	// HeroUnitCodeData
 	[Protocol(1104)]	// TechCodeData
+	[Protocol(1106)]	// QuestCodeData
 	[Protocol(1108)]	// BundleInfoCodeData
+	[Protocol(1109)]	// ManageInfoCodeData
 	[Protocol(1112)]	// FormatCodeData
 	private void CodeData(Dictionary<string, object> request, Dictionary<string, object> reply)
 	{

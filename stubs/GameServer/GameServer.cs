@@ -1,6 +1,7 @@
 // Stand-in for the game's server (not rebuilt): loopback HTTP; answers each protocol id from seed.json and the player's state kept for the run.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Reflection;
@@ -73,6 +74,17 @@ public partial class GameServer
 	private static Dictionary<string, object> Dict(object value)
 	{
 		return (Dictionary<string, object>)value;
+	}
+
+	/// <summary>
+	/// A time of the state: as the seed has it (text) or as a handler set it.
+	/// </summary>
+	private static DateTime ParseTime(object time)
+	{
+		DateTime result;
+		if (time is DateTime) return (DateTime)time;
+		DateTime.TryParseExact((string)time, TimeManager.DATETIME_FORMAT, CultureInfo.InvariantCulture, DateTimeStyles.None, out result);
+		return result;
 	}
 
 	/// <summary>

@@ -1,0 +1,59 @@
+using UnityEngine;
+using Xunit;
+
+public class PopupTests
+{
+	[Fact]
+	public void AlertAndConfirmPopupsShowTheirTextAndAnswerOkOrCancel()
+	{
+		TheGame.Start();
+		bool? answer = null;
+		GL.Inst.ShowConfirmPopup("Leave?", "Your troops stay.", ok => answer = ok);
+		AlertPopup confirm = Play.Popup<AlertPopup>();
+		Assert.Equal(new[] { "Leave?", "Your troops stay.", GL.Inst.LocalStringMgr.GetButtonString(GLEnum.ButtonStringType.Cancel) },
+			new[] { Play.Label(confirm, "TitleLabel"), Play.Label(confirm, "MessageLabel"), Play.Label(confirm, "CancelBtn/Label") });
+		Play.Tap(confirm, "CancelBtn");
+		Assert.Equal(false, answer);
+		Assert.DoesNotContain(confirm, GL.Inst.PopupMgr.PopupList);
+
+		GL.Inst.ShowAlertPopup(GLEnum.MessageStringType.NTMSG_ErrorTitle, "Try later.", ok => answer = ok);
+		AlertPopup alert = Play.Popup<AlertPopup>();
+		Assert.Equal(GL.Inst.LocalStringMgr.GetMessageString(GLEnum.MessageStringType.NTMSG_ErrorTitle), Play.Label(alert, "TitleLabel"));
+		Assert.False(alert.PopupRootObj.transform.Find("PopupPanel/CancelBtn").gameObject.activeSelf);
+		Play.Tap(alert, "OkBtn");
+		Assert.Equal(true, answer);
+	}
+
+	[Fact]
+	public void LoadingPopupsAndInstantMessagesComeAndGo()
+	{
+		TheGame.Start();
+		GL.Inst.ShowLoadingPopup("Loading the map");
+		Assert.Equal("Loading the map", Play.Label(Play.Popup<LoadingPopup>(), "MessageLabel"));
+		GL.Inst.HideLoadingPopup();
+		GL.Inst.ShowQLoadingPopup();
+		Assert.Equal(new object[] { null, true }, new object[] { Play.Popup<LoadingPopup>(), Play.Popup<QLoadingPopup>() != null });
+		GL.Inst.HideQLoadingPopup();
+		Assert.Null(Play.Popup<QLoadingPopup>());
+
+		GL.Inst.ShowInstantMessage("Research done", 0.1f);
+		TheGame.Pump(1);
+		Transform effect = GL.Inst.GameUIRootObj.transform.Find("InstantMessageEffect(Clone)");
+		Assert.Equal(new[] { "Research done", "Research done" }, new[] { GL.Inst.EffectMgr.InstantMessage, effect.Find("MessageLabel").GetComponent<UILabel>().text });
+		Assert.True(TheGame.PumpUntil(() => effect == null));
+	}
+
+	[Fact]
+	public void OpenCustomURLOpensAWebAddressOrTheShopOnTheLinkedTab()
+	{
+		TheGame.Start();
+		GL.Inst.OpenCustomURL("https://example.com/notice");
+		Assert.Equal("https://example.com/notice", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
+
+		GL.Inst.OpenCustomURL("orpheusglobal://Popup?name=Shop&tab=Buff&id=7");
+		ShopItemListPopup shop = Play.Popup<ShopItemListPopup>();
+		Assert.Equal(new object[] { GLEnum.ShopItemTabType.Buff, 7, GL.Inst.LocalStringMgr.GetPopupTabTitle(GLEnum.PopupType.ShopItemListPopup, (int)GLEnum.ShopItemTabType.Buff) ?? "" },
+			new object[] { shop.ActiveTab, shop.m_SearchShopItemID, Play.Label(shop, "TabLabel") });
+		Play.Tap(shop, "CloseBtn");
+	}
+}

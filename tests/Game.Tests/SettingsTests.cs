@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+public class SettingsTests
+{
+	/// <summary>
+	/// The game after a restart: its assemblies loaded afresh (nothing kept in memory), reading the
+	/// same data folder.
+	/// </summary>
+	private class Restart : AssemblyLoadContext
+	{
+		public Restart() : base(true) { }
+
+		protected override Assembly Load(AssemblyName name)
+		{
+			return name.Name == "UnityEngine" || name.Name == "Assembly-CSharp" ? LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll")) : null;
+		}
+
+		public static dynamic ConfigData()
+		{
+			return Activator.CreateInstance(new Restart().LoadFromAssemblyName(new AssemblyName("Assembly-CSharp")).GetType("ConfigData"));
+		}
+	}
+
+	private static int HeroProfileBundleVersion(dynamic config)
+	{
+		object bundleType = Enum.ToObject(((object)config).GetType().Assembly.GetType("GLEnum+BundleType"), (int)GLEnum.BundleType.HeroProfile);
+		return (int)((object)config).GetType().GetMethod("GetBundleVersion").Invoke(config, new object[] { bundleType });
+	}
+
+	[Fact]
+	public void SettingsSurviveARestartAndUnregisterKeepsOnlyTheBundleVersions()
+	{
+		TheGame.Start();
+		ConfigData config = DM.Inst.ConfigData;
+		config.FrameRate = 30;
+		config.BGMOn = false;
+		config.SaveArmPresetData(new Dictionary<int, long> { { 1, 120 } });
+		config.SetBundleVersion(GLEnum.BundleType.HeroProfile, 4);
+
+		dynamic restarted = Restart.ConfigData();
+		Assert.Equal(new object[] { 30, false, 120L, 4 },
+			new object[] { restarted.FrameRate, restarted.BGMOn, restarted.LoadArmPresetData<Dictionary<int, long>>()[1], HeroProfileBundleVersion(restarted) });
+
+		config.Unregister();
+		restarted = Restart.ConfigData();
+		Assert.Equal(new object[] { 60, true, null, 4 },
+			new object[] { restarted.FrameRate, restarted.BGMOn, restarted.LoadArmPresetData<Dictionary<int, long>>(), HeroProfileBundleVersion(restarted) });
+	}
+}
