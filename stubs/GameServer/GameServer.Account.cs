@@ -26,7 +26,8 @@ public partial class GameServer
 	}
 
 	/// <summary>
-	/// .../OrpheusStory_{ver}_{lang}.xml: the file of that language whatever the version, or none.
+	/// .../<game>_{ver}_{lang}.xml (ServerLocalString's file name): the file of that language whatever
+	/// the version, or none.
 	/// </summary>
 	private byte[] LanguageFile(string path)
 	{

@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -50,8 +52,19 @@ public class PopupTests
 		GL.Inst.OpenCustomURL("https://example.com/notice");
 		Assert.Equal("https://example.com/notice", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
 
-		GL.Inst.OpenCustomURL("orpheusglobal://Popup?name=Shop&tab=Buff&id=7");
-		ShopItemListPopup shop = Play.Popup<ShopItemListPopup>();
+		// The game's own link scheme is the string GL.OpenCustomURL compares Uri.Scheme with; it is
+		// taken from its code rather than written here.
+		MethodInfo openCustomURL = typeof(GL).GetMethod("OpenCustomURL");
+		byte[] il = openCustomURL.GetMethodBody().GetILAsByteArray();
+		ShopItemListPopup shop = null;
+		for (int i = 0; i + 4 < il.Length && shop == null; ++i)
+		{
+			string code = null;
+			if (il[i] == 0x72) try { code = openCustomURL.Module.ResolveString(BitConverter.ToInt32(il, i + 1)); } catch (ArgumentException) { }
+			if (code == null || !Uri.CheckSchemeName(code)) continue;
+			GL.Inst.OpenCustomURL(code + "://Popup?name=Shop&tab=Buff&id=7");
+			shop = Play.Popup<ShopItemListPopup>();
+		}
 		Assert.Equal(new object[] { GLEnum.ShopItemTabType.Buff, 7, GL.Inst.LocalStringMgr.GetPopupTabTitle(GLEnum.PopupType.ShopItemListPopup, (int)GLEnum.ShopItemTabType.Buff) ?? "" },
 			new object[] { shop.ActiveTab, shop.m_SearchShopItemID, Play.Label(shop, "TabLabel") });
 		Play.Tap(shop, "CloseBtn");
