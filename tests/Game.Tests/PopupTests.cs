@@ -40,7 +40,8 @@ public class PopupTests
 
 		GL.Inst.ShowInstantMessage("Research done", 0.1f);
 		TheGame.Pump(1);
-		Transform effect = GL.Inst.GameUIRootObj.transform.Find("InstantMessageEffect(Clone)");
+		Transform effect = null;
+		foreach (Transform child in GL.Inst.GameUIRootObj.transform) if (child.name == "InstantMessageEffect(Clone)") effect = child;
 		Assert.Equal(new[] { "Research done", "Research done" }, new[] { GL.Inst.EffectMgr.InstantMessage, effect.Find("MessageLabel").GetComponent<UILabel>().text });
 		Assert.True(TheGame.PumpUntil(() => effect == null));
 	}

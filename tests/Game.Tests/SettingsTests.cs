@@ -13,7 +13,7 @@ public class SettingsTests
 	/// </summary>
 	private class Restart : AssemblyLoadContext
 	{
-		public Restart() : base(true) { }
+		public Restart() : base(false) { }
 
 		protected override Assembly Load(AssemblyName name)
 		{
