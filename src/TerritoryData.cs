@@ -677,7 +677,7 @@ public partial class TerritoryData : IArmCorpsData
     {
         get
         {
-            // A land counts as normal when it is Actived, or when its timed state has fully run
+            // A land counts as normal when it is Normal, or when its timed state has fully run
             // its duration (progress of 1 or more). A non-active state therefore stops blocking by
             // itself once the time is up, without waiting for a state change from outside.
             return KingdomLandState == GLEnum.KingdomLandState.Normal || GL.Inst.TimeMgr.GetTimeProgressValue(StateStartTime, StateDurationTime) >= 1f;
