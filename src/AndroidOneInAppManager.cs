@@ -1,9 +1,11 @@
 using UnityEngine;
 using System;
 
+using OneStore;
+
 /// <summary>
-/// OneStore billing. The OneStore IAP plugin has no stand-in, so billing is unavailable: every
-/// request fails and nothing is sent to the server.
+/// OneStore billing through the OneStore IAP plugin; the developer payload goes as the payment's
+/// tid, which the verified receipt carries back.
 /// </summary>
 public class AndroidOneInAppManager : MonoBehaviour, IOneInAppManager
 {
@@ -15,17 +17,17 @@ public class AndroidOneInAppManager : MonoBehaviour, IOneInAppManager
 
 	public void Purchase(string itemID, string itemName, string developerPayload, Action<IapResponse.Response, IapVerifyReceipt.VerifyReceipt> succeededCallBack, Action<IapError.Error> failedCallBack)
 	{
-		failedCallBack(new IapError.Error());
+		IapPlugin.RequestPayment(itemID, itemName, developerPayload, succeededCallBack, failedCallBack);
 	}
 
 	public void QueryInventory(Action<IapResponse.Response> succeededCallBack, Action<IapError.Error> failedCallBack)
 	{
-		failedCallBack(new IapError.Error());
+		IapPlugin.RequestPurchaseHistory(succeededCallBack, failedCallBack);
 	}
 
 	public void Consume(string productId, Action<IapResponse.Response> succeededCallBack, Action<IapError.Error> failedCallBack)
 	{
-		failedCallBack(new IapError.Error());
+		IapPlugin.ConsumeProduct(productId, succeededCallBack, failedCallBack);
 	}
 
 	#endregion

@@ -30,6 +30,7 @@ namespace Project.Network.Http
             CBData.ResCode = JsonUtil.GetIntValue(dataDict, RESCODE_KEYSTRING);
             CBData.BuyItemResCode = JsonUtil.GetIntValue(dataDict, "BuyItemResCode");
             //아이템 구입후 다이아몬드 갱신
+            DM.Inst.UserInfoData.ExtractDiaCount(dataDict);
             DM.TerritoryDataExtractor.ExtractResourceData(dataDict);
 
             // 아이템을 사용하는 경우에 거래소를 구매하는 프로세스에 의해 갱신되는 정보를 상시 갱신할 수 있도록 지원.
