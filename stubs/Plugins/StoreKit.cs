@@ -79,7 +79,7 @@ namespace Prime31
 		{
 			if (!s_PayNext)
 			{
-				if (StoreKitManager.purchaseFailedEvent != null) StoreKitManager.purchaseFailedEvent("Payment not made (billing stand-in)");
+				if (StoreKitManager.purchaseCancelledEvent != null) StoreKitManager.purchaseCancelledEvent("Payment cancelled (billing stand-in)");
 				return;
 			}
 			s_PayNext = false;
