@@ -142,19 +142,4 @@ public partial class GameServer
 		reply["BuyItemResCode"] = resCode;
 		AddPurchaseState(reply);
 	}
-
-	/// <summary>
-	/// The resource keys ExtractResourceData reads.
-	/// </summary>
-	private void AddResources(Dictionary<string, object> reply)
-	{
-		reply["ResStorageCount"] = Territory["ResStorageCount"];
-		foreach (string resource in new string[] { "Gold", "Food", "Wood", "Iron", "Goods", "HeroDrill" })
-		{
-			string rate = resource + (resource == "Goods" || resource == "HeroDrill" ? "CountPerDay" : "CountPerHour");
-			reply[resource + "Count"] = Territory[resource + "Count"];
-			reply[resource + "CountUpdatedTime"] = Now;
-			reply[rate] = Territory[rate];
-		}
-	}
 }

@@ -23,10 +23,7 @@ public class ShopTests
 
 	private static T Send<T>(Action<Action<JStruct.CommonCBData>> send) where T : JStruct.CommonCBData
 	{
-		JStruct.CommonCBData reply = null;
-		send(c => reply = c);
-		Assert.True(TheGame.PumpUntil(() => reply != null), "no reply");
-		return (T)reply;
+		return (T)Play.Request(send);
 	}
 
 	private static int SentCount { get { return TheGame.Server.Requests.Count; } }
@@ -71,6 +68,11 @@ public class ShopTests
 		Assert.Equal(77, User.CurrTerritoryData.TotalTradeGoldCount);
 		Assert.Equal(count + 1, User.GetBuyShopItemCount(103));
 		Assert.Equal(1, boughtCalls);
+		// A premium quest item: the reply's quest comes back ordered.
+		cb = Send<BuyShopItemCBData>(c => GL.Inst.HttpNetMgr.BuyShopItem(102, 20001, "", 0, c));
+		Assert.Equal(GLEnum.QuestProgressType.Ordered, cb.userQuestData.ProgressType);
+		Assert.Equal(101, cb.userQuestData.MissionID);
+		Assert.Equal(JsonUtil.GetLongValue((Dictionary<string, object>)((List<object>)TheGame.Server.Player["QuestList"])[^1], "OrderedID"), cb.userQuestData.OrderedID);
 	}
 
 	[Fact]
@@ -81,7 +83,7 @@ public class ShopTests
 		BuyShopItemListCBData cb = Send<BuyShopItemListCBData>(c => GL.Inst.HttpNetMgr.BuyShopItemList(new List<int> { 103, 103 }, c));
 		Assert.Equal(0, cb.BuyItemResCode);
 		Assert.Equal(dia - 40, User.DiamondCount);
-		Assert.Equal((double)TheGame.Server.Territory["GoldCount"], Math.Floor(User.CurrTerritoryData.GoldCount));
+		Assert.Equal(Convert.ToInt64(TheGame.Server.Territory["GoldCount"]), User.CurrTerritoryData.UIGoldCount);
 	}
 
 	[Fact]
@@ -266,17 +268,10 @@ public class ShopTests
 		Assert.Equal(sent, SentCount);
 	}
 
-	private static object CodeData(string protocolID)
-	{
-		return ((Dictionary<string, object>)TheGame.Server.State["CodeData"])[protocolID];
-	}
-
 	private static void LoadCodeData()
 	{
 		TheGame.Start();
-		// The format table first, as building tips read it (its loader is not in this part of the game).
-		if (!DM.CodeDataExtractor.IsFormatDataLoad) DM.CodeDataExtractor.ExtractFormatData(JsonUtil.Serialize(CodeData("1112")));
-		Assert.Equal(0, Send<JStruct.CommonCBData>(c => GL.Inst.HttpNetMgr.BuildingCodeData(c, false)).ResCode);
+		Play.LoadCodeData();
 		Assert.Equal(0, Send<JStruct.CommonCBData>(c => GL.Inst.HttpNetMgr.BundleInfoCodeData(c, false)).ResCode);
 	}
 
@@ -285,7 +280,9 @@ public class ShopTests
 	{
 		LoadCodeData();
 		List<BuildingData> buildings = DM.Inst.GetBuildingList(GLEnum.TerritoryLandType.All, true);
-		Assert.Equal(new[] { "Castle", "Farm" }, buildings.ConvertAll(b => b.Name));
+		List<string> names = buildings.ConvertAll(b => b.Name);
+		names.Sort();
+		Assert.Equal(new[] { "Castle", "Farm" }, names);
 		Assert.True(DM.CodeDataExtractor.IsBundleInfoDataLoad);
 		Assert.NotEmpty(DM.Inst.ReadBundleInfoCodeData());
 		Assert.NotEmpty(DM.Inst.ReadBuildingCodeData());
