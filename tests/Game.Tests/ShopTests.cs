@@ -16,7 +16,6 @@ public class ShopTests
 	private static void Start()
 	{
 		TheGame.Start();
-		if (DM.CodeDataExtractor.IsShopItemDataLoad) return;
 		Send<JStruct.CommonCBData>(c => GL.Inst.HttpNetMgr.ServerTime(c));
 		DM.CodeDataExtractor.ExtractShopItemData(JsonUtil.Serialize(((Dictionary<string, object>)TheGame.Server.State["CodeData"])["1107"]));
 	}
@@ -279,6 +278,10 @@ public class ShopTests
 	public void BuildingAndBundleCodeDataAreRequestedSavedAndExtracted()
 	{
 		LoadCodeData();
+		// The building table as on a first start: not loaded (other tests loaded theirs) and not saved.
+		typeof(DM.CodeDataExtractor).GetProperty("IsBuildingDataLoad").SetValue(null, false);
+		foreach (string saved in Directory.GetFiles(UnityEngine.Application.persistentDataPath, "BuildingCodeData.bytes", SearchOption.AllDirectories)) File.Delete(saved);
+		Assert.Equal(0, Send<JStruct.CommonCBData>(c => GL.Inst.HttpNetMgr.BuildingCodeData(c, false)).ResCode);
 		List<BuildingData> buildings = DM.Inst.GetBuildingList(GLEnum.TerritoryLandType.All, true);
 		List<string> names = buildings.ConvertAll(b => b.Name);
 		names.Sort();
