@@ -101,3 +101,103 @@ public class AdTests
 		Assert.Equal(2, Vungle.Calls.Count);
 	}
 }
+
+public class NotificationTests : ScreenTest
+{
+	private static List<AndroidLocalNotification.Notification> Sent { get { return AndroidLocalNotification.Sent; } }
+
+	/// <summary>
+	/// The Android manager GL adds, with alerts on and none pending.
+	/// </summary>
+	private static INotificationManager Notify()
+	{
+		Ui.Start();
+		DM.Inst.ConfigData.NotifyAlarmOn = true;
+		GL.Inst.NotifyMgr.InitNotifyData();
+		GL.Inst.NotifyMgr.ClearNotifyData();
+		Sent.Clear();
+		AndroidLocalNotification.Cancelled.Clear();
+		return GL.Inst.NotifyMgr;
+	}
+
+	[Fact]
+	public void ResearchIsNotifiedAndTurningAlertsOnAsksTheServerForEachTaskTypeInTurn()
+	{
+		INotificationManager notify = Notify();
+		Play.LoadCodeData();
+		GL.Inst.TimeMgr.UpdateServerTime();
+		Assert.True(TheGame.PumpUntil(() => GL.Inst.TimeMgr.ServerTime > System.DateTime.UtcNow.AddHours(8)));
+		Assert.Equal(0, Play.Request(callBack => GL.Inst.HttpNetMgr.StartTechResearch(2001, callBack)).ResCode);
+		TerritoryData.TechResearchData research = DM.Inst.UserInfoData.CurrTerritoryData.GetResearchData(2001);
+		try
+		{
+			Assert.Equal(new[] { "2 NotifyResearchTitle NotifyResearchNotifyMessage" }, Sent.ConvertAll(n => n.Id + " " + n.Title + " " + n.Message));
+			Assert.InRange(Sent[0].Delay, research.ResearchReqTime - 2, research.ResearchReqTime);
+
+			Sent.Clear();
+			int asked = TheGame.Server.Requests.Count;
+			DM.Inst.ConfigData.NotifySoundOn = false;
+			notify.UpdateNotifySetting();
+			Assert.True(TheGame.PumpUntil(() => TheGame.Server.Requests.Count == asked + 3 && Sent.Count == 1));
+			TheGame.Pump(10);
+			Assert.Equal(new[] { 1, 2, 3, 4 }, AndroidLocalNotification.Cancelled);
+			Assert.Equal(new[] { false, true }, new[] { AndroidLocalNotification.SoundOn, AndroidLocalNotification.VibrateOn });
+			Assert.Equal(new[] { "1206 0", "1206 1", "1206 2" }, TheGame.Server.Requests.GetRange(asked, 3).ConvertAll(r => r["ProtocolID"] + " " + r["NotifyType"]));
+			Assert.Equal(2, Sent[0].Id);
+		}
+		finally
+		{
+			DM.Inst.ConfigData.NotifySoundOn = true;
+			Play.Request(callBack => GL.Inst.HttpNetMgr.CancelTechResearch(2001, research.ResearchStartTime, research.ResearchReqTime, callBack));
+		}
+		// The cancelled research takes its alert away.
+		Assert.Equal(new[] { 1, 2, 3, 4, 2 }, AndroidLocalNotification.Cancelled);
+	}
+
+	[Fact]
+	public void TheEarliestTaskOfEachTypeIsNotifiedAndAMatchingEndRemovesIt()
+	{
+		INotificationManager notify = Notify();
+		System.DateTime start = GL.Inst.TimeMgr.ParseExact(Ui.At(0));
+		notify.SetActionTime(GLEnum.CompleteType.Building, 2, "Aria's Keep", start, 600);
+		notify.SetActionTime(GLEnum.CompleteType.Building, 3, "Aria's Keep", Ui.At(900));
+		notify.SetActionTime(GLEnum.CompleteType.Research, 2001, "Aria's Keep", Ui.At(-5));
+		notify.SetActionTime(GLEnum.CompleteType.Research, 2001, "Aria's Keep", Ui.At(300));
+		Assert.Equal(new[] { "1 NotifyBuildingTitle NotifyBuildingMessage", "2 NotifyResearchTitle NotifyResearchNotifyMessage" }, Sent.ConvertAll(n => n.Id + " " + n.Title + " " + n.Message));
+		Assert.InRange(Sent[0].Delay, 598, 600);
+		Assert.Equal(GL.Inst.TimeMgr.DateTimeString(start.AddSeconds(600)), DM.Inst.ConfigData.GetNotifyTime(GLEnum.CompleteType.Building));
+
+		// An earlier end replaces the alert; only the task that set it removes it.
+		notify.ResetActionTime(start, 600, GLEnum.CompleteType.Building, 2, "Aria's Keep", Ui.At(120));
+		notify.RemoveActionTime(GLEnum.CompleteType.Building, start, 600);
+		Assert.Equal(new[] { 1 }, AndroidLocalNotification.Cancelled);
+		Assert.Equal(new[] { 1, 2, 1 }, Sent.ConvertAll(n => n.Id));
+		Assert.InRange(Sent[2].Delay, 118, 120);
+		notify.RemoveActionTime(GLEnum.CompleteType.Building, GL.Inst.TimeMgr.ParseExact(DM.Inst.ConfigData.GetNotifyTime(GLEnum.CompleteType.Building)), 0);
+		Assert.Equal(new[] { 1, 1 }, AndroidLocalNotification.Cancelled);
+		Assert.Equal("", DM.Inst.ConfigData.GetNotifyTime(GLEnum.CompleteType.Building));
+	}
+
+	[Fact]
+	public void WithAlertsOffAllAreCancelledAndNoneIsSent()
+	{
+		INotificationManager notify = Notify();
+		int requests = TheGame.Server.Requests.Count;
+		DM.Inst.ConfigData.NotifyAlarmOn = false;
+		try
+		{
+			notify.UpdateNotifySetting();
+			notify.SetActionTime(GLEnum.CompleteType.Building, 2, "Aria's Keep", Ui.At(600));
+			TheGame.Pump(5);
+			Assert.Equal(new[] { 1, 2, 3, 4 }, AndroidLocalNotification.Cancelled);
+			Assert.Empty(Sent);
+			Assert.Equal(requests, TheGame.Server.Requests.Count);
+		}
+		finally { DM.Inst.ConfigData.NotifyAlarmOn = true; }
+		Assert.True(notify.IsNotifySupport);
+		PlayerLoop.SendApplicationPause(true);
+		Assert.False(AndroidLocalNotification.AppActive);
+		PlayerLoop.SendApplicationPause(false);
+		Assert.True(AndroidLocalNotification.AppActive);
+	}
+}

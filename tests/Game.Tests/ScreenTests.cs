@@ -10,6 +10,16 @@ public static class Ui
 {
 	public static string J(string json) { return json.Replace('\'', '"'); }
 
+	/// <summary>
+	/// The started game with its built-in strings (a string shows as its tag).
+	/// </summary>
+	public static void Start()
+	{
+		TheGame.Start();
+		DM.Inst.ConfigData.SavedLanguageCode = SystemLanguage.Unknown;
+		GL.Inst.LocalStringMgr.Init();
+	}
+
 	public static string At(double seconds) { return GL.Inst.TimeMgr.DateTimeString(GL.Inst.TimeMgr.ServerTime.AddSeconds(seconds)); }
 
 	/// <summary>
@@ -17,7 +27,7 @@ public static class Ui
 	/// </summary>
 	public static T Open<T>(Action<T> fill = null) where T : PopupBase
 	{
-		TheGame.Start();
+		Start();
 		T popup = GL.Inst.PopupMgr.ShowPopup<T>();
 		if (fill != null) fill(popup);
 		TheGame.Pump(2);
@@ -54,7 +64,20 @@ public static class Ui
 	}
 }
 
-public class EventScreenTests
+/// <summary>
+/// A screen test closes what it opened (popups, instant messages), so later tests start bare.
+/// </summary>
+public abstract class ScreenTest : IDisposable
+{
+	public void Dispose()
+	{
+		Ui.CloseAll();
+		foreach (Transform child in GL.Inst.GameUIRootObj.transform)
+			if (child.name == "InstantMessageEffect(Clone)") UnityEngine.Object.DestroyImmediate(child.gameObject);
+	}
+}
+
+public class EventScreenTests : ScreenTest
 {
 	private static Transform Offset(EventMainPopup popup) { return Ui.Part(popup, "ContentsUI/Anchor_MM/Offset/Anchor_L"); }
 
@@ -68,7 +91,7 @@ public class EventScreenTests
 
 	private static EventMainPopup OpenEvents(string events = null, double crack = 7230, double diaReset = 1830)
 	{
-		TheGame.Start();
+		Ui.Start();
 		Ui.CloseAll();
 		DM.CodeDataExtractor.ExtractFormatData(Ui.J("{'FormatDataList':[{'FID':901,'Val':'Weekly deals'},{'FID':902,'Val':'Every week'},{'FID':903,'Val':'Double diamonds'},{'FID':904,'Val':'Buy twice'},{'FID':905,'Val':'Festival'},{'FID':906,'Val':'Join in'}]}"));
 		DM.CodeDataExtractor.ExtractEventData(Ui.J(events ?? "{'EventDataList':["
@@ -94,7 +117,8 @@ public class EventScreenTests
 		List<Transform> rows = Rows(popup);
 		Assert.Equal(3, rows.Count);
 		Transform week = rows[0], dia = rows[1], fest = rows[2];
-		Assert.Equal(new[] { "Weekly deals", "Every week", "EventRunning", "Gold", "Wood", "EventDetail" }, new[] { Ui.Text(week, "ProfileUI/CommonEventItemProfileUI(Clone)/LabelOffset/TitleLabel"),
+		Assert.Equal(new[] { "Week", "Weekly deals", "Every week", "EventRunning", "Gold", "Wood", "EventDetail" }, new[] { week.Find("ProfileUI/CommonEventItemProfileUI(Clone)/ProfileSprite").GetComponent<UISprite>().spriteName,
+			Ui.Text(week, "ProfileUI/CommonEventItemProfileUI(Clone)/LabelOffset/TitleLabel"),
 			Ui.Text(week, "Contents/Info/LabelOffset/InfoLabel"), Ui.Text(week, "Contents/WeekInfo/LabelOffset/InfoLabel"),
 			week.Find("Contents/WeekInfo/IconUI/IconSprite").GetComponent<UISprite>().spriteName, week.Find("Contents/WeekInfo/IconUI/Icon2Sprite").GetComponent<UISprite>().spriteName,
 			Ui.Text(week, "Contents/ButtonUI/InfoBtn/LabelOffset/BtnLabel") });
@@ -141,7 +165,7 @@ public class EventScreenTests
 	}
 }
 
-public class OptionScreenTests
+public class OptionScreenTests : ScreenTest
 {
 	/// <summary>
 	/// The options popup is not in this part of the game: its profile page is put under a placeholder
@@ -149,7 +173,7 @@ public class OptionScreenTests
 	/// </summary>
 	private static Transform OpenProfile(GLEnum.LoginType type, string id)
 	{
-		TheGame.Start();
+		Ui.Start();
 		Ui.CloseAll();
 		GL.Inst.SoundMgr.MakeGlobalSoundList();
 		DM.CodeDataExtractor.ExtractManageInfoData(Ui.J("{'MinCharPassword':4,'MaxCharPassword':12}"));
@@ -294,6 +318,7 @@ public class OptionScreenTests
 	public void LeavingAsAGuestAsksTheWordAndOtherAnswersStay()
 	{
 		Transform page = OpenProfile(GLEnum.LoginType.GuestID, "");
+		string scene = Application.loadedLevelName;
 		Ui.Tap(page.Find("GameID/ButtonUI/Leave"));
 		Ui.Tap(Ui.Top<AlertPopup>(), "CancelBtn");
 		Assert.Empty(GL.Inst.PopupMgr.PopupList);
@@ -312,7 +337,7 @@ public class OptionScreenTests
 		Ui.Tap(page.Find("GameID/ButtonUI/Logout"));
 		Ui.Tap(Ui.Top<AlertPopup>(), "CancelBtn");
 		Assert.Empty(GL.Inst.PopupMgr.PopupList);
-		Assert.Equal(new object[] { GLEnum.LoginType.GuestID, "LogoScene" }, new object[] { DM.Inst.ConfigData.LoginType, Application.loadedLevelName });
+		Assert.Equal(new object[] { GLEnum.LoginType.GuestID, scene }, new object[] { DM.Inst.ConfigData.LoginType, Application.loadedLevelName });
 		Ui.Tap(page.Find("GameID/ButtonUI/Leave"));
 		Confirm();
 		Answer("LeaveValidate");
@@ -320,11 +345,11 @@ public class OptionScreenTests
 	}
 }
 
-public class GuildAndShareScreenTests
+public class GuildAndShareScreenTests : ScreenTest
 {
 	private static GuildActionPopup OpenGuildAction(GLEnum.GuildDiplomacyReqType request, GuildActionPopup.ActionType type, List<bool> answers, string toGuild = "Wolves")
 	{
-		TheGame.Start();
+		Ui.Start();
 		Ui.CloseAll();
 		return Ui.Open<GuildActionPopup>(popup =>
 		{
@@ -367,7 +392,7 @@ public class GuildAndShareScreenTests
 
 	private static void LoadBoasts()
 	{
-		TheGame.Start();
+		Ui.Start();
 		Ui.CloseAll();
 		DM.CodeDataExtractor.ExtractManageInfoData(Ui.J("{'FaceBookBoastList':[{'FBBoastID':1,'ConditionType':0,'Condition1':3},{'FBBoastID':2,'ConditionType':1,'Condition1':10},"
 			+ "{'FBBoastID':3,'ConditionType':2},{'FBBoastID':4,'ConditionType':3,'Condition1':2},{'FBBoastID':5,'ConditionType':4,'Condition1':0},{'FBBoastID':6,'ConditionType':5}]}"));
