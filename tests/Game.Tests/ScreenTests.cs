@@ -369,8 +369,9 @@ public class GuildAndShareScreenTests : ScreenTest
 		Transform offset = Ui.Part(popup, "ContentsUI/Anchor_MM/Offset");
 		Assert.Equal(new[] { "GuildDiplomacyRequest", "Ravens", "Wolves", "GuildAskAllianceInfo", "OK", "Cancel" }, new[] { Ui.Text(offset, "TitleLabel"), Ui.Text(offset, "FromGuildLabel"),
 			Ui.Text(offset, "ToGuildLabel"), Ui.Text(offset, "InfoLabel"), Ui.Text(offset, "OkBtn/LabelOffset/BtnLabel"), Ui.Text(offset, "CancelBtn/LabelOffset/BtnLabel") });
+		// A double tap closes it once.
+		offset.Find("OkBtn").gameObject.SendMessage("OnClick");
 		Ui.Tap(offset.Find("OkBtn"));
-		TheGame.Pump(3);
 		Assert.Equal(new[] { true }, answers);
 		Assert.Empty(GL.Inst.PopupMgr.PopupList);
 	}
