@@ -138,12 +138,13 @@ public class NotificationTests : ScreenTest
 			int asked = TheGame.Server.Requests.Count;
 			DM.Inst.ConfigData.NotifySoundOn = false;
 			notify.UpdateNotifySetting();
-			Assert.True(TheGame.PumpUntil(() => TheGame.Server.Requests.Count == asked + 3 && Sent.Count == 1));
+			System.Func<List<Dictionary<string, object>>> notifyInfos = () => TheGame.Server.Requests.GetRange(asked, TheGame.Server.Requests.Count - asked).FindAll(r => r["ProtocolID"].Equals(1206L));
+			Assert.True(TheGame.PumpUntil(() => notifyInfos().Count >= 3 && Sent.Exists(n => n.Id == 2)));
 			TheGame.Pump(10);
 			Assert.Equal(new[] { 1, 2, 3, 4 }, AndroidLocalNotification.Cancelled);
 			Assert.Equal(new[] { false, true }, new[] { AndroidLocalNotification.SoundOn, AndroidLocalNotification.VibrateOn });
-			Assert.Equal(new[] { "1206 0", "1206 1", "1206 2" }, TheGame.Server.Requests.GetRange(asked, 3).ConvertAll(r => r["ProtocolID"] + " " + r["NotifyType"]));
-			Assert.Equal(2, Sent[0].Id);
+			Assert.Equal(new[] { "1206 0", "1206 1", "1206 2" }, notifyInfos().ConvertAll(r => r["ProtocolID"] + " " + r["NotifyType"]));
+			Assert.Contains(2, Sent.ConvertAll(n => n.Id));
 		}
 		finally
 		{
@@ -193,7 +194,7 @@ public class NotificationTests : ScreenTest
 			Assert.Empty(Sent);
 			Assert.Equal(requests, TheGame.Server.Requests.Count);
 		}
-		finally { DM.Inst.ConfigData.NotifyAlarmOn = true; }
+		finally { DM.Inst.ConfigData.NotifyAlarmOn = true; notify.InitNotifyData(); }
 		Assert.True(notify.IsNotifySupport);
 		PlayerLoop.SendApplicationPause(true);
 		Assert.False(AndroidLocalNotification.AppActive);

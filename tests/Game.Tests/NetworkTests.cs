@@ -81,9 +81,15 @@ public class NetworkTests
 		Assert.Equal(new object[] { (int)ResError.NETWORK_ERROR, GL.Inst.LocalStringMgr.GetMessageString(GLEnum.MessageStringType.NTMSG_ErrorNetwork) },
 			new object[] { reply.ResCode, reply.ResMessage });
 
+		// A server that takes the connection and never answers.
+		System.Net.Sockets.TcpListener silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		silent.Start();
+		netMgr.ServerUrl = "http://127.0.0.1:" + ((System.Net.IPEndPoint)silent.LocalEndpoint).Port + "/";
 		netMgr.RequestTimeout = 0;
 		reply = Play.Request(netMgr.ServerTime);
 		netMgr.RequestTimeout = 30;
+		netMgr.ServerUrl = serverUrl;
+		silent.Stop();
 		Assert.Equal(GL.Inst.LocalStringMgr.GetMessageString(GLEnum.MessageStringType.NTMSG_ErrorTimeout), reply.ResMessage);
 	}
 }

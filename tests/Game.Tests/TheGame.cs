@@ -18,12 +18,19 @@ public static class TheGame
 
 	public static GameServer Server { get; private set; }
 
+	/// <summary>
+	/// The data folder is set as the test assembly loads, before any test reaches the engine.
+	/// </summary>
+	[System.Runtime.CompilerServices.ModuleInitializer]
+	internal static void SetDataFolder()
+	{
+		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
+	}
+
 	public static void Start()
 	{
 		if (s_Started) return;
 		s_Started = true;
-		string dataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
-		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", dataPath);
 		TcpListener freePort = new TcpListener(IPAddress.Loopback, 0);
 		freePort.Start();
 		int port = ((IPEndPoint)freePort.LocalEndpoint).Port;
