@@ -551,17 +551,15 @@ public class BattleUnitManager : MonoBehaviour
 
         List<BattleUnitProfileUI> atkUnitProfileList = null;
         List<BattleUnitProfileUI> defUnitProfileList = null;
-        // The Attacker flag selects the right-hand list as the attacking units, even though the
-        // left-hand units are created with the Attacker flag in SetUnitBatchUI.
         if (turnAtkData.AttackFlag == (int)GLEnum.BattleAttackFlag.Attacker)
-        {
-            atkUnitProfileList = m_RightUnitUIList;
-            defUnitProfileList = m_LeftUnitUIList;
-        }
-        else
         {
             atkUnitProfileList = m_LeftUnitUIList;
             defUnitProfileList = m_RightUnitUIList;
+        }
+        else
+        {
+            atkUnitProfileList = m_RightUnitUIList;
+            defUnitProfileList = m_LeftUnitUIList;
         }
 
         // 전략 명칭을 공격 유닛에 소리칩니다.
