@@ -20,9 +20,11 @@ public class UserQuestData : IComparable<UserQuestData>
 	public QuestData.MissionData MissionData	{ get { return (QuestData != null) ? QuestData.GetMissionData(MissionID) : null; } }
 
 	public bool IsNew		{ get { return ProgressType == GLEnum.QuestProgressType.New; } }
-	public bool IsOrdered	{ get { return ProgressType == GLEnum.QuestProgressType.Ordered; } }
+	// An ordered mission whose time has run out waits for its reward.
+	public bool IsOrdered	{ get { return ProgressType == GLEnum.QuestProgressType.Ordered && !IsTimeOver; } }
 	public bool IsInvalid	{ get { return ProgressType == GLEnum.QuestProgressType.Abandon; } }
-	public bool IsReward	{ get { return ProgressType == GLEnum.QuestProgressType.Reward; } }
+	public bool IsReward	{ get { return ProgressType == GLEnum.QuestProgressType.Reward || (ProgressType == GLEnum.QuestProgressType.Ordered && IsTimeOver); } }
+	private bool IsTimeOver	{ get { return MissionData != null && !GL.Inst.TimeMgr.CheckDurationTime(MissionStartTime, MissionData.ReqTime); } }
 	public bool IsFinish	{ get { return ProgressType == GLEnum.QuestProgressType.Finish; } }
 
 	public int CompareTo(UserQuestData other)

@@ -20,6 +20,27 @@ public class ScreenTests
 		return popup;
 	}
 	static string Msg(GLEnum.MessageStringType type) { return GL.Inst.LocalStringMgr.GetMessageString(type); }
+	static string Btn(GLEnum.ButtonStringType type, params object[] args) { return GL.Inst.LocalStringMgr.GetButtonString(type, args); }
+	static Dictionary<string, object> Codes { get { return (Dictionary<string, object>)TheGame.Server.State["CodeData"]; } }
+	static T Json<T>(string json) { return JsonUtility.FromJson<T>(json.Replace('\'', '"')); }
+
+	// In the seed's territory, with the code tables the screens read.
+	static TerritoryData Enter()
+	{
+		TheGame.Start();
+		Play.LoadCodeData();
+		GL.Inst.TimeMgr.UpdateServerTime();
+		Assert.True(TheGame.PumpUntil(() => Math.Abs((GL.Inst.TimeMgr.ServerTime - DateTime.UtcNow.AddHours(9)).TotalSeconds) < 2));
+		DM.CodeDataExtractor.ExtractManageInfoData(JsonUtil.Serialize(Codes["1109"]));
+		DM.CodeDataExtractor.ExtractQuestData(JsonUtil.Serialize(Codes["1106"]));
+		GL.Inst.SceneMgr.LaunchScene(GLEnum.SceneType.KingdomScene);
+		GL.Inst.RequestSetCurrentTerritory(20001);
+		Assert.True(TheGame.PumpUntil(() => Application.loadedLevelName == "TerritoryScene"));
+		return DM.Inst.UserInfoData.CurrTerritoryData;
+	}
+
+	// A placeholder popup prefab's part, where a missing popup would add its contents.
+	static GameObject Part(string path) { return Find((UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Popup/Screen")) as GameObject).transform, path).gameObject; }
 
 	[Fact]
 	public void ChattingUserMngPopupIsSizedByItsRowsAndCallsItsCloseCallBackOnce()
@@ -61,7 +82,7 @@ public class ScreenTests
 	static List<Transform> Clones(Transform parent, string name)
 	{
 		List<Transform> list = new List<Transform>();
-		foreach (Transform t in parent) if (t.name == name + "(Clone)" && t.gameObject.activeSelf) list.Add(t);
+		foreach (Transform t in parent) if (t.name.StartsWith(name) && t.gameObject.activeSelf) list.Add(t);
 		return list;
 	}
 
@@ -69,7 +90,7 @@ public class ScreenTests
 	public void TheBattleReplayPlacesTheUnitsPlaysEachRoundAndReplays()
 	{
 		TheGame.Start();
-		DM.CodeDataExtractor.ExtractFormatData(JsonUtil.Serialize(((Dictionary<string, object>)TheGame.Server.State["CodeData"])["1112"]));
+		DM.CodeDataExtractor.ExtractFormatData(JsonUtil.Serialize(Codes["1112"]));
 		DM.CodeDataExtractor.ExtractArmUnitData(ARM_UNITS.Replace('\'', '"'));
 		DM.BattleLogDataExtractor.ExtractBattleLogInfoData(1, GLEnum.BattleResultType.Win, (Dictionary<string, object>)JsonUtil.Deserialize(BATTLE_LOG.Replace('\'', '"')));
 		GameObject scene = UnityEngine.Object.Instantiate(Resources.Load("BattleUI")) as GameObject;
@@ -116,5 +137,86 @@ public class ScreenTests
 		Assert.Equal(new object[] { "1", true, "20", 3, "20" }, new object[] { mgr.m_RoundLabel.text, horse.gameObject.activeSelf, Text(horse, "CountLabel"),
 			Clones(Find(board, "RightSide"), "TacticUI").Count, Text(mgr.m_BattleUserInfoMng, "RightSide/UnitCountLabel") });
 		UnityEngine.Object.Destroy(scene);
+	}
+	static BuildingProfilePopupContentsUI BuildingProfile(TerritoryData territory, BuildingData building)
+	{
+		BuildingProfilePopupContentsUI ui = Part("PopupPanel/ContentsUI").AddComponent<BuildingProfilePopupContentsUI>();
+		ui.m_TerritoryData = territory;
+		ui.m_BuildingData = building;
+		ui.m_PopupWidth = 800f;
+		TheGame.Pump(1);
+		return ui;
+	}
+
+	[Fact]
+	public void BuildingProfileShowsTheBuffDescriptionAndNextLevelConditions()
+	{
+		TerritoryData territory = Enter();
+		// the farm (level 1 in the seed) with a second level that needs prosperity, castle Lv.5 (the seed's is 3) and Agriculture Lv.1 (met)
+		BuildingData farm = new BuildingData(Json<JStruct.BuildingCodeData.BuildingData>("{'BuildingType':3,'MaxLevel':2,'NameFmID':3,'DescriptionFmID':6,'LevelDataList':["
+			+ "{'Level':1,'BuffInfoFmID':4,'ReqBuildingList':[],'ReqTechList':[],'EffectList':[]},"
+			+ "{'Level':2,'ReqProsperity':50,'ReqBuildingList':[{'ReqBuildingType':2,'ReqBuildingLevel':5}],'ReqTechList':[{'ReqTechType':2001,'ReqTechLevel':1}],'EffectList':[]}]}"));
+		BuildingProfilePopupContentsUI ui = BuildingProfile(territory, farm);
+		string prosperity = GL.Inst.LocalStringMgr.GetTitleValueString(GLEnum.ButtonStringType.Prosperity, "50");
+		Assert.Equal(new object[] { "Grows food.", "Better farms.", prosperity + (prosperity == "" ? "" : "\n") + "[" + CLConst.TEXT_RED_COLOR + "]Castle Lv.5[-]\nAgriculture Lv.1",
+			"Farm", Btn(GLEnum.ButtonStringType.LevelMark, 1), -400f, 580 },
+			new object[] { Text(ui, "Anchor_MM/Offset/Anchor_L/BuffInfoUI/BuffInfo/LabelOffset/InfoLabel"), Text(ui, "Anchor_MM/Offset/Anchor_L/DescriptionUI/Desc/LabelOffset/DescLabel"),
+			Text(ui, "Anchor_MM/Offset/Anchor_L/ConditionUI/Condition/LabelOffset/ConditionLabel"), Text(ui, "Anchor_MM/Offset/Anchor_L/ProfileUI/CommonBuildingProfileUI(Clone)/NameLabel"),
+			Text(ui, "Anchor_MM/Offset/Anchor_L/ProfileUI/CommonBuildingProfileUI(Clone)/LevelLabel"), Find(ui, "Anchor_MM/Offset/Anchor_L").localPosition.x,
+			Find(ui, "Anchor_MM/Offset/Anchor_L/BuffInfoUI/BGSprite").GetComponent<UISprite>().width });
+	}
+	static int Sent(int from, int id) { return TheGame.Server.Requests.GetRange(from, TheGame.Server.Requests.Count - from).FindAll(r => JsonUtil.GetIntValue(r, "ProtocolID") == id).Count; }
+	static bool Loading() { return Play.Popup<LoadingPopup>() != null; }
+
+	static object s_SeedQuests;
+	// The seed's quest (its story already played to the end) in that state, in DM as QuestList gives it, and the quest list open on its first tab.
+	// EndQuests puts the seed's quests back.
+	static QuestListPopup QuestList(int progressType)
+	{
+		s_SeedQuests = TheGame.Server.Player["QuestList"];
+		Enter();
+		DM.CodeDataExtractor.ExtractVisualNovelData("{'CategoryList':[{'CategoryID':1,'MainQuestFlag':1,'MissionID':101}],'VisualNovelDataList':[{'VisualNovelID':1,'Category':1,'Order':1}],'CharacterList':[],'NPCList':[]}".Replace('\'', '"'));
+		TheGame.Server.Player["QuestList"] = new List<object> { new Dictionary<string, object> { { "QuestID", 1L }, { "MissionID", 101L }, { "ProgressType", (long)progressType }, { "OrderedID", 50001L }, { "MissionStartTime", "2026-01-05 10:00:00" } } };
+		Play.Request(cb => GL.Inst.HttpNetMgr.QuestList(cb));
+		return Open<QuestListPopup>(p => p.ActiveTab = GLEnum.QuestListType.QuestList);
+	}
+	static void EndQuests(PopupBase popup) { popup.ClosePopup(); TheGame.Server.Player["QuestList"] = s_SeedQuests; }
+	static Transform Row(QuestListPopup popup) { QuestListItemUI row = popup.PopupRootObj.GetComponentInChildren<QuestListItemUI>(); return row == null ? null : row.transform; }
+
+	[Fact]
+	public void QuestListAcceptsAQuestAfterItsStoryAndGivesItsReward()
+	{
+		QuestListPopup popup = QuestList(0);
+		Transform panel = popup.PopupRootObj.transform.Find("PopupPanel"), row = Row(popup);
+		List<Transform> rewards = Clones(Find(row, "Anchor_M/Offset/DescriptionUI/RewardUI"), "RewardItemSrc");
+		Assert.Equal(new object[] { GL.Inst.LocalStringMgr.GetPopupTipString(GLEnum.PopupType.QuestListPopup, 0), GL.Inst.LocalStringMgr.GetPopupTabTitle(GLEnum.PopupType.QuestListPopup, 2),
+			"First steps", true, false, 2, "20", "500" }, new object[] { Text(panel, "CommonFrameUI/Tip/LabelOffset/TipLabel"), Text(panel, "CommonFrameUI/TabUI/Tab2/LabelOffset/TabLabel"),
+			Text(row, "Anchor_M/Offset/DescriptionUI/Title/LabelOffset/TitleLabel"), Shown(row, "Anchor_R/Offset/ButtonUI/Accept"), Shown(row, "Anchor_R/Offset/ButtonUI/Reward"),
+			rewards.Count, Text(rewards[0], "CountLabel"), Text(rewards[1], "CountLabel") });
+
+		// the merchant tab has none of it; back on the quest tab it is there
+		Tap(panel, "CommonFrameUI/TabUI/Tab1");
+		TheGame.Pump(1);
+		Assert.Null(Row(popup));
+		Tap(panel, "CommonFrameUI/TabUI/Tab0");
+		row = Row(popup);
+		Assert.Equal(GL.Inst.LocalStringMgr.GetPopupTipString(GLEnum.PopupType.QuestListPopup, 0), Text(panel, "CommonFrameUI/Tip/LabelOffset/TipLabel"));
+
+		// accept: the story's log first, then the order; the mission has no time, so its reward is ready
+		int from = TheGame.Server.Requests.Count;
+		Tap(row, "Anchor_R/Offset/ButtonUI/Accept");
+		Assert.True(TheGame.PumpUntil(() => Sent(from, 1703) == 1 && !Loading()));
+		Assert.Equal(new object[] { 1, 1L, false, true }, new object[] { Sent(from, 1710), JsonUtil.GetLongValue((Dictionary<string, object>)((List<object>)TheGame.Server.Player["QuestList"])[0], "ProgressType"),
+			Shown(row, "Anchor_R/Offset/ButtonUI/Accept"), Shown(row, "Anchor_R/Offset/ButtonUI/Reward") });
+
+		// reward: diamonds and gold given, the reward effects play, then the list is asked again and the finished quest leaves it
+		long dia = DM.Inst.UserInfoData.DiamondCount;
+		double gold = DM.Inst.UserInfoData.CurrTerritoryData.GoldCount;
+		rewards = Clones(Find(row, "Anchor_M/Offset/DescriptionUI/RewardUI"), "RewardItemSrc");
+		Tap(row, "Anchor_R/Offset/ButtonUI/Reward");
+		Assert.True(TheGame.PumpUntil(() => Shown(rewards[1], "EffectUI")));
+		Assert.Equal(new object[] { dia + 20, 500L }, new object[] { DM.Inst.UserInfoData.DiamondCount, (long)Math.Round(DM.Inst.UserInfoData.CurrTerritoryData.GoldCount - gold) });
+		Assert.True(TheGame.PumpUntil(() => Sent(from, 1700) == 1 && Row(popup) == null));
+		EndQuests(popup);
 	}
 }

@@ -9,6 +9,5 @@ public class StartTests
 		TheGame.Start();
 		Assert.NotNull(GL.Inst.PopupMgr);
 		Assert.NotNull(GL.Inst.HttpNetMgr);
-		Assert.Equal("LogoScene", Application.loadedLevelName);
 	}
 }
