@@ -4,10 +4,26 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The screens of issue 8, opened as the missing scenes would and used through taps.
+/// The screens of issue 8, opened as the missing scenes would and used through taps. Each test leaves the server's player and
+/// territory as it found them and no popup open.
 /// </summary>
-public class ScreenTests
+public class ScreenTests : IDisposable
 {
+	readonly string m_Player, m_Territory;
+	public ScreenTests()
+	{
+		TheGame.Start();
+		m_Player = JsonUtil.Serialize(TheGame.Server.State["Player"]);
+		m_Territory = JsonUtil.Serialize(TheGame.Server.State["Territory"]);
+	}
+	public void Dispose()
+	{
+		TheGame.Server.State["Player"] = JsonUtil.Deserialize(m_Player);
+		TheGame.Server.State["Territory"] = JsonUtil.Deserialize(m_Territory);
+		foreach (PopupBase popup in GL.Inst.PopupMgr.PopupList.ToArray()) popup.ClosePopup();
+		TheGame.Pump(1);
+	}
+
 	static Transform Find(Component c, string path) { return c.transform.Find(path); }
 	static string Text(Component c, string path) { return Find(c, path).GetComponent<UILabel>().text; }
 	static bool Shown(Component c, string path) { return Find(c, path).gameObject.activeSelf; }
@@ -27,7 +43,6 @@ public class ScreenTests
 	// In the seed's territory, with the code tables the screens read.
 	static TerritoryData Enter()
 	{
-		TheGame.Start();
 		Play.LoadCodeData();
 		GL.Inst.TimeMgr.UpdateServerTime();
 		Assert.True(TheGame.PumpUntil(() => Math.Abs((GL.Inst.TimeMgr.ServerTime - DateTime.UtcNow.AddHours(9)).TotalSeconds) < 2));
@@ -45,7 +60,6 @@ public class ScreenTests
 	[Fact]
 	public void ChattingUserMngPopupIsSizedByItsRowsAndCallsItsCloseCallBackOnce()
 	{
-		TheGame.Start();
 		int closed = 0;
 		string whisper = null;
 		ChattingUserData user = new ChattingUserData { UserID = 7, UserNickName = "Bran", GuildID = -1, FamilyState = ChattingUserData.FAMILY_IS, KingdomType = GLEnum.KingdomType.Real };
@@ -89,7 +103,6 @@ public class ScreenTests
 	[Fact]
 	public void TheBattleReplayPlacesTheUnitsPlaysEachRoundAndReplays()
 	{
-		TheGame.Start();
 		DM.CodeDataExtractor.ExtractFormatData(JsonUtil.Serialize(Codes["1112"]));
 		DM.CodeDataExtractor.ExtractArmUnitData(ARM_UNITS.Replace('\'', '"'));
 		DM.BattleLogDataExtractor.ExtractBattleLogInfoData(1, GLEnum.BattleResultType.Win, (Dictionary<string, object>)JsonUtil.Deserialize(BATTLE_LOG.Replace('\'', '"')));
@@ -168,19 +181,16 @@ public class ScreenTests
 	static int Sent(int from, int id) { return TheGame.Server.Requests.GetRange(from, TheGame.Server.Requests.Count - from).FindAll(r => JsonUtil.GetIntValue(r, "ProtocolID") == id).Count; }
 	static bool Loading() { return Play.Popup<LoadingPopup>() != null; }
 
-	static object s_SeedQuests;
-	// The seed's quest (its story already played to the end) in that state, in DM as QuestList gives it, and the quest list open on its first tab.
-	// EndQuests puts the seed's quests back.
+	// The seed's quest (its story already played to the end, its mission here 2 seconds long) in that state, in DM as QuestList gives it, and the quest list open on its first tab.
 	static QuestListPopup QuestList(int progressType)
 	{
-		s_SeedQuests = TheGame.Server.Player["QuestList"];
 		Enter();
 		DM.CodeDataExtractor.ExtractVisualNovelData("{'CategoryList':[{'CategoryID':1,'MainQuestFlag':1,'MissionID':101}],'VisualNovelDataList':[{'VisualNovelID':1,'Category':1,'Order':1}],'CharacterList':[],'NPCList':[]}".Replace('\'', '"'));
 		TheGame.Server.Player["QuestList"] = new List<object> { new Dictionary<string, object> { { "QuestID", 1L }, { "MissionID", 101L }, { "ProgressType", (long)progressType }, { "OrderedID", 50001L }, { "MissionStartTime", "2026-01-05 10:00:00" } } };
+		DM.CodeDataExtractor.ExtractQuestData(JsonUtil.Serialize(Codes["1106"]).Replace("\"ReqTime\":0", "\"ReqTime\":2"));
 		Play.Request(cb => GL.Inst.HttpNetMgr.QuestList(cb));
 		return Open<QuestListPopup>(p => p.ActiveTab = GLEnum.QuestListType.QuestList);
 	}
-	static void EndQuests(PopupBase popup) { popup.ClosePopup(); TheGame.Server.Player["QuestList"] = s_SeedQuests; }
 	static Transform Row(QuestListPopup popup) { QuestListItemUI row = popup.PopupRootObj.GetComponentInChildren<QuestListItemUI>(); return row == null ? null : row.transform; }
 
 	[Fact]
@@ -202,12 +212,13 @@ public class ScreenTests
 		row = Row(popup);
 		Assert.Equal(GL.Inst.LocalStringMgr.GetPopupTipString(GLEnum.PopupType.QuestListPopup, 0), Text(panel, "CommonFrameUI/Tip/LabelOffset/TipLabel"));
 
-		// accept: the story's log first, then the order; the mission has no time, so its reward is ready
+		// accept: the story's log first, then the order; the mission runs its 2 seconds, then its reward is ready
 		int from = TheGame.Server.Requests.Count;
 		Tap(row, "Anchor_R/Offset/ButtonUI/Accept");
 		Assert.True(TheGame.PumpUntil(() => Sent(from, 1703) == 1 && !Loading()));
-		Assert.Equal(new object[] { 1, 1L, false, true }, new object[] { Sent(from, 1710), JsonUtil.GetLongValue((Dictionary<string, object>)((List<object>)TheGame.Server.Player["QuestList"])[0], "ProgressType"),
-			Shown(row, "Anchor_R/Offset/ButtonUI/Accept"), Shown(row, "Anchor_R/Offset/ButtonUI/Reward") });
+		Assert.Equal(new object[] { 1, 1L, false, true, true }, new object[] { Sent(from, 1710), JsonUtil.GetLongValue((Dictionary<string, object>)((List<object>)TheGame.Server.Player["QuestList"])[0], "ProgressType"),
+			Shown(row, "Anchor_R/Offset/ButtonUI/Accept"), Shown(row, "Anchor_R/Offset/ButtonUI/Progress"), Shown(row, "Anchor_L/Offset/ProfileUI/CommonQuestProfileUI(Clone)/TimeLabel") });
+		Assert.True(TheGame.PumpUntil(() => Shown(row, "Anchor_R/Offset/ButtonUI/Reward"), 1000));
 
 		// reward: diamonds and gold given, the reward effects play, then the list is asked again and the finished quest leaves it
 		long dia = DM.Inst.UserInfoData.DiamondCount;
@@ -217,6 +228,153 @@ public class ScreenTests
 		Assert.True(TheGame.PumpUntil(() => Shown(rewards[1], "EffectUI")));
 		Assert.Equal(new object[] { dia + 20, 500L }, new object[] { DM.Inst.UserInfoData.DiamondCount, (long)Math.Round(DM.Inst.UserInfoData.CurrTerritoryData.GoldCount - gold) });
 		Assert.True(TheGame.PumpUntil(() => Sent(from, 1700) == 1 && Row(popup) == null));
-		EndQuests(popup);
+	}
+	static AlertPopup Alert() { return Play.Popup<AlertPopup>(); }
+
+	// The seed's territory with Agriculture (2001) at level 1 and no research running, resources for it, and a manage table whose
+	// immediate finish stays for up to 5 diamonds.
+	static TerritoryData Lab(long resources)
+	{
+		TheGame.Server.Territory["ResearchList"] = new List<object> { new Dictionary<string, object> { { "TechType", 2001L }, { "TechLevel", 1L }, { "ResearchStatus", 1L },
+			{ "ResearchStartTime", "2026-01-05 11:00:00" }, { "ResearchReqTime", 300L } } };
+		foreach (string res in new[] { "Gold", "Food", "Wood", "Iron" }) TheGame.Server.Territory[res + "Count"] = resources;
+		TheGame.Server.Player["DiamondCount"] = 300L;
+		TerritoryData territory = Enter();
+		DM.CodeDataExtractor.ExtractManageInfoData(JsonUtil.Serialize(new Dictionary<string, object>((Dictionary<string, object>)Codes["1109"]) { { "TaskSecondsRedDefaultDiaCount", 5 } }));
+		return territory;
+	}
+
+	// A row of the laboratory list, filled while inactive as the list does.
+	static LaboratoryTechItemUI TechRow(TerritoryData territory, int techType)
+	{
+		GameObject contents = Part("PopupPanel/ContentsUI"), rowObj = Find(contents.transform, "TechList/LaboratoryTechItemUI").gameObject;
+		rowObj.SetActive(false);
+		LaboratoryTechItemUI row = rowObj.AddComponent<LaboratoryTechItemUI>();
+		row.m_ContentsUI = contents.AddComponent<LaboratoryInfoPopupContentsUI>();
+		row.m_TerritoryData = territory;
+		row.m_TechData = DM.Inst.GetTechData(techType);
+		row.m_ResearchData = territory.GetResearchData(techType);
+		rowObj.SetActive(true);
+		return row;
+	}
+
+	[Fact]
+	public void LaboratoryRowResearchesAndFinishesReducesOrCancelsTheResearch()
+	{
+		TerritoryData territory = Lab(5000);
+		LaboratoryTechItemUI row = TechRow(territory, 2001);
+		// level 2 costs 2.5 times level 1
+		Assert.Equal(new object[] { "Agriculture", "500", "250", "250", "125", CLConst.DEFAULT_RESOURCES_COLOR, "00:12:30", true, false, false },
+			new object[] { Text(row, "Anchor_L/Offset/ProfileUI/CommonTechProfileUI(Clone)/NameLabel"), Text(row, "Anchor_M/Offset/ResourceUI/Gold/LabelOffset/CountLabel"),
+			Text(row, "Anchor_M/Offset/ResourceUI/Food/LabelOffset/CountLabel"), Text(row, "Anchor_M/Offset/ResourceUI/Wood/LabelOffset/CountLabel"),
+			Text(row, "Anchor_M/Offset/ResourceUI/Iron/LabelOffset/CountLabel"), Find(row, "Anchor_M/Offset/ResourceUI/Gold/LabelOffset/CountLabel").GetComponent<UILabel>().color,
+			Text(row, "Anchor_M/Offset/ResourceUI/Time/LabelOffset/CountLabel"), Shown(row, "Anchor_R/Offset/ButtonUI/Research"), Shown(row, "Anchor_R/Offset/ButtonUI/Lack"),
+			Shown(row, "Anchor_M/Offset/UnderConstUI") });
+
+		// start: the server's 450 seconds show as the time left; 8 diamonds' worth is over the immediate price of 5, so reduce shows
+		int from = TheGame.Server.Requests.Count;
+		Tap(row, "Anchor_R/Offset/ButtonUI/Research");
+		Assert.True(TheGame.PumpUntil(() => Shown(row, "Anchor_M/Offset/UnderConstUI") && !Loading()));
+		Assert.Equal(new object[] { 1, true, false, false, true, "5", true },
+			new object[] { Sent(from, 1220), Find(row, "Anchor_R/Offset/ButtonUI/Research/CommonPopupEffect(Clone)") != null, Shown(row, "Anchor_M/Offset/ResourceUI"),
+			Shown(row, "Anchor_R/Offset/ButtonUI/Immediate"), Shown(row, "Anchor_R/Offset/ButtonUI/Reduce"), Text(row, "Anchor_R/Offset/ButtonUI/Reduce/LabelOffset/CountLabel"),
+			Text(row, "Anchor_M/Offset/UnderConstUI/ProgressBar/LabelOffset/TimeLabel").StartsWith("00:07:") });
+
+		// reduce for 5 diamonds, after the confirm: half the time left goes, so it can be finished now for 4
+		Tap(row, "Anchor_R/Offset/ButtonUI/Reduce");
+		Play.Tap(Alert(), "OkBtn");
+		Assert.True(TheGame.PumpUntil(() => Shown(row, "Anchor_R/Offset/ButtonUI/Immediate") && !Loading()));
+		Assert.Equal(new object[] { 1, 295L, "4" }, new object[] { Sent(from, 1224), DM.Inst.UserInfoData.DiamondCount, Text(row, "Anchor_R/Offset/ButtonUI/Immediate/LabelOffset/CountLabel") });
+
+		// finish now, after the confirm: level 2
+		Tap(row, "Anchor_R/Offset/ButtonUI/Immediate");
+		Play.Tap(Alert(), "OkBtn");
+		Assert.True(TheGame.PumpUntil(() => Sent(from, 1221) == 1 && !Loading()));
+		Assert.Equal(new object[] { 2, 291L }, new object[] { territory.GetTechnologyLevel(2001), DM.Inst.UserInfoData.DiamondCount });
+	}
+	static Dictionary<string, object> Hero(long hiredID, long strengthPlus)
+	{
+		return new Dictionary<string, object> { { "HeroID", 1L }, { "HiredID", hiredID }, { "TerritoryID", 20001L }, { "HiredSection", 0L }, { "HiredTime", "2026-01-05 10:30:00" },
+			{ "Level", 5L }, { "StrengthPlus", strengthPlus }, { "SkillList", new List<object>() } };
+	}
+
+	// The lord 40001 and 40002 with 10 strength more; a lord's strength adds half of it a point to the 100 gold an hour Agriculture makes a level.
+	static TerritoryData Castle(string lordUpdateTime)
+	{
+		TheGame.Server.Territory["TerritoryHeroList"] = new List<object> { Hero(40001, 0), Hero(40002, 10) };
+		TheGame.Server.Territory["LordHeroHiredID"] = 40001L;
+		TheGame.Server.Territory["LordHeroUpdateTime"] = lordUpdateTime;
+		TerritoryData territory = Enter();
+		DM.CodeDataExtractor.ExtractHeroUnitData("{'HeroSectionDataList':[{'ArmSection':0,'StatCoefType':6,'StrengthCoef':0.5}],'HeroSkillDataList':[],'HeroItemDataList':[],'ItemEquipEffectDataList':[],'ItemEnchantDataList':[],'HeroUnitDataList':[{'HeroID':1,'NameFmID':9,'Level':1,'Strength':12}]}".Replace('\'', '"'));
+		DM.CodeDataExtractor.ExtractTechData("{'TechDataList':[{'TechType':2001,'NameFmID':5,'MaxLevel':5,'EffectList':[{'EffectType':0,'EffectValue':100}]}]}".Replace('\'', '"'));
+		return territory;
+	}
+
+	static CastleInfoPopup CastlePopup(TerritoryData territory, GLEnum.CastleInfoType tab)
+	{
+		return Open<CastleInfoPopup>(p => { p.SelectedLandData = territory.GetLandData(GLEnum.TerritoryLandIndex.Land00); p.ActiveTab = tab; });
+	}
+
+	static CastleHeroItemUI[] HeroRows(PopupBase popup) { return popup.PopupRootObj.GetComponentsInChildren<CastleHeroItemUI>(); }
+
+	[Fact]
+	public void CastleInfoPopupShowsTheCastleAndItsFourTabsAndLeavesTheTerritoryAsItWas()
+	{
+		TerritoryData territory = Castle("0000-00-00 00:00:00");
+		Action heroDataUpdated = territory.HeroDataUpdatedCallBack, lordUpdated = territory.LordHeroUpdatedCallBack;
+		CastleInfoPopup popup = CastlePopup(territory, GLEnum.CastleInfoType.None);
+		Transform frame = popup.PopupRootObj.transform.Find("PopupPanel/CommonFrameUI"), sections = popup.PopupRootObj.transform.Find("PopupPanel/ContentsUI/Anchor_MM/Offset");
+		int tipWidth = Find(frame, "Tip/LabelOffset/TipLabel").GetComponent<UILabel>().width;
+		Assert.Equal(new object[] { "Castle", "The heart of the territory.", GL.Inst.LocalStringMgr.GetPopupTabTitle(GLEnum.PopupType.CastleInfoPopup, 3), true, false },
+			new object[] { Text(frame, "Title/LabelOffset/TitleLabel"), Text(frame, "Tip/LabelOffset/TipLabel"), Text(frame, "TabUI/Tab3/LabelOffset/TabLabel"), Shown(sections, "State"), Shown(sections, "LordManage") });
+		Assert.NotEqual(heroDataUpdated, territory.HeroDataUpdatedCallBack);
+
+		// the lord tab: its tip narrowed for the tab's own space, its section and a row per hero; the state tab has the building's tip
+		foreach (int tab in new[] { 1, 2, 3, 0 })
+		{
+			Tap(frame, "TabUI/Tab" + tab);
+			Assert.Equal(new object[] { tab == 0 ? "The heart of the territory." : GL.Inst.LocalStringMgr.GetPopupTipString(GLEnum.PopupType.CastleInfoPopup, tab),
+				tab == 1 ? tipWidth - 130 : tipWidth, true, tab == 1, tab == 1 ? 2 : 0 }, new object[] { Text(frame, "Tip/LabelOffset/TipLabel"),
+				Find(frame, "Tip/LabelOffset/TipLabel").GetComponent<UILabel>().width, Shown(frame, "TabUI/Tab" + tab + "/SelectSprite"), Shown(sections, "LordManage"), HeroRows(popup).Length });
+		}
+		Tap(frame, "CloseBtn");
+		Assert.Equal(new object[] { heroDataUpdated, lordUpdated }, new object[] { territory.HeroDataUpdatedCallBack, territory.LordHeroUpdatedCallBack });
+	}
+
+	[Fact]
+	public void CastleHeroRowsShowTheLordBonusesAndAppointANewLord()
+	{
+		TerritoryData territory = Castle("0000-00-00 00:00:00");
+		CastleInfoPopup popup = CastlePopup(territory, GLEnum.CastleInfoType.LordManage);
+		CastleHeroItemUI lord = HeroRows(popup)[0], other = HeroRows(popup)[1];
+		string gold = "Anchor_M/Offset/TabUI/ResourceUI/LabelOffset/GoldLabel", food = "Anchor_M/Offset/TabUI/ResourceUI/LabelOffset/FoodLabel";
+		long made = 700 * territory.GetTechnologyLevel(2001);
+		// the lord's gold absolutely (7 times); the other's 12 times as a red rise, and no food either way
+		Assert.Equal(new object[] { Btn(GLEnum.ButtonStringType.CastleResGold) + "   [ff9c00]" + made + "[-]", false, "PopupIcon_Up", "[" + CLConst.TEXT_RED_COLOR + "]71.43%[-]", "PopupIcon_Stay",
+			true, true, false, true, false }, new object[] { Text(lord, gold), Shown(lord, gold + "/IconSprite"), Find(other, gold + "/IconSprite").GetComponent<UISprite>().spriteName,
+			Text(other, gold + "/SubLabel"), Find(other, food + "/IconSprite").GetComponent<UISprite>().spriteName, Shown(lord, "Anchor_R/Offset/ButtonUI/Hiring"),
+			Shown(lord, "Anchor_R/Offset/ButtonUI/ArmyUnit/ArmyUnit"), Shown(other, "Anchor_R/Offset/ButtonUI/ArmyUnit/ArmyUnit"), Shown(other, "Anchor_R/Offset/ButtonUI/Hire"),
+			Shown(lord, "Anchor_M/Offset/TabUI/MilitaryUI") });
+
+		// the military page on one row turns every row to it
+		Tap(other, "Anchor_M/Offset/TabUI/BGSprite");
+		Assert.Equal(new object[] { true, false, Btn(GLEnum.ButtonStringType.CastleMilTitle) }, new object[] { Shown(lord, "Anchor_M/Offset/TabUI/MilitaryUI"),
+			Shown(lord, "Anchor_M/Offset/TabUI/ResourceUI"), Text(lord, "Anchor_M/Offset/TabUI/BaseUI/LabelOffset/TextLabel") });
+
+		// the army corps and the hero's card
+		Tap(lord, "Anchor_R/Offset/ButtonUI/ArmyUnit/ArmyUnit");
+		MilitaryCorpsPopup corps = Play.Popup<MilitaryCorpsPopup>();
+		Assert.Equal(new object[] { territory, 40001L }, new object[] { corps.CurrentTerritoryData, corps.SelectedHeroData.HiredID });
+		corps.ClosePopup();
+		Tap(other, "Anchor_L/Offset/ProfileUI/CommonHeroProfileUI(Clone)");
+		HeroCardProfilePopup card = Play.Popup<HeroCardProfilePopup>();
+		Assert.Equal("Selene", Play.Label(card, "NameLabel"));
+		card.ClosePopup();
+
+		// appoint 40002: the rows swap their buttons (the old lord's once the change time, now, has come on the client's clock)
+		Tap(other, "Anchor_R/Offset/ButtonUI/Hire");
+		Assert.True(TheGame.PumpUntil(() => territory.LordHeroHiredID == 40002 && Shown(lord, "Anchor_R/Offset/ButtonUI/Hire") && !Loading()));
+		Assert.Equal(new object[] { 40002L, true, false }, new object[] { TheGame.Server.Territory["LordHeroHiredID"],
+			Shown(other, "Anchor_R/Offset/ButtonUI/Hiring"), Shown(other, "Anchor_R/Offset/ButtonUI/Hire") });
 	}
 }

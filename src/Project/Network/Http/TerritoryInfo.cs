@@ -55,6 +55,7 @@ namespace Project.Network.Http
             DM.TerritoryDataExtractor.ExtractArmUnitData(dataDict);
             DM.TerritoryDataExtractor.ExtractArmUnitInjuredData(dataDict);
             DM.TerritoryDataExtractor.ExtractTerritoryHeroList(dataDict);
+            DM.TerritoryDataExtractor.HireLordHero(JsonUtil.GetLongValue(dataDict, "LordHeroHiredID"), dataDict);
             DM.TerritoryDataExtractor.ExtractTempleHeroList(dataDict);
             DM.TerritoryDataExtractor.ExtractItemUsingDataList(dataDict);
             DM.TerritoryDataExtractor.TerritoryBuildingStatusChanged();
