@@ -18,10 +18,10 @@ public class ScreenTests : IDisposable
 	}
 	public void Dispose()
 	{
+		foreach (PopupBase popup in GL.Inst.PopupMgr.PopupList.ToArray()) popup.ClosePopup();
+		TheGame.Pump(20);
 		TheGame.Server.State["Player"] = JsonUtil.Deserialize(m_Player);
 		TheGame.Server.State["Territory"] = JsonUtil.Deserialize(m_Territory);
-		foreach (PopupBase popup in GL.Inst.PopupMgr.PopupList.ToArray()) popup.ClosePopup();
-		TheGame.Pump(1);
 	}
 
 	static Transform Find(Component c, string path) { return c.transform.Find(path); }
@@ -76,13 +76,15 @@ public class ScreenTests : IDisposable
 		TheGame.Pump(1);
 		Assert.Equal(new object[] { "Bran", 1, false }, new object[] { whisper, closed, GL.Inst.PopupMgr.PopupList.Contains(popup) });
 
-		// own name: no rows, the short frame
-		user = new ChattingUserData { UserID = DM.Inst.UserInfoData.UserID, UserNickName = "Me", KingdomType = GLEnum.KingdomType.Real };
-		popup = Open<ChattingUserMngPopup>(p => p.m_chattingUserData = user);
-		panel = popup.PopupRootObj.transform.Find("PopupPanel");
-		Assert.Equal(new object[] { 490, false, false }, new object[] { Find(panel, "BGPlane").GetComponent<UISprite>().height,
-			Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/SendPrivateBtn"), Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/InviteFamilyBtn") });
-		Tap(panel, "CommonFrameUI/CloseBtn");
+		// a beginners' kingdom user: no guild row, the full frame; own name: no rows, the short frame
+		foreach (long id in new[] { 8, DM.Inst.UserInfoData.UserID })
+		{
+			user = new ChattingUserData { UserID = id, UserNickName = "Me", KingdomType = GLEnum.KingdomType.Beginner };
+			panel = Open<ChattingUserMngPopup>(p => p.m_chattingUserData = user).PopupRootObj.transform.Find("PopupPanel");
+			Assert.Equal(new object[] { id == 8 ? 610 : 490, id == 8, false, id == 8 }, new object[] { Find(panel, "BGPlane").GetComponent<UISprite>().height,
+				Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/SendPrivateBtn"), Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/InviteGuildBtn"),
+				Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/InviteFamilyBtn") });
+		}
 	}
 	// Infantry (type 1) and cavalry (type 2); each section's first strategy asks for its own section.
 	const string ARM_UNITS = "{'ArmUnitDataList':[{'ArmUnitType':1,'ArmSection':0,'ProfileSpriteName':'Spear','WeaponList':[2]},{'ArmUnitType':2,'ArmSection':1,'ProfileSpriteName':'Rider','WeaponList':[3],'AttackType':1}],"
@@ -100,20 +102,28 @@ public class ScreenTests : IDisposable
 		return list;
 	}
 
-	[Fact]
-	public void TheBattleReplayPlacesTheUnitsPlaysEachRoundAndReplays()
+	// The battle scene's parts as a placeholder prefab gives them, for the log; its units start on the next frame.
+	static BattleUnitManager Battle(string log)
 	{
 		DM.CodeDataExtractor.ExtractFormatData(JsonUtil.Serialize(Codes["1112"]));
 		DM.CodeDataExtractor.ExtractArmUnitData(ARM_UNITS.Replace('\'', '"'));
-		DM.BattleLogDataExtractor.ExtractBattleLogInfoData(1, GLEnum.BattleResultType.Win, (Dictionary<string, object>)JsonUtil.Deserialize(BATTLE_LOG.Replace('\'', '"')));
+		DM.BattleLogDataExtractor.ExtractBattleLogInfoData(1, GLEnum.BattleResultType.Win, (Dictionary<string, object>)JsonUtil.Deserialize(log.Replace('\'', '"')));
 		GameObject scene = UnityEngine.Object.Instantiate(Resources.Load("BattleUI")) as GameObject;
 		BattleUnitManager mgr = scene.AddComponent<BattleUnitManager>();
-		BattleBoardUI board = Find(scene.transform, "Board").gameObject.AddComponent<BattleBoardUI>();
-		mgr.m_BattleBoardUI = board;
+		mgr.m_BattleBoardUI = Find(scene.transform, "Board").gameObject.AddComponent<BattleBoardUI>();
 		mgr.m_BattleUserInfoMng = Find(scene.transform, "UserInfo").gameObject.AddComponent<BattleUserInfoManager>();
 		mgr.m_UnitProfileBaseObj = Resources.Load("UnitProfile") as GameObject;
 		mgr.m_GarbageUIObj = Find(scene.transform, "Garbage").gameObject;
 		mgr.m_RoundLabel = Find(scene.transform, "RoundLabel").GetComponent<UILabel>();
+		return mgr;
+	}
+
+	[Fact]
+	public void TheBattleReplayPlacesTheUnitsPlaysEachRoundAndReplays()
+	{
+		BattleUnitManager mgr = Battle(BATTLE_LOG);
+		BattleBoardUI board = mgr.m_BattleBoardUI;
+		GameObject scene = mgr.gameObject;
 		int ready = 0, finished = 0;
 		mgr.BattleInitCompleteCallback = () => ready++;
 		mgr.BattleFinishCallback = () => finished++;
@@ -181,15 +191,15 @@ public class ScreenTests : IDisposable
 	static int Sent(int from, int id) { return TheGame.Server.Requests.GetRange(from, TheGame.Server.Requests.Count - from).FindAll(r => JsonUtil.GetIntValue(r, "ProtocolID") == id).Count; }
 	static bool Loading() { return Play.Popup<LoadingPopup>() != null; }
 
-	// The seed's quest (its story already played to the end, its mission here 2 seconds long) in that state, in DM as QuestList gives it, and the quest list open on its first tab.
-	static QuestListPopup QuestList(int progressType)
+	// The seed's quest (its story already played to the end, its mission here 2 seconds long or with the key put in) in that state, in DM as QuestList gives it, and the quest list open on its first tab.
+	static QuestListPopup QuestList(int progressType, string find = "'ReqTime':0", string put = "'ReqTime':2", GLEnum.QuestListType tab = GLEnum.QuestListType.QuestList)
 	{
 		Enter();
 		DM.CodeDataExtractor.ExtractVisualNovelData("{'CategoryList':[{'CategoryID':1,'MainQuestFlag':1,'MissionID':101}],'VisualNovelDataList':[{'VisualNovelID':1,'Category':1,'Order':1}],'CharacterList':[],'NPCList':[]}".Replace('\'', '"'));
 		TheGame.Server.Player["QuestList"] = new List<object> { new Dictionary<string, object> { { "QuestID", 1L }, { "MissionID", 101L }, { "ProgressType", (long)progressType }, { "OrderedID", 50001L }, { "MissionStartTime", "2026-01-05 10:00:00" } } };
-		DM.CodeDataExtractor.ExtractQuestData(JsonUtil.Serialize(Codes["1106"]).Replace("\"ReqTime\":0", "\"ReqTime\":2"));
+		DM.CodeDataExtractor.ExtractQuestData(JsonUtil.Serialize(Codes["1106"]).Replace(find.Replace('\'', '"'), put.Replace('\'', '"')));
 		Play.Request(cb => GL.Inst.HttpNetMgr.QuestList(cb));
-		return Open<QuestListPopup>(p => p.ActiveTab = GLEnum.QuestListType.QuestList);
+		return Open<QuestListPopup>(p => p.ActiveTab = tab);
 	}
 	static Transform Row(QuestListPopup popup) { QuestListItemUI row = popup.PopupRootObj.GetComponentInChildren<QuestListItemUI>(); return row == null ? null : row.transform; }
 
@@ -231,12 +241,12 @@ public class ScreenTests : IDisposable
 	}
 	static AlertPopup Alert() { return Play.Popup<AlertPopup>(); }
 
-	// The seed's territory with Agriculture (2001) at level 1 and no research running, resources for it, and a manage table whose
+	// The seed's territory with Agriculture (2001) at level 1 and no research running (or its level 2 for an hour from now), resources for it, and a manage table whose
 	// immediate finish stays for up to 5 diamonds.
-	static TerritoryData Lab(long resources)
+	static TerritoryData Lab(long resources, bool running = false)
 	{
-		TheGame.Server.Territory["ResearchList"] = new List<object> { new Dictionary<string, object> { { "TechType", 2001L }, { "TechLevel", 1L }, { "ResearchStatus", 1L },
-			{ "ResearchStartTime", "2026-01-05 11:00:00" }, { "ResearchReqTime", 300L } } };
+		TheGame.Server.Territory["ResearchList"] = new List<object> { new Dictionary<string, object> { { "TechType", 2001L }, { "TechLevel", 1L }, { "ResearchStatus", running ? 0L : 1L },
+			{ "ResearchStartTime", running ? DateTime.UtcNow.AddHours(9).ToString("yyyy-MM-dd HH:mm:ss") : "2026-01-05 11:00:00" }, { "ResearchReqTime", running ? 3600L : 300L } } };
 		foreach (string res in new[] { "Gold", "Food", "Wood", "Iron" }) TheGame.Server.Territory[res + "Count"] = resources;
 		TheGame.Server.Player["DiamondCount"] = 300L;
 		TerritoryData territory = Enter();
@@ -376,5 +386,205 @@ public class ScreenTests : IDisposable
 		Assert.True(TheGame.PumpUntil(() => territory.LordHeroHiredID == 40002 && Shown(lord, "Anchor_R/Offset/ButtonUI/Hire") && !Loading()));
 		Assert.Equal(new object[] { 40002L, true, false }, new object[] { TheGame.Server.Territory["LordHeroHiredID"],
 			Shown(other, "Anchor_R/Offset/ButtonUI/Hiring"), Shown(other, "Anchor_R/Offset/ButtonUI/Hire") });
+	}
+	static void Button(Transform row, string name) { Tap(row, "Anchor_R/Offset/ButtonUI/" + name); }
+
+	[Fact]
+	public void QuestTapsThatAskFirstSendNothingOnCancelAndRefusedOrdersShowTheirAlert()
+	{
+		// a mission ending with the hell army, and a reward that costs diamonds, ask first; cancel sends nothing
+		int from = TheGame.Server.Requests.Count;
+		Button(Row(QuestList(0, "'EndConditionList':[]", "'EndConditionList':[{'ConditionType':27}]")), "Accept");
+		Assert.Equal(Msg(GLEnum.MessageStringType.QuestCallHellArmUnitTitle), Play.Label(Alert(), "TitleLabel"));
+		Play.Tap(Alert(), "CancelBtn");
+		Button(Row(QuestList(3, "'RewardCount':20", "'RewardCount':-20")), "Reward");
+		Assert.Equal(Msg(GLEnum.MessageStringType.QuestRewardDiaConfirmTitle), Play.Label(Alert(), "TitleLabel"));
+		Play.Tap(Alert(), "CancelBtn");
+		TheGame.Pump(5);
+		Assert.Equal(new[] { 0, 0 }, new[] { Sent(from, 1703), Sent(from, 1704) });
+
+		// the server has it finished: its alert, then the list again, which ends the loading and drops the quest
+		QuestListPopup popup = QuestList(0);
+		((Dictionary<string, object>)((List<object>)TheGame.Server.Player["QuestList"])[0])["ProgressType"] = 4L;
+		from = TheGame.Server.Requests.Count;
+		Button(Row(popup), "Accept");
+		Assert.True(TheGame.PumpUntil(() => Alert() != null));
+		Assert.Equal(new object[] { Msg(GLEnum.MessageStringType.InvalidTargetTitle), true }, new object[] { Play.Label(Alert(), "TitleLabel"), Loading() });
+		Play.Tap(Alert(), "OkBtn");
+		Assert.True(TheGame.PumpUntil(() => Sent(from, 1700) == 1 && !Loading() && Row(popup) == null));
+
+		// a story not yet played to its end opens before the order
+		TheGame.Server.Player["VisualNovelLogList"] = new List<object>();
+		popup = QuestList(0);
+		from = TheGame.Server.Requests.Count;
+		Button(Row(popup), "Accept");
+		Assert.True(TheGame.PumpUntil(() => Application.loadedLevelName == "VisualNovelScene"));
+		Assert.Equal(new[] { 1, 0 }, new[] { Sent(from, 1710), Sent(from, 1703) });
+	}
+
+	[Fact]
+	public void QuestProfileAbandonsAnOrderedQuestAndReplaysAFinishedQuestsStory()
+	{
+		Transform row = Row(QuestList(1, "'ReqTime':0", "'ReqTime':600"));
+		Button(row, "Progress");
+		Play.Tap(Play.Popup<QuestProfilePopup>(), "AbandonBtn");
+		Assert.True(TheGame.PumpUntil(() => Shown(row, "Anchor_R/Offset/ButtonUI/Invalid") && !Loading()));
+		Assert.Equal(2L, JsonUtil.GetLongValue((Dictionary<string, object>)((List<object>)TheGame.Server.Player["QuestList"])[0], "ProgressType"));
+
+		// the replay tab holds the finished quest; its profile replays the story
+		row = Row(QuestList(4, tab: GLEnum.QuestListType.Replay));
+		Assert.True(Shown(row, "Anchor_R/Offset/ButtonUI/Rewarded"));
+		Tap(row, "Anchor_L/Offset/ProfileUI/CommonQuestProfileUI(Clone)");
+		Play.Tap(Play.Popup<QuestProfilePopup>(), "AgainBtn");
+		Assert.True(TheGame.PumpUntil(() => Application.loadedLevelName == "VisualNovelScene"));
+	}
+	// The client's tech table: Agriculture (up to maxLevel), 2002 needing Agriculture Lv.5, 2003 taking over a month for 10 gold, 2004 costing 500 gold.
+	static void Techs(int maxLevel)
+	{
+		DM.CodeDataExtractor.ExtractTechData(("{'TechDataList':[{'TechType':2001,'NameFmID':5,'MaxLevel':" + maxLevel + ",'ReqGold':200,'ReqFood':100,'ReqWood':100,'ReqIron':50,'ReqTime':300,"
+			+ "'ResIncRate':1.5,'TimeIncRate':1.5},{'TechType':2002,'MaxLevel':5,'ReqTechList':[{'TechType':2001,'TechLevel':5}]},{'TechType':2003,'MaxLevel':5,'ReqGold':10,'ReqTime':3000000},"
+			+ "{'TechType':2004,'MaxLevel':5,'ReqGold':500}]}").Replace('\'', '"'));
+	}
+
+	[Fact]
+	public void LaboratoryTapsTheRowChecksShowTheirMessageAndSendNothing()
+	{
+		TerritoryData territory = Lab(5000, true);
+		TheGame.Server.Player["DiamondCount"] = 0L;
+		Play.Request(cb => GL.Inst.HttpNetMgr.TerritoryInfo(cb));
+		Techs(5);
+		LaboratoryTechItemUI running = TechRow(territory, 2001), month = TechRow(territory, 2003), needs = TechRow(territory, 2002);
+		int from = TheGame.Server.Requests.Count;
+		// no diamonds to finish (60) or reduce (5) the hour's research
+		Tap(running, "Anchor_R/Offset/ButtonUI/Reduce");
+		Assert.Equal(Msg(GLEnum.MessageStringType.LackDiamondConfirmTitle), Play.Label(Alert(), "TitleLabel"));
+		Play.Tap(Alert(), "CancelBtn");
+		Tap(running, "Anchor_R/Offset/ButtonUI/Immediate");
+		Play.Tap(Alert(), "OkBtn");
+		Assert.Equal(Msg(GLEnum.MessageStringType.LackDiamondConfirmTitle), Play.Label(Alert(), "TitleLabel"));
+		Play.Tap(Alert(), "CancelBtn");
+		// the one research line is busy
+		Tap(month, "Anchor_R/Offset/ButtonUI/Research");
+		Assert.Equal(Msg(GLEnum.MessageStringType.ExceedResearchLineConfirmTitle), Play.Label(Alert(), "TitleLabel"));
+		Play.Tap(Alert(), "CancelBtn");
+		// an inactive tech shows its lock and is turned away
+		DM.Inst.SetTechnologyInactvie(2003);
+		LaboratoryTechItemUI inactive = TechRow(territory, 2003);
+		Tap(inactive, "Anchor_R/Offset/ButtonUI/Research");
+		DM.Inst.SetTechnologyInactvie(2003);
+		Assert.Equal(new object[] { true, Msg(GLEnum.MessageStringType.ResearchInactiveTitle) }, new object[] { Shown(inactive, "Anchor_R/Offset/ButtonUI/Research/LockSprite"), Play.Label(Alert(), "TitleLabel") });
+		Play.Tap(Alert(), "OkBtn");
+		// a tech whose condition is unmet says so, and its lack button opens its profile
+		Tap(needs, "Anchor_R/Offset/ButtonUI/Lack");
+		Assert.Equal(new object[] { true, false, 2002 }, new object[] { Shown(needs, "Anchor_M/Offset/ResourceUI/DescUI"), Shown(needs, "Anchor_R/Offset/ButtonUI/Research"),
+			Play.Popup<TechProfilePopup>().SelectedTechnologyData.TechType });
+		TheGame.Pump(5);
+		Assert.Equal(from, TheGame.Server.Requests.Count);
+
+		// cancel after the confirm: the server stops it and gives level 2's cost back
+		Tap(running, "Anchor_M/Offset/CancelUI/Cancel");
+		Play.Tap(Alert(), "OkBtn");
+		Assert.True(TheGame.PumpUntil(() => Sent(from, 1223) == 1 && !Loading()));
+		Assert.Equal(new object[] { 1L, 5300L }, new object[] { JsonUtil.GetLongValue((Dictionary<string, object>)((List<object>)TheGame.Server.Territory["ResearchList"])[0], "ResearchStatus"),
+			(long)Math.Round(territory.GoldCount) });
+	}
+
+	[Fact]
+	public void LaboratoryRowsShowMaxLevelAndLackAndAskBeforeAMonthsResearch()
+	{
+		TerritoryData territory = Lab(300);
+		Techs(1);
+		LaboratoryTechItemUI max = TechRow(territory, 2001), dear = TechRow(territory, 2004), month = TechRow(territory, 2003);
+		Assert.Equal(new object[] { true, true, false, false, CLConst.LACK_RESOURCES_COLOR, false, false }, new object[] { Shown(max, "Anchor_R/Offset/ResearchEndUI"),
+			Shown(max, "Anchor_M/Offset/CompleteUI"), Shown(max, "Anchor_R/Offset/ButtonUI/Research"), Shown(max, "Anchor_R/Offset/ButtonUI/Lack"),
+			Find(dear, "Anchor_M/Offset/ResourceUI/Gold/LabelOffset/CountLabel").GetComponent<UILabel>().color, Shown(dear, "Anchor_M/Offset/ResourceUI/DescUI"), Shown(dear, "Anchor_R/Offset/ButtonUI/Research") });
+		// too few resources: the lack button offers the market
+		Tap(dear, "Anchor_R/Offset/ButtonUI/Lack");
+		Assert.Equal(Msg(GLEnum.MessageStringType.LackResourcesConfirmTitle), Play.Label(Alert(), "TitleLabel"));
+		Play.Tap(Alert(), "CancelBtn");
+
+		// over a month asks first; the server does not know the tech
+		int from = TheGame.Server.Requests.Count;
+		Tap(month, "Anchor_R/Offset/ButtonUI/Research");
+		Play.Tap(Alert(), "CancelBtn");
+		TheGame.Pump(5);
+		Assert.Equal(0, Sent(from, 1220));
+		Tap(month, "Anchor_R/Offset/ButtonUI/Research");
+		Assert.Equal(Msg(GLEnum.MessageStringType.OverOneMonthWarningTitle), Play.Label(Alert(), "TitleLabel"));
+		Play.Tap(Alert(), "OkBtn");
+		Assert.True(TheGame.PumpUntil(() => Sent(from, 1220) == 1 && Alert() != null));
+		Assert.Equal(Msg(GLEnum.MessageStringType.ExceedMaxLevelTitle), Play.Label(Alert(), "TitleLabel"));
+		Play.Tap(Alert(), "OkBtn");
+
+		// the resources have gone meanwhile: the research button is turned away
+		TheGame.Server.Territory["GoldCount"] = 0L;
+		Play.Request(cb => GL.Inst.HttpNetMgr.TerritoryInfo(cb));
+		Tap(month, "Anchor_R/Offset/ButtonUI/Research");
+		Assert.Equal(Msg(GLEnum.MessageStringType.LackResourcesTitle), Play.Label(Alert(), "TitleLabel"));
+		TheGame.Pump(5);
+		Assert.Equal(1, Sent(from, 1220));
+	}
+	[Fact]
+	public void CastleHeroRowsWaitOutTheLordChangeAndShowTheRefusals()
+	{
+		// a lord may be appointed again in 5 seconds: the other row counts down, then offers the appointment
+		TerritoryData territory = Castle(DateTime.UtcNow.AddHours(9).AddSeconds(5).ToString("yyyy-MM-dd HH:mm:ss"));
+		CastleHeroItemUI other = HeroRows(CastlePopup(territory, GLEnum.CastleInfoType.LordManage))[1];
+		Assert.Equal(new object[] { true, false, true }, new object[] { Shown(other, "Anchor_R/Offset/ButtonUI/Waiting"), Shown(other, "Anchor_R/Offset/ButtonUI/Hire"),
+			Text(other, "Anchor_R/Offset/ButtonUI/Waiting/LabelOffset/TimeLabel").StartsWith("00:00:0") });
+		Assert.True(TheGame.PumpUntil(() => Shown(other, "Anchor_R/Offset/ButtonUI/Hire"), 2000));
+
+		// made lord elsewhere meanwhile, then gone from the territory: the server's answers
+		TheGame.Server.Territory["LordHeroHiredID"] = 40002L;
+		foreach (GLEnum.MessageStringType title in new[] { GLEnum.MessageStringType.AlreadyHiredHeroTitle, GLEnum.MessageStringType.InvalidTargetTitle })
+		{
+			Tap(other, "Anchor_R/Offset/ButtonUI/Hire");
+			Assert.True(TheGame.PumpUntil(() => Alert() != null));
+			Assert.Equal(new object[] { Msg(title), false, 40001L }, new object[] { Play.Label(Alert(), "TitleLabel"), Loading(), territory.LordHeroHiredID });
+			Play.Tap(Alert(), "OkBtn");
+			TheGame.Server.Territory["TerritoryHeroList"] = new List<object> { Hero(40001, 0) };
+		}
+	}
+	[Fact]
+	public void TheDefendersTurnHitsTheAttackerAndAHeroAttacksWithItsSkill()
+	{
+		// Selene's commander skill (7) and active skill (8, not always on); the defender's cavalry strategy, then its hit and Selene's
+		DM.CodeDataExtractor.ExtractHeroUnitData("{'HeroSectionDataList':[],'HeroSkillDataList':[{'SkillID':7,'NameFmID':7,'Probability':1},{'SkillID':8,'NameFmID':8,'Probability':0.5}],'HeroItemDataList':[],'ItemEquipEffectDataList':[],'ItemEnchantDataList':[],'HeroUnitDataList':[{'HeroID':1,'NameFmID':9,'ProfileSpriteName':'Selene'}]}".Replace('\'', '"'));
+		BattleUnitManager mgr = Battle("{'BattleRoundCountUserID':-1,'LeftUnitDataList':[{'HeroID':1,'UnitCount':1},{'ArmUnitType':1,'ArmSectionType':0,'UnitCount':10}],"
+			+ "'RightUnitDataList':[{'ArmUnitType':2,'ArmSectionType':1,'UnitCount':10}],'BattleLogList':[{'TurnCommanderSkillDataList':[{'AttackFlag':0,'SkillID':7}],"
+			+ "'TurnATKStrategyDataList':[{'AttackFlag':0,'ATKArmSection':1,'ATKCondition':1}],'TurnDataList':[{'AttackFlag':0,'ArmSectionType':1,'ATKArmUnitType':2,"
+			+ "'TurnAttackTargetList':[{'ATKTGUnitType':1,'ATKTGReduceCount':4}]},{'AttackFlag':1,'ATKHeroID':1,'TurnActiveSkillList':[8],'TurnAttackTargetList':[{'ATKTGUnitType':2,'ATKTGReduceCount':3}]}]}]}");
+		int finished = 0;
+		mgr.BattleFinishCallback = () => finished++;
+		Assert.True(TheGame.PumpUntil(() => Clones(Find(mgr.m_BattleBoardUI, "RightSide"), "TacticUI").Count == 3));
+		TheGame.Pump(1);
+		mgr.StartBattleTurn();
+		TheGame.Pump(1);
+		BattleUnitProfileUI[] left = Find(mgr, "LeftSide").GetComponentsInChildren<BattleUnitProfileUI>();
+		List<Transform> rows = Clones(Find(mgr.m_BattleBoardUI, "Anchor_TR/RightStrategy"), "StrategyItem"), marks = Clones(Find(mgr.m_BattleBoardUI, "RightSide"), "TacticUI");
+		Assert.Equal(new object[] { "Selene", "Selene", "6", 2, "[dd9c00](" + DM.Inst.GetHeroSkillData(7).Name + ")[-] " + Msg(GLEnum.MessageStringType.BattleStrategyCommander), 35f, true },
+			new object[] { Find(left[0], "ProfileSprite").GetComponent<UISprite>().spriteName, Text(mgr.m_BattleUserInfoMng, "LeftSide/CommanderLabel"), Text(left[1], "CountLabel"),
+			rows.Count, Text(rows[1], "LabelOffset/DescLabel"), marks[0].localPosition.y, Shown(mgr.m_BattleBoardUI, "RightSide/StrategyUI/Cavalry") });
+
+		// Selene shouts her active skill as she hits; nobody falls, so the battle ends after its one round
+		Transform garbage = mgr.m_GarbageUIObj.transform, horse = Find(mgr, "RightSide").GetComponentInChildren<BattleUnitProfileUI>().transform;
+		Assert.True(TheGame.PumpUntil(() => Clones(garbage, "ShoutEffect").Exists(t => Text(t, "Label") == DM.Inst.GetHeroSkillData(8).Name) && Text(horse, "CountLabel") == "7"));
+		Assert.True(TheGame.PumpUntil(() => finished == 1));
+		UnityEngine.Object.Destroy(mgr.gameObject);
+	}
+
+	[Fact]
+	public void BuildingProfileOfAnUnbuiltBuildingShowsLevelOnesConditionsAndAtTheTopItsOwn()
+	{
+		TerritoryData territory = Enter();
+		// no laboratory yet: no buff, level 1's condition
+		BuildingProfilePopupContentsUI ui = BuildingProfile(territory, new BuildingData(Json<JStruct.BuildingCodeData.BuildingData>("{'BuildingType':4,'MaxLevel':1,'NameFmID':1,'DescriptionFmID':2,'LevelDataList':["
+			+ "{'Level':1,'BuffInfoFmID':4,'ReqBuildingList':[{'ReqBuildingType':2,'ReqBuildingLevel':1}],'ReqTechList':[],'EffectList':[]}]}")));
+		Assert.Equal(new object[] { Btn(GLEnum.ButtonStringType.NullTextMark), "Castle Lv.1", Btn(GLEnum.ButtonStringType.LevelMark, 0) },
+			new object[] { Text(ui, "Anchor_MM/Offset/Anchor_L/BuffInfoUI/BuffInfo/LabelOffset/InfoLabel"), Text(ui, "Anchor_MM/Offset/Anchor_L/ConditionUI/Condition/LabelOffset/ConditionLabel"),
+			Text(ui, "Anchor_MM/Offset/Anchor_L/ProfileUI/CommonBuildingProfileUI(Clone)/LevelLabel") });
+		// the seed's farm has no level 2: its level 1 asks nothing
+		ui = BuildingProfile(territory, DM.Inst.GetBuildingData(GLEnum.BuildingType.Farm));
+		Assert.Equal("", Text(ui, "Anchor_MM/Offset/Anchor_L/ConditionUI/Condition/LabelOffset/ConditionLabel"));
 	}
 }
