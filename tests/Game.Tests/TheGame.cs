@@ -17,6 +17,16 @@ public static class TheGame
 	private static bool s_Started;
 
 	public static GameServer Server { get; private set; }
+	private static string s_SeedPlayer, s_SeedTerritory;
+
+	/// <summary>
+	/// Puts the server's player and territory back as the seed has them.
+	/// </summary>
+	public static void ResetServerPlayer()
+	{
+		Server.State["Player"] = JsonUtil.Deserialize(s_SeedPlayer);
+		Server.State["Territory"] = JsonUtil.Deserialize(s_SeedTerritory);
+	}
 
 	/// <summary>
 	/// The data folder is set as the test assembly loads, before any test reaches the engine.
@@ -36,6 +46,8 @@ public static class TheGame
 		int port = ((IPEndPoint)freePort.LocalEndpoint).Port;
 		freePort.Stop();
 		Server = new GameServer(port);
+		s_SeedPlayer = JsonUtil.Serialize(Server.Player);
+		s_SeedTerritory = JsonUtil.Serialize(Server.Territory);
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", Server.Url);
 		new GameObject("GlobalScripts").AddComponent<GlobalScripts>();
 		Assert.True(PumpUntil(() => Application.loadedLevelName == "LogoScene"), "the game did not reach LogoScene");
