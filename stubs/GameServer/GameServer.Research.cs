@@ -63,11 +63,12 @@ public partial class GameServer
 	}
 
 	/// <summary>
-	/// The tech's cost and time at the next level: the table's base, times its rates per level.
+	/// The tech's cost and time at the next level: the table's base, compounded by its rate for each
+	/// level already researched (as TechnologyData reads the table).
 	/// </summary>
 	private static long TechCost(Dictionary<string, object> tech, string key, string rateKey, long level)
 	{
-		return (long)(JsonUtil.GetLongValue(tech, key) * Math.Pow(JsonUtil.GetDoubleValue(tech, rateKey, 1), level));
+		return (long)Math.Round(JsonUtil.GetLongValue(tech, key) * Math.Pow(1 + JsonUtil.GetDoubleValue(tech, rateKey), level));
 	}
 
 	private bool PayResources(Dictionary<string, object> tech, long level, int sign)
@@ -138,6 +139,7 @@ public partial class GameServer
 			if ((long)Player["DiamondCount"] >= diaCount)
 			{
 				Player["DiamondCount"] = (long)Player["DiamondCount"] - Math.Max(diaCount, 0);
+				research["ResearchReqTime"] = (long)(Now - ParseTime(research["ResearchStartTime"])).TotalSeconds;
 				EndResearch(research);
 				resCode = ImmediateResearchCBData.ResearchResult.OK;
 			}
@@ -155,7 +157,7 @@ public partial class GameServer
 		Dictionary<string, object> research = RunningResearch(request);
 		reply["CancelResCode"] = CancelTechResearchCBData.ResearchResult.FAIL_NO_SUCH_TRAGET;
 		if (research == null) return;
-		research["ResearchStatus"] = GLEnum.BuildingStatus.Completed;
+		research["ResearchStatus"] = GLEnum.BuildingStatus.Destroy;
 		PayResources(Tech(JsonUtil.GetIntValue(research, "TechType")), JsonUtil.GetLongValue(research, "TechLevel"), 1);
 		reply["CancelResCode"] = CancelTechResearchCBData.ResearchResult.OK;
 		AddResearch(reply, research);

@@ -84,7 +84,8 @@ public partial class GameServer
 	}
 
 	/// <summary>
-	/// A hero of the territory that is not its lord already becomes the lord.
+	/// A hero of the territory that is not its lord already becomes the lord, once LordHeroUpdateTime
+	/// (when a change is allowed again) has come.
 	/// </summary>
 	[Protocol(1303)]
 	private void HireLordHero(Dictionary<string, object> request, Dictionary<string, object> reply)
@@ -93,6 +94,7 @@ public partial class GameServer
 		int resCode = NTResultCode.SUCCESS;
 		if (Find("TerritoryHeroList", "HiredID", hiredID) == null) resCode = NTResultCode.INVALID_TARGET;
 		else if ((long)Territory["LordHeroHiredID"] == hiredID) resCode = NTResultCode.ALREADY_HIRED_HERO;
+		else if (ParseTime(Territory["LordHeroUpdateTime"]) > Now) resCode = NTResultCode.HIRED_HERO_RECENTLY;
 		else
 		{
 			Territory["LordHeroHiredID"] = hiredID;

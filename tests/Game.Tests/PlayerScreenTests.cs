@@ -271,7 +271,7 @@ public class PlayerScreenTests : IDisposable
 		TerritoryData territory = Lab(5000);
 		LaboratoryTechItemUI row = TechRow(territory, 2001);
 		// level 2 costs 2.5 times level 1
-		Assert.Equal(new object[] { "Agriculture", "500", "250", "250", "125", CLConst.DEFAULT_RESOURCES_COLOR, "00:12:30", true, false, false },
+		Assert.Equal(new object[] { "Agriculture", "500", "250", "250", "125", CLConst.DEFAULT_RESOURCES_COLOR, "00:07:30", true, false, false },
 			new object[] { Text(row, "Anchor_L/Offset/ProfileUI/CommonTechProfileUI(Clone)/NameLabel"), Text(row, "Anchor_M/Offset/ResourceUI/Gold/LabelOffset/CountLabel"),
 			Text(row, "Anchor_M/Offset/ResourceUI/Food/LabelOffset/CountLabel"), Text(row, "Anchor_M/Offset/ResourceUI/Wood/LabelOffset/CountLabel"),
 			Text(row, "Anchor_M/Offset/ResourceUI/Iron/LabelOffset/CountLabel"), Find(row, "Anchor_M/Offset/ResourceUI/Gold/LabelOffset/CountLabel").GetComponent<UILabel>().color,
@@ -482,7 +482,7 @@ public class PlayerScreenTests : IDisposable
 		Tap(running, "Anchor_M/Offset/CancelUI/Cancel");
 		Play.Tap(Alert(), "OkBtn");
 		Assert.True(TheGame.PumpUntil(() => Sent(from, 1223) == 1 && !Loading()));
-		Assert.Equal(new object[] { 1L, 5300L }, new object[] { JsonUtil.GetLongValue((Dictionary<string, object>)((List<object>)TheGame.Server.Territory["ResearchList"])[0], "ResearchStatus"),
+		Assert.Equal(new object[] { (long)GLEnum.BuildingStatus.Destroy, 5500L }, new object[] { JsonUtil.GetLongValue((Dictionary<string, object>)((List<object>)TheGame.Server.Territory["ResearchList"])[0], "ResearchStatus"),
 			(long)Math.Round(territory.GoldCount) });
 	}
 
@@ -531,7 +531,13 @@ public class PlayerScreenTests : IDisposable
 			Text(other, "Anchor_R/Offset/ButtonUI/Waiting/LabelOffset/TimeLabel").StartsWith("00:00:0") });
 		Assert.True(TheGame.PumpUntil(() => Shown(other, "Anchor_R/Offset/ButtonUI/Hire"), 2000));
 
-		// made lord elsewhere meanwhile, then gone from the territory: the server's answers
+		// a lord changed elsewhere meanwhile, then made lord elsewhere, then gone from the territory: the server's answers
+		TheGame.Server.Territory["LordHeroUpdateTime"] = DateTime.UtcNow.AddHours(9).AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss");
+		Tap(other, "Anchor_R/Offset/ButtonUI/Hire");
+		Assert.True(TheGame.PumpUntil(() => Alert() != null));
+		Assert.Equal(Msg(GLEnum.MessageStringType.HiringLordWaitingTitle), Play.Label(Alert(), "TitleLabel"));
+		Play.Tap(Alert(), "OkBtn");
+		TheGame.Server.Territory["LordHeroUpdateTime"] = "0000-00-00 00:00:00";
 		TheGame.Server.Territory["LordHeroHiredID"] = 40002L;
 		foreach (GLEnum.MessageStringType title in new[] { GLEnum.MessageStringType.AlreadyHiredHeroTitle, GLEnum.MessageStringType.InvalidTargetTitle })
 		{
