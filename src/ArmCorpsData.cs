@@ -7,17 +7,6 @@ public class ArmCorpsData : IArmCorpsData
 {
 	private Dictionary<int, long> m_ArmUnitCountDict = new Dictionary<int, long>();
 
-	// Sum over all unit types.
-	public long TotalCount
-	{
-		get
-		{
-			long total = 0L;
-			foreach (long count in m_ArmUnitCountDict.Values) total += count;
-			return total;
-		}
-	}
-
 	// 0 for a type not held.
 	public long GetArmUnitCount(int unitType)
 	{

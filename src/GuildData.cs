@@ -76,8 +76,6 @@ public class GuildData
 
 	public class GuildAllianceInfo
 	{
-		public long		FromGuildID;
-		public long		ToGuildID;
 	}
 
 	/// <summary>

@@ -6,5 +6,4 @@ public class HeroTransItemData
 	public long			HiredID			{ get; set; }
 	public int			SlotID			{ get; set; }
 	public long			ItemGainedID	{ get; set; }
-	public HeroItemData	ItemData		{ get; set; }
 }

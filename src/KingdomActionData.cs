@@ -11,6 +11,5 @@ public class KingdomActionData
 		public GLEnum.KingdomActionType		ActionType		= GLEnum.KingdomActionType.None;
 		public long							TerritoryID;
 		public long							HeroHiredID;
-		public KingdomData.LandData			TargetLandData;
 	}
 }

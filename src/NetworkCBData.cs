@@ -21,8 +21,6 @@ public class LoadServerConfigCBData : CommonCBData
 			return LangList.Contains(lang);
 		}
 	}
-
-	public SupportLang SupportLangData;
 }
 
 /// [C -> S] language file

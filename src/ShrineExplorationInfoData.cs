@@ -6,8 +6,6 @@ using System;
 public class ShrineExplorationInfoData
 {
 	public long							ExplorationID		{ get; set; }
-	public ShrineExplorationData		ExplorationData		{ get; set; }
-	public GLEnum.ExplorationStatus		Status				{ get; set; }
 	public DateTime						StartTime			{ get; set; }
 	// Seconds.
 	public long							DurationTime		{ get; set; }

@@ -3,6 +3,5 @@
 //=====================================================================================================================
 public class SpriteMessageData
 {
-	public string	SpriteName;
 	public string	Message;
 }

@@ -55,7 +55,6 @@ public partial class TerritoryData
     public Action DispatchDataUpdatedCallBack                       { get { return m_DispatchDataUpdatedCallBack; } set { m_DispatchDataUpdatedCallBack = value; } }
     public Action LordHeroUpdatedCallBack                           { get { return m_LordHeroUpdatedCallBack; } set { m_LordHeroUpdatedCallBack = value; } }
     public Action TempleHeroUpdatedCallBack                         { get { return m_TempleHeroUpdatedCallBack; } set { m_TempleHeroUpdatedCallBack = value; } }
-    public Action<HeroUnitData, HeroUnitData> TempleHeroChangedCallBack { get { return m_TempleHeroChangedCallBack; } set { m_TempleHeroChangedCallBack = value; } }
     public Action NeighborDataUpdatedCallBack                       { get { return m_NeighborDataUpdatedCallBack; } set { m_NeighborDataUpdatedCallBack = value; } }
     public Action NeighborTradeDataUpdatedCallBack                  { get { return m_NeighborTradeDataUpdatedCallBack; } set { m_NeighborTradeDataUpdatedCallBack = value; } }
     public Action NeighborTaxDataUpdatedCallBack                    { get { return m_NeighborTaxDataUpdatedCallBack; } set { m_NeighborTaxDataUpdatedCallBack = value; } }
@@ -64,7 +63,6 @@ public partial class TerritoryData
     public Action GoodsCountUpdatedCallBack                         { get { return m_GoodsCountUpdatedCallBack; } set { m_GoodsCountUpdatedCallBack = value; } }
     public Action TerritoryBuildingStatusChangedCallBack            { get { return m_TerritoryBuildingStatusChangedCallBack; } set { m_TerritoryBuildingStatusChangedCallBack = value; } }
     public Action HeroItemDataUpdatedCallBack                       { get { return m_HeroItemDataUpdatedCallBack; } set { m_HeroItemDataUpdatedCallBack = value; } }
-    public Action ShrineExplorationDataUpdateCallBack               { get { return m_ShrineExplorationDataUpdateCallBack; } set { m_ShrineExplorationDataUpdateCallBack = value; } }
     public Action BuyItemDataCallBack                               { get { return m_BuyItemDataCallBack; } set { m_BuyItemDataCallBack = value; } }
 
     public void CallBuyItemDataCallBack()

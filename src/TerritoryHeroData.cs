@@ -56,7 +56,6 @@ public class TerritoryHeroData : HeroUnitData
 
 	#region Properties
 	public long						HiredID				{ get { return m_HiredID; } }
-	public long						OwnerID				{ get { return m_OwnerID; } }
 	public long						TerritoryID			{ get { return m_TerritoryID; } }
 	public GLEnum.HeroSectionType	HiredSection		{ get { return m_HiredSection; } }
 	public DateTime					HiredTime			{ get { return m_HiredTime; } }

@@ -104,12 +104,6 @@ public class UserInfoData
 		foreach (GLEnum.QuestRewardType resType in SPECIAL_RES_TYPES)
 		{	m_SpecialResDict[resType]							= JsonUtil.GetLongValue(dataDict, resType.ToString() + "Count");	}
 	}
-	public long GetSpecialResCount(GLEnum.QuestRewardType resType)
-	{
-		long count												= 0;
-		m_SpecialResDict.TryGetValue(resType, out count);
-		return count;
-	}
 	/// <summary>
 	/// Replaces the user's VIP buffs with UserVIPEffectList (EffectType, EffectValue).
 	/// </summary>

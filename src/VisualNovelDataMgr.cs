@@ -21,8 +21,6 @@ public class VisualNovelDataMgr
 
 	#region Properties
 	public VisualNovelData		CurrVisualNovelData		{ get { return m_CurrVisualNovelData; } }
-	public UserQuestData		CurrUserQuestData		{ get { return m_CurrUserQuestData; } }
-	public GLEnum.SceneType		ReturnSceneType			{ get { return m_ReturnSceneType; } }
 	#endregion
 
 	public void Clear()

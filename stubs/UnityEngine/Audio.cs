@@ -23,9 +23,7 @@ namespace UnityEngine
 
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 		public bool playOnAwake { get; set; } = true;
-		public float volume { get; set; } = 1f;
 
 		// A clip that does not loop is over once its length has passed.
 		public bool isPlaying

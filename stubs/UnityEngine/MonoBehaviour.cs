@@ -128,13 +128,6 @@ namespace UnityEngine
 			foreach (Coroutine c in PlayerLoop.s_Coroutines)
 				if (c.m_Owner == this && c.m_InvokeName == methodName) c.m_Done = true;
 		}
-
-		public bool IsInvoking(string methodName)
-		{
-			foreach (Coroutine c in PlayerLoop.s_Coroutines)
-				if (c.m_Owner == this && !c.m_Done && c.m_InvokeName == methodName) return true;
-			return false;
-		}
 		#endregion
 	}
 

@@ -35,11 +35,6 @@ namespace UnityEngine
 			if (obj != null) obj.DestroyNow();
 		}
 
-		// Scenes are only recorded (Application.LoadLevel), so nothing is unloaded.
-		public static void DontDestroyOnLoad(Object target)
-		{
-		}
-
 		internal virtual Object CloneObject()
 		{
 			return (Object)MemberwiseClone();

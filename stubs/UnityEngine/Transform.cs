@@ -62,11 +62,6 @@ namespace UnityEngine
 			return Vector3.Divide(point - position, lossyScale);
 		}
 
-		public Matrix4x4 localToWorldMatrix
-		{
-			get { return Matrix4x4.ScaleTranslate(lossyScale, position); }
-		}
-
 		public Matrix4x4 worldToLocalMatrix
 		{
 			get
@@ -74,13 +69,6 @@ namespace UnityEngine
 				Vector3 s = Vector3.Divide(Vector3.one, lossyScale);
 				return Matrix4x4.ScaleTranslate(s, -Vector3.Scale(s, position));
 			}
-		}
-
-		public int childCount { get { return m_Children.Count; } }
-
-		public Transform GetChild(int index)
-		{
-			return m_Children[index];
 		}
 
 		// Walks a '/' path of child names; inside a placeholder a missing child is made.
