@@ -32,14 +32,7 @@ public partial class GameServer
 		if (land != null)
 			foreach (KeyValuePair<string, object> entry in land) reply[entry.Key] = entry.Value;
 		reply["HiringHeroLineCount"] = Territory["HiringHeroLineCount"];
-		reply["ResStorageCount"] = Territory["ResStorageCount"];
-		foreach (string resource in new string[] { "Gold", "Food", "Wood", "Iron", "Goods", "HeroDrill" })
-		{
-			string rate = resource + (resource == "Goods" || resource == "HeroDrill" ? "CountPerDay" : "CountPerHour");
-			reply[resource + "Count"] = Territory[resource + "Count"];
-			reply[resource + "CountUpdatedTime"] = Now;
-			reply[rate] = Territory[rate];
-		}
+		AddResources(reply);
 	}
 
 	/// <summary>

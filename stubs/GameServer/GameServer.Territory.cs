@@ -22,11 +22,7 @@ public partial class GameServer
 
 	private Dictionary<string, object> Find(string listKey, string idKey, long id)
 	{
-		foreach (Dictionary<string, object> entry in (List<object>)Territory[listKey])
-		{
-			if (JsonUtil.GetLongValue(entry, idKey) == id) return entry;
-		}
-		return null;
+		return EntryOf(Territory[listKey], idKey, id);
 	}
 
 	/// <summary>
