@@ -123,19 +123,19 @@ public class HttpNetworkManager : NetworkManagerBase, IHttpNetworkManager
 	public void CustomerMessage(GLEnum.CustomerMessagePopupType customMsgType, string nickName, string email, string title, string contents, string deviceID, Action<CommonCBData> callBack) { Send(1012, callBack, "CustomMsgType", customMsgType, "NickName", nickName, "Email", email, "Title", title, "Contents", contents, "DeviceID", deviceID); }
 	public void NewNoticeInfo(Action<CommonCBData> callBack) { Send(1013, callBack); }
 	public void CodeDataHashList(Action<CommonCBData> callBack) { Send(1100, callBack); }
-	public void BuildingCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new BuildingCodeData(), callBack); }
-	public void HeroUnitCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1102, callBack, "IsPreLoad", isPreLoad); }
-	public void ArmUnitCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1103, callBack, "IsPreLoad", isPreLoad); }
-	public void TechCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1104, callBack, "IsPreLoad", isPreLoad); }
-	public void VisualNovelCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1105, callBack, "IsPreLoad", isPreLoad); }
-	public void QuestCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1106, callBack, "IsPreLoad", isPreLoad); }
-	public void ShopItemCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1107, callBack, "IsPreLoad", isPreLoad); }
-	public void BundleInfoCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new BundleInfoCodeData(), callBack); }
-	public void ManageInfoCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1109, callBack, "IsPreLoad", isPreLoad); }
-	public void VIPInfoCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1110, callBack, "IsPreLoad", isPreLoad); }
-	public void GuildCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1111, callBack, "IsPreLoad", isPreLoad); }
-	public void FormatCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1112, callBack, "IsPreLoad", isPreLoad); }
-	public void EventCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(1113, callBack, "IsPreLoad", isPreLoad); }
+	public void BuildingCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new BuildingCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void HeroUnitCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new HeroUnitCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void ArmUnitCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new ArmUnitCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void TechCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new TechCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void VisualNovelCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new VisualNovelCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void QuestCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new QuestCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void ShopItemCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new ShopItemCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void BundleInfoCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new BundleInfoCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void ManageInfoCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new ManageInfoCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void VIPInfoCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new VIPInfoCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void GuildCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new GuildCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void FormatCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new FormatCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
+	public void EventCodeData(Action<CommonCBData> callBack, bool isPreLoad) { Send(new EventCodeData() { m_IsPreLoad = isPreLoad }, callBack); }
 	public void TerritoryList(Action<CommonCBData> callBack) { Send(1200, callBack); }
 	public void TerritoryInfo(Action<CommonCBData> callBack) { Send(new TerritoryInfo(), callBack); }
 	public void SetCurrentTerritory(long territoryID, Action<CommonCBData> callBack) { Send(new SetCurrentTerritory() { m_TerritoryID = territoryID }, callBack); }
@@ -291,7 +291,7 @@ public class HttpNetworkManager : NetworkManagerBase, IHttpNetworkManager
 	public void MessageDetailInfo(long messageID, int messageKeepFlag, Action<CommonCBData> callBack) { Send(1952, callBack, "MessageID", messageID, "MessageKeepFlag", messageKeepFlag); }
 	public void MessageGift(long messageID, int messageKeepFlag, Action<CommonCBData> callBack) { Send(1953, callBack, "MessageID", messageID, "MessageKeepFlag", messageKeepFlag); }
 	public void MessageGiftResell(long messageID, int messageKeepFlag, Action<CommonCBData> callBack) { Send(1954, callBack, "MessageID", messageID, "MessageKeepFlag", messageKeepFlag); }
-	public void MessageBattleLogInfo(long logID, int messageKeepFlag, GLEnum.BattleResultType result, Action<CommonCBData> callBack) { Send(1955, callBack, "LogID", logID, "MessageKeepFlag", messageKeepFlag, "Result", result); }
+	public void MessageBattleLogInfo(long logID, int messageKeepFlag, GLEnum.BattleResultType result, Action<CommonCBData> callBack) { Send(new MessageBattleLogInfo() { m_LogID = logID, m_MessageKeepFlag = messageKeepFlag, m_Result = result }, callBack); }
 	public void MessageSend(string targetNickName, string title, string contents, Action<CommonCBData> callBack) { Send(1956, callBack, "TargetNickName", targetNickName, "Title", title, "Contents", contents); }
 	public void MessageDelete(List<long> messageIDList, int messageKeepFlag, Action<CommonCBData> callBack) { Send(1957, callBack, "MessageIDList", messageIDList, "MessageKeepFlag", messageKeepFlag); }
 	public void MessageKeepList(Action<CommonCBData> callBack) { Send(1958, callBack); }
@@ -362,7 +362,7 @@ public class HttpNetworkManager : NetworkManagerBase, IHttpNetworkManager
 	public void FamilyMessageSend(string title, string contents, Action<CommonCBData> callBack) { Send(2209, callBack, "Title", title, "Contents", contents); }
 	public void ChatMessageList(long lastNoticeID, long lastMessageID, GLEnum.ChattingMessageType messageType, long messageTypeID, long userID, long kingdomID, long guildID, Action<CommonCBData> callBack) { Send(2300, callBack, "LastNoticeID", lastNoticeID, "LastMessageID", lastMessageID, "MessageType", messageType, "MessageTypeID", messageTypeID, "UserID", userID, "KingdomID", kingdomID, "GuildID", guildID); }
 	public void ChatSendMessage(long lastNoticeID, long lastMessageID, GLEnum.ChattingMessageType messageType, long messageTypeID, long userID, string nickName, string country, string targetNickname, string contents, long kingdomID, long guildID, Action<CommonCBData> callBack) { Send(2301, callBack, "LastNoticeID", lastNoticeID, "LastMessageID", lastMessageID, "MessageType", messageType, "MessageTypeID", messageTypeID, "UserID", userID, "NickName", nickName, "Country", country, "TargetNickname", targetNickname, "Contents", contents, "KingdomID", kingdomID, "GuildID", guildID); }
-	public void ChatUserInfo(string nickName, Action<CommonCBData> callBack) { Send(2302, callBack, "NickName", nickName); }
+	public void ChatUserInfo(string nickName, Action<CommonCBData> callBack) { Send(new ChatUserInfo() { m_NickName = nickName }, callBack); }
 	public void ChatUserBlock(long userID, Action<CommonCBData> callBack) { Send(2303, callBack, "UserID", userID); }
 	public void ChatUserBlockCancel(List<long> blockUserIDList, Action<CommonCBData> callBack) { Send(2304, callBack, "BlockUserIDList", blockUserIDList); }
 	public void ChatConfigData(Action<CommonCBData> callBack) { Send(2305, callBack); }

@@ -95,7 +95,12 @@ namespace Project.Network.Http
 			else if (JsonUtil.GetIntValue(m_ReplyDict, RESCODE_KEYSTRING) == 0)
 				ProcessResponse(m_ReplyDict);
 			else
+			{
+				// The saved code tables are of a refused version: none is read again.
+				if (JsonUtil.GetIntValue(m_ReplyDict, RESCODE_KEYSTRING) == (int)ResError.INVALID_COMMON_TABLE_VERSION)
+					DM.Inst.ConfigData.CodeDataVersion = ConfigData.CODEDATA_VERSION_NONE;
 				m_CallBack(new CommonCBData());
+			}
 		}
 
 		/// <summary>
