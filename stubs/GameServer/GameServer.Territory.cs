@@ -105,7 +105,7 @@ public partial class GameServer
 	/// AddrResCode 1 when no kingdom has the address, 2 for a beginners' kingdom not the player's;
 	/// otherwise 0 and the kingdom.
 	/// </summary>
-	[Protocol(1601)]
+	[Protocol(1603)]
 	private void KingdomAddrInfo(Dictionary<string, object> request, Dictionary<string, object> reply)
 	{
 		reply["AddrResCode"] = KingdomAddrInfoCBData.ADDRRES_NOADDR;

@@ -20,7 +20,7 @@ namespace Project.Network.Http
 
         protected override Dictionary<string, object> MakeSendingPacket()
         {
-            m_HeaderID = 1601;
+            m_HeaderID = 1603;
             Dictionary<string, object> RootDict;
             RootDict = new Dictionary<string, object>();
             RootDict.Add(PROTOCOLID_KEYSTRING, m_HeaderID);
