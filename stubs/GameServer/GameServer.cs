@@ -64,11 +64,11 @@ public partial class GameServer
 	public Dictionary<string, object> Territory		{ get { return Dict(State["Territory"]); } }
 
 	/// <summary>
-	/// The server's clock: Korean time, as TimeManager expects it.
+	/// The server's clock: Korean time, as TimeManager expects it, in whole seconds as its times are sent.
 	/// </summary>
 	private static DateTime Now
 	{
-		get { return DateTime.UtcNow.AddHours(9); }
+		get { DateTime now = DateTime.UtcNow.AddHours(9); return now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond)); }
 	}
 
 	private static Dictionary<string, object> Dict(object value)
@@ -99,7 +99,7 @@ public partial class GameServer
 			{
 				byte[] data = context.Request.HttpMethod == "GET" ? LanguageFile(context.Request.Url.AbsolutePath) : Answer(context.Request.InputStream);
 				if (data == null) context.Response.StatusCode = 404;
-				else context.Response.OutputStream.Write(data, 0, data.Length);
+				else { context.Response.ContentLength64 = data.Length; context.Response.OutputStream.Write(data, 0, data.Length); }
 			}
 			catch (Exception e)
 			{
