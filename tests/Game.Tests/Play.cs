@@ -16,17 +16,44 @@ public static class Play
 		return reply;
 	}
 
+	private static string s_SeedCodeData;
+
 	/// <summary>
-	/// The code tables a territory needs, read from the server's (other tests may have loaded other
-	/// tables, and a loaded table is not asked for again).
+	/// The server's code tables as the seed has them (tests put theirs in their place).
 	/// </summary>
-	public static void LoadCodeData()
+	public static Dictionary<string, object> SeedCodeData
 	{
-		Dictionary<string, object> codeData = (Dictionary<string, object>)TheGame.Server.State["CodeData"];
-		DM.CodeDataExtractor.ExtractFormatData(JsonUtil.Serialize(codeData["1112"]));
-		DM.CodeDataExtractor.ExtractHeroUnitData(JsonUtil.Serialize(codeData["1102"]));
-		DM.CodeDataExtractor.ExtractTechData(JsonUtil.Serialize(codeData["1104"]));
-		DM.CodeDataExtractor.ExtractBuildingData(JsonUtil.Serialize(codeData["1101"]));
+		get
+		{
+			TheGame.Start();
+			if (s_SeedCodeData == null) s_SeedCodeData = JsonUtil.Serialize(TheGame.Server.State["CodeData"]);
+			return (Dictionary<string, object>)JsonUtil.Deserialize(s_SeedCodeData);
+		}
+	}
+
+	/// <summary>
+	/// The code tables loaded as at start-up, from the server's: the seed's, with the given ones (id,
+	/// JSON with ' for ") in their place, under a new code data version, so the game's saved tables
+	/// are refused and each is asked for again.
+	/// </summary>
+	public static void LoadCodeData(params string[] tables)
+	{
+		Dictionary<string, object> codeData = SeedCodeData;
+		for (int index = 0; index < tables.Length; index += 2)
+			codeData[tables[index]] = JsonUtil.Deserialize(tables[index + 1].Replace('\'', '"'));
+		TheGame.Server.State["CodeData"] = codeData;
+		TheGame.Server.State["CodeDataVersion"] = (long)TheGame.Server.State["CodeDataVersion"] + 1;
+		Request(GL.Inst.HttpNetMgr.ServerTime);
+		IHttpNetworkManager net = GL.Inst.HttpNetMgr;
+		// The format table first: the others' names and tips are read from it.
+		Assert.Equal(0, Request(callBack => net.FormatCodeData(callBack, true)).ResCode);
+		List<JStruct.CommonCBData> replies = new List<JStruct.CommonCBData>();
+		foreach (Action<Action<JStruct.CommonCBData>, bool> load in new Action<Action<JStruct.CommonCBData>, bool>[] { net.BuildingCodeData, net.HeroUnitCodeData,
+			net.ArmUnitCodeData, net.TechCodeData, net.VisualNovelCodeData, net.QuestCodeData, net.ShopItemCodeData, net.ManageInfoCodeData, net.VIPInfoCodeData,
+			net.GuildCodeData, net.EventCodeData })
+			load(replies.Add, true);
+		Assert.True(TheGame.PumpUntil(() => replies.Count == 11), "no reply");
+		Assert.All(replies, reply => Assert.Equal(0, reply.ResCode));
 	}
 
 	/// <summary>

@@ -34,21 +34,27 @@ public class PlayerScreenTests : IDisposable
 	}
 	static string Msg(GLEnum.MessageStringType type) { return GL.Inst.LocalStringMgr.GetMessageString(type); }
 	static string Btn(GLEnum.ButtonStringType type, params object[] args) { return GL.Inst.LocalStringMgr.GetButtonString(type, args); }
-	static Dictionary<string, object> Codes { get { return (Dictionary<string, object>)TheGame.Server.State["CodeData"]; } }
+	static Dictionary<string, object> Codes { get { return Play.SeedCodeData; } }
 	static T Json<T>(string json) { return JsonUtility.FromJson<T>(json.Replace('\'', '"')); }
 
-	// In the seed's territory, with the code tables the screens read.
-	static TerritoryData Enter()
+	// In the seed's territory, with the code tables the screens read (the seed's, or those given as Play.LoadCodeData takes them).
+	static TerritoryData Enter(params string[] tables)
 	{
-		Play.LoadCodeData();
+		Play.LoadCodeData(tables);
 		GL.Inst.TimeMgr.UpdateServerTime();
 		Assert.True(TheGame.PumpUntil(() => Math.Abs((GL.Inst.TimeMgr.ServerTime - DateTime.UtcNow.AddHours(9)).TotalSeconds) < 2));
-		DM.CodeDataExtractor.ExtractManageInfoData(JsonUtil.Serialize(Codes["1109"]));
-		DM.CodeDataExtractor.ExtractQuestData(JsonUtil.Serialize(Codes["1106"]));
 		GL.Inst.SceneMgr.LaunchScene(GLEnum.SceneType.KingdomScene);
 		GL.Inst.RequestSetCurrentTerritory(20001);
 		Assert.True(TheGame.PumpUntil(() => Application.loadedLevelName == "TerritoryScene"));
 		return DM.Inst.UserInfoData.CurrTerritoryData;
+	}
+
+	// The chat profile the server gives for the nickname, or null for none.
+	static ChattingUserData ChatUser(string nickName)
+	{
+		ChatUserInfoCBData reply = (ChatUserInfoCBData)Play.Request(cb => GL.Inst.HttpNetMgr.ChatUserInfo(nickName, cb));
+		Assert.Equal(reply.chattingUserData == null, reply.InfoResCode == ChatUserInfoCBData.USER_NOT_EXIST);
+		return reply.chattingUserData;
 	}
 
 	// A placeholder popup prefab's part, where a missing popup would add its contents.
@@ -59,7 +65,8 @@ public class PlayerScreenTests : IDisposable
 	{
 		int closed = 0;
 		string whisper = null;
-		ChattingUserData user = new ChattingUserData { UserID = 7, UserNickName = "Bran", GuildID = -1, FamilyState = ChattingUserData.FAMILY_IS, KingdomType = GLEnum.KingdomType.Real };
+		// Bran: of the real kingdom, in no guild, already family
+		ChattingUserData user = ChatUser("Bran");
 		ChattingUserMngPopup popup = Open<ChattingUserMngPopup>(p => { p.m_chattingUserData = user; p.m_PopupCloseCallBack = () => closed++; p.m_SendPrivateMessageClick = nick => whisper = nick; });
 		Transform panel = popup.PopupRootObj.transform.Find("PopupPanel");
 		Assert.Equal(GL.Inst.LocalStringMgr.GetPopupTitle(GLEnum.PopupType.ChattingUserMngPopup), Text(panel, "CommonFrameUI/Title/LabelOffset/TitleLabel"));
@@ -73,12 +80,13 @@ public class PlayerScreenTests : IDisposable
 		TheGame.Pump(1);
 		Assert.Equal(new object[] { "Bran", 1, false }, new object[] { whisper, closed, GL.Inst.PopupMgr.PopupList.Contains(popup) });
 
-		// a beginners' kingdom user: no guild row, the full frame; own name: no rows, the short frame
-		foreach (long id in new[] { 8, DM.Inst.UserInfoData.UserID })
+		// Cora, a beginners' kingdom user: no guild row, the full frame; own name (the client's own user): no rows, the short frame
+		Assert.Null(ChatUser("Nobody"));
+		foreach (ChattingUserData other in new[] { ChatUser("Cora"), new ChattingUserData { UserID = DM.Inst.UserInfoData.UserID, KingdomType = GLEnum.KingdomType.Beginner } })
 		{
-			user = new ChattingUserData { UserID = id, UserNickName = "Me", KingdomType = GLEnum.KingdomType.Beginner };
-			panel = Open<ChattingUserMngPopup>(p => p.m_chattingUserData = user).PopupRootObj.transform.Find("PopupPanel");
-			Assert.Equal(new object[] { id == 8 ? 610 : 490, id == 8, false, id == 8 }, new object[] { Find(panel, "BGPlane").GetComponent<UISprite>().height,
+			bool me = other.UserID == DM.Inst.UserInfoData.UserID;
+			panel = Open<ChattingUserMngPopup>(p => p.m_chattingUserData = other).PopupRootObj.transform.Find("PopupPanel");
+			Assert.Equal(new object[] { me ? 490 : 610, !me, false, !me }, new object[] { Find(panel, "BGPlane").GetComponent<UISprite>().height,
 				Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/SendPrivateBtn"), Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/InviteGuildBtn"),
 				Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/InviteFamilyBtn") });
 		}
@@ -100,11 +108,11 @@ public class PlayerScreenTests : IDisposable
 	}
 
 	// The battle scene's parts as a placeholder prefab gives them, for the log; its units start on the next frame.
-	static BattleUnitManager Battle(string log)
+	static BattleUnitManager Battle(string log, params string[] tables)
 	{
-		DM.CodeDataExtractor.ExtractFormatData(JsonUtil.Serialize(Codes["1112"]));
-		DM.CodeDataExtractor.ExtractArmUnitData(ARM_UNITS.Replace('\'', '"'));
-		DM.BattleLogDataExtractor.ExtractBattleLogInfoData(1, GLEnum.BattleResultType.Win, (Dictionary<string, object>)JsonUtil.Deserialize(log.Replace('\'', '"')));
+		Play.LoadCodeData(new List<string>(tables) { "1103", ARM_UNITS }.ToArray());
+		TheGame.Server.Player["BattleLogList"] = new List<object> { JsonUtil.Deserialize(("{'LogID':1," + log.Substring(1)).Replace('\'', '"')) };
+		Assert.Equal(0, Play.Request(cb => GL.Inst.HttpNetMgr.MessageBattleLogInfo(1, 0, GLEnum.BattleResultType.Win, cb)).ResCode);
 		GameObject scene = UnityEngine.Object.Instantiate(Resources.Load("BattleUI")) as GameObject;
 		BattleUnitManager mgr = scene.AddComponent<BattleUnitManager>();
 		mgr.m_BattleBoardUI = Find(scene.transform, "Board").gameObject.AddComponent<BattleBoardUI>();
@@ -191,10 +199,8 @@ public class PlayerScreenTests : IDisposable
 	// The seed's quest (its story already played to the end, its mission here 2 seconds long or with the key put in) in that state, in DM as QuestList gives it, and the quest list open on its first tab.
 	static QuestListPopup QuestList(int progressType, string find = "'ReqTime':0", string put = "'ReqTime':2", GLEnum.QuestListType tab = GLEnum.QuestListType.QuestList)
 	{
-		Enter();
-		DM.CodeDataExtractor.ExtractVisualNovelData("{'CategoryList':[{'CategoryID':1,'MainQuestFlag':1,'MissionID':101}],'VisualNovelDataList':[{'VisualNovelID':1,'Category':1,'Order':1}],'CharacterList':[],'NPCList':[]}".Replace('\'', '"'));
+		Enter("1106", JsonUtil.Serialize(Codes["1106"]).Replace(find.Replace('\'', '"'), put.Replace('\'', '"')));
 		TheGame.Server.Player["QuestList"] = new List<object> { new Dictionary<string, object> { { "QuestID", 1L }, { "MissionID", 101L }, { "ProgressType", (long)progressType }, { "OrderedID", 50001L }, { "MissionStartTime", "2026-01-05 10:00:00" } } };
-		DM.CodeDataExtractor.ExtractQuestData(JsonUtil.Serialize(Codes["1106"]).Replace(find.Replace('\'', '"'), put.Replace('\'', '"')));
 		Play.Request(cb => GL.Inst.HttpNetMgr.QuestList(cb));
 		return Open<QuestListPopup>(p => p.ActiveTab = tab);
 	}
@@ -240,15 +246,14 @@ public class PlayerScreenTests : IDisposable
 
 	// The seed's territory with Agriculture (2001) at level 1 and no research running (or its level 2 for an hour from now), resources for it, and a manage table whose
 	// immediate finish stays for up to 5 diamonds.
-	static TerritoryData Lab(long resources, bool running = false)
+	static TerritoryData Lab(long resources, bool running = false, int maxLevel = 0)
 	{
 		TheGame.Server.Territory["ResearchList"] = new List<object> { new Dictionary<string, object> { { "TechType", 2001L }, { "TechLevel", 1L }, { "ResearchStatus", running ? 0L : 1L },
 			{ "ResearchStartTime", running ? DateTime.UtcNow.AddHours(9).ToString("yyyy-MM-dd HH:mm:ss") : "2026-01-05 11:00:00" }, { "ResearchReqTime", running ? 3600L : 300L } } };
 		foreach (string res in new[] { "Gold", "Food", "Wood", "Iron" }) TheGame.Server.Territory[res + "Count"] = resources;
 		TheGame.Server.Player["DiamondCount"] = 300L;
-		TerritoryData territory = Enter();
-		DM.CodeDataExtractor.ExtractManageInfoData(JsonUtil.Serialize(new Dictionary<string, object>((Dictionary<string, object>)Codes["1109"]) { { "TaskSecondsRedDefaultDiaCount", 5 } }));
-		return territory;
+		string manage = JsonUtil.Serialize(new Dictionary<string, object>((Dictionary<string, object>)Codes["1109"]) { { "TaskSecondsRedDefaultDiaCount", 5 } });
+		return maxLevel == 0 ? Enter("1109", manage) : Enter("1109", manage, "1104", Techs(maxLevel));
 	}
 
 	// A row of the laboratory list, filled while inactive as the list does.
@@ -311,10 +316,8 @@ public class PlayerScreenTests : IDisposable
 		TheGame.Server.Territory["TerritoryHeroList"] = new List<object> { Hero(40001, 0), Hero(40002, 10) };
 		TheGame.Server.Territory["LordHeroHiredID"] = 40001L;
 		TheGame.Server.Territory["LordHeroUpdateTime"] = lordUpdateTime;
-		TerritoryData territory = Enter();
-		DM.CodeDataExtractor.ExtractHeroUnitData("{'HeroSectionDataList':[{'ArmSection':0,'StatCoefType':6,'StrengthCoef':0.5}],'HeroSkillDataList':[],'HeroItemDataList':[],'ItemEquipEffectDataList':[],'ItemEnchantDataList':[],'HeroUnitDataList':[{'HeroID':1,'NameFmID':9,'Level':1,'Strength':12}]}".Replace('\'', '"'));
-		DM.CodeDataExtractor.ExtractTechData("{'TechDataList':[{'TechType':2001,'NameFmID':5,'MaxLevel':5,'EffectList':[{'EffectType':0,'EffectValue':100}]}]}".Replace('\'', '"'));
-		return territory;
+		return Enter("1102", "{'HeroSectionDataList':[{'ArmSection':0,'StatCoefType':6,'StrengthCoef':0.5}],'HeroSkillDataList':[],'HeroItemDataList':[],'ItemEquipEffectDataList':[],'ItemEnchantDataList':[],'HeroUnitDataList':[{'HeroID':1,'NameFmID':9,'Level':1,'Strength':12}]}",
+			"1104", "{'TechDataList':[{'TechType':2001,'NameFmID':5,'MaxLevel':5,'EffectList':[{'EffectType':0,'EffectValue':100}]}]}");
 	}
 
 	static CastleInfoPopup CastlePopup(TerritoryData territory, GLEnum.CastleInfoType tab)
@@ -436,20 +439,19 @@ public class PlayerScreenTests : IDisposable
 		Assert.True(TheGame.PumpUntil(() => Application.loadedLevelName == "VisualNovelScene"));
 	}
 	// The client's tech table: Agriculture (up to maxLevel), 2002 needing Agriculture Lv.5, 2003 taking over a month for 10 gold, 2004 costing 500 gold.
-	static void Techs(int maxLevel)
+	static string Techs(int maxLevel)
 	{
-		DM.CodeDataExtractor.ExtractTechData(("{'TechDataList':[{'TechType':2001,'NameFmID':5,'MaxLevel':" + maxLevel + ",'ReqGold':200,'ReqFood':100,'ReqWood':100,'ReqIron':50,'ReqTime':300,"
+		return "{'TechDataList':[{'TechType':2001,'NameFmID':5,'MaxLevel':" + maxLevel + ",'ReqGold':200,'ReqFood':100,'ReqWood':100,'ReqIron':50,'ReqTime':300,"
 			+ "'ResIncRate':1.5,'TimeIncRate':1.5},{'TechType':2002,'MaxLevel':5,'ReqTechList':[{'TechType':2001,'TechLevel':5}]},{'TechType':2003,'MaxLevel':5,'ReqGold':10,'ReqTime':3000000},"
-			+ "{'TechType':2004,'MaxLevel':5,'ReqGold':500}]}").Replace('\'', '"'));
+			+ "{'TechType':2004,'MaxLevel':5,'ReqGold':500}]}";
 	}
 
 	[Fact]
 	public void LaboratoryTapsTheRowChecksShowTheirMessageAndSendNothing()
 	{
-		TerritoryData territory = Lab(5000, true);
+		TerritoryData territory = Lab(5000, true, 5);
 		TheGame.Server.Player["DiamondCount"] = 0L;
 		Play.Request(cb => GL.Inst.HttpNetMgr.TerritoryInfo(cb));
-		Techs(5);
 		LaboratoryTechItemUI running = TechRow(territory, 2001), month = TechRow(territory, 2003), needs = TechRow(territory, 2002);
 		int from = TheGame.Server.Requests.Count;
 		// no diamonds to finish (60) or reduce (5) the hour's research
@@ -489,8 +491,7 @@ public class PlayerScreenTests : IDisposable
 	[Fact]
 	public void LaboratoryRowsShowMaxLevelAndLackAndAskBeforeAMonthsResearch()
 	{
-		TerritoryData territory = Lab(300);
-		Techs(1);
+		TerritoryData territory = Lab(300, false, 1);
 		LaboratoryTechItemUI max = TechRow(territory, 2001), dear = TechRow(territory, 2004), month = TechRow(territory, 2003);
 		Assert.Equal(new object[] { true, true, false, false, CLConst.LACK_RESOURCES_COLOR, false, false }, new object[] { Shown(max, "Anchor_R/Offset/ResearchEndUI"),
 			Shown(max, "Anchor_M/Offset/CompleteUI"), Shown(max, "Anchor_R/Offset/ButtonUI/Research"), Shown(max, "Anchor_R/Offset/ButtonUI/Lack"),
@@ -500,7 +501,8 @@ public class PlayerScreenTests : IDisposable
 		Assert.Equal(Msg(GLEnum.MessageStringType.LackResourcesConfirmTitle), Play.Label(Alert(), "TitleLabel"));
 		Play.Tap(Alert(), "CancelBtn");
 
-		// over a month asks first; the server does not know the tech
+		// over a month asks first; the server's table no longer has the tech
+		((List<object>)((Dictionary<string, object>)((Dictionary<string, object>)TheGame.Server.State["CodeData"])["1104"])["TechDataList"]).RemoveAt(2);
 		int from = TheGame.Server.Requests.Count;
 		Tap(month, "Anchor_R/Offset/ButtonUI/Research");
 		Play.Tap(Alert(), "CancelBtn");
@@ -552,11 +554,11 @@ public class PlayerScreenTests : IDisposable
 	public void TheDefendersTurnHitsTheAttackerAndAHeroAttacksWithItsSkill()
 	{
 		// Selene's commander skill (7) and active skill (8, not always on); the defender's cavalry strategy, then its hit and Selene's
-		DM.CodeDataExtractor.ExtractHeroUnitData("{'HeroSectionDataList':[],'HeroSkillDataList':[{'SkillID':7,'NameFmID':7,'Probability':1},{'SkillID':8,'NameFmID':8,'Probability':0.5}],'HeroItemDataList':[],'ItemEquipEffectDataList':[],'ItemEnchantDataList':[],'HeroUnitDataList':[{'HeroID':1,'NameFmID':9,'ProfileSpriteName':'Selene'}]}".Replace('\'', '"'));
+		string heroes = "{'HeroSectionDataList':[],'HeroSkillDataList':[{'SkillID':7,'NameFmID':7,'Probability':1},{'SkillID':8,'NameFmID':8,'Probability':0.5}],'HeroItemDataList':[],'ItemEquipEffectDataList':[],'ItemEnchantDataList':[],'HeroUnitDataList':[{'HeroID':1,'NameFmID':9,'ProfileSpriteName':'Selene'}]}";
 		BattleUnitManager mgr = Battle("{'BattleRoundCountUserID':-1,'LeftUnitDataList':[{'HeroID':1,'UnitCount':1},{'ArmUnitType':1,'ArmSectionType':0,'UnitCount':10}],"
 			+ "'RightUnitDataList':[{'ArmUnitType':2,'ArmSectionType':1,'UnitCount':10}],'BattleLogList':[{'TurnCommanderSkillDataList':[{'AttackFlag':0,'SkillID':7}],"
 			+ "'TurnATKStrategyDataList':[{'AttackFlag':0,'ATKArmSection':1,'ATKCondition':1}],'TurnDataList':[{'AttackFlag':0,'ArmSectionType':1,'ATKArmUnitType':2,"
-			+ "'TurnAttackTargetList':[{'ATKTGUnitType':1,'ATKTGReduceCount':4}]},{'AttackFlag':1,'ATKHeroID':1,'TurnActiveSkillList':[8],'TurnAttackTargetList':[{'ATKTGUnitType':2,'ATKTGReduceCount':3}]}]}]}");
+			+ "'TurnAttackTargetList':[{'ATKTGUnitType':1,'ATKTGReduceCount':4}]},{'AttackFlag':1,'ATKHeroID':1,'TurnActiveSkillList':[8],'TurnAttackTargetList':[{'ATKTGUnitType':2,'ATKTGReduceCount':3}]}]}]}", "1102", heroes);
 		int finished = 0;
 		mgr.BattleFinishCallback = () => finished++;
 		Assert.True(TheGame.PumpUntil(() => Clones(Find(mgr.m_BattleBoardUI, "RightSide"), "TacticUI").Count == 3));

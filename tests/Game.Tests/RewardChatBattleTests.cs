@@ -65,11 +65,12 @@ public class RewardChatBattleTests
 	public void ABattleLogReplyFillsTheReplayData()
 	{
 		TheGame.Start();
-		DM.BattleLogDataExtractor.ExtractBattleLogInfoData(9, GLEnum.BattleResultType.Win, D("{'AttackUserID':6,'LeftUnitDataList':[{'ArmUnitType':1,'ArmSectionType':0,'UnitCount':30},"
-			+ "{'ArmUnitType':2,'ArmSectionType':0,'UnitCount':5},{'HeroID':1,'ArmSectionType':0,'UnitCount':1}],'RightUnitDataList':[{'ArmUnitType':3,'ArmSectionType':1,'UnitCount':8}],"
-			+ "'BattleLogList':[{'TurnDataList':[{'ATKHeroID':1,'TurnActiveSkillList':[1],'TurnAttackTargetList':[{'ATKTGUnitType':3}]}]}]}"));
+		// The seed player's log 9; an unknown log is refused and leaves the last one.
+		Assert.Equal(0, Play.Request(cb => GL.Inst.HttpNetMgr.MessageBattleLogInfo(9, 0, GLEnum.BattleResultType.Win, cb)).ResCode);
 		BattleLogInfoData log = DM.Inst.BattleLogInfoData;
-		Assert.Equal((9L, GLEnum.BattleResultType.Win, 6L, -1L), (log.LogID, log.Result, log.AttackUserID, log.BattleRoundCountUserID));
+		Assert.Equal((int)ResError.NOT_DEFINED, Play.Request(cb => GL.Inst.HttpNetMgr.MessageBattleLogInfo(8, 0, GLEnum.BattleResultType.Lose, cb)).ResCode);
+		Assert.Same(log, DM.Inst.BattleLogInfoData);
+		Assert.Equal((9L, GLEnum.BattleResultType.Win, 10002L, -1L), (log.LogID, log.Result, log.AttackUserID, log.BattleRoundCountUserID));
 		// The hero in the line-up is not counted as troops.
 		Assert.Equal((3, 35L, 8L), (log.LeftUnitDataList.Count, log.LeftArmInfoData.GetArmUnitCount(GLEnum.ArmSectionType.Infantry), log.RightArmInfoData.GetArmUnitCount(GLEnum.ArmSectionType.Cavalry)));
 		BattleLogInfoData.TurnData turn = log.BattleLogList[0].TurnDataList[0];

@@ -93,13 +93,12 @@ public class EventScreenTests : ScreenTest
 	{
 		Ui.Start();
 		Ui.CloseAll();
-		DM.CodeDataExtractor.ExtractFormatData(Ui.J("{'FormatDataList':[{'FID':901,'Val':'Weekly deals'},{'FID':902,'Val':'Every week'},{'FID':903,'Val':'Double diamonds'},{'FID':904,'Val':'Buy twice'},{'FID':905,'Val':'Festival'},{'FID':906,'Val':'Join in'}]}"));
-		DM.CodeDataExtractor.ExtractEventData(Ui.J(events ?? "{'EventDataList':["
+		Play.LoadCodeData("1112", "{'FormatDataList':[{'FID':901,'Val':'Weekly deals'},{'FID':902,'Val':'Every week'},{'FID':903,'Val':'Double diamonds'},{'FID':904,'Val':'Buy twice'},{'FID':905,'Val':'Festival'},{'FID':906,'Val':'Join in'}]}", "1113", events ?? "{'EventDataList':["
 			+ "{'EventType':0,'MarketType':-1,'TitleFmID':901,'DescriptionFmID':902,'ProfileSpriteName':'Week','StartTime':'0000-00-00 00:00:00','DurationTime':-1},"
 			+ "{'EventType':1,'MarketType':1,'TitleFmID':903,'DescriptionFmID':904,'StartTime':'0000-00-00 00:00:00','DurationTime':-1},"
 			+ "{'EventType':2,'MarketType':0,'TitleFmID':905,'DescriptionFmID':906,'StartTime':'" + Ui.At(60) + "','DurationTime':60},"
 			+ "{'EventType':2,'MarketType':-1,'TitleFmID':905,'DescriptionFmID':906,'IconSpriteName':'Gift','URLScheme':'https://example.com/festival','StartTime':'" + Ui.At(3630) + "','DurationTime':7200}],"
-			+ "'WeeklyDataList':[{'IconSpriteName':'Gold','ProgressFlag':1},{'IconSpriteName':'Iron','ProgressFlag':0},{'IconSpriteName':'Wood','ProgressFlag':1}]}"));
+			+ "'WeeklyDataList':[{'IconSpriteName':'Gold','ProgressFlag':1},{'IconSpriteName':'Iron','ProgressFlag':0},{'IconSpriteName':'Wood','ProgressFlag':1}]}");
 		DM.Inst.UserInfoData.KingdomCrackStartTime = GL.Inst.TimeMgr.ServerTime.AddSeconds(crack);
 		DM.Inst.UserInfoData.CurrTerritoryData.DoubleEventFlagResetStartTime = GL.Inst.TimeMgr.ServerTime.AddSeconds(diaReset);
 		return Ui.Open<EventMainPopup>();
@@ -176,7 +175,7 @@ public class OptionScreenTests : ScreenTest
 		Ui.Start();
 		Ui.CloseAll();
 		GL.Inst.SoundMgr.MakeGlobalSoundList();
-		DM.CodeDataExtractor.ExtractManageInfoData(Ui.J("{'MinCharPassword':4,'MaxCharPassword':12}"));
+		Play.LoadCodeData("1109", "{'MinCharPassword':4,'MaxCharPassword':12}");
 		ConfigData config = DM.Inst.ConfigData;
 		config.LoginType = type;
 		config.LoginID = id;
@@ -395,8 +394,8 @@ public class GuildAndShareScreenTests : ScreenTest
 	{
 		Ui.Start();
 		Ui.CloseAll();
-		DM.CodeDataExtractor.ExtractManageInfoData(Ui.J("{'FaceBookBoastList':[{'FBBoastID':1,'ConditionType':0,'Condition1':3},{'FBBoastID':2,'ConditionType':1,'Condition1':10},"
-			+ "{'FBBoastID':3,'ConditionType':2},{'FBBoastID':4,'ConditionType':3,'Condition1':2},{'FBBoastID':5,'ConditionType':4,'Condition1':0},{'FBBoastID':6,'ConditionType':5}]}"));
+		Play.LoadCodeData("1109", "{'FaceBookBoastList':[{'FBBoastID':1,'ConditionType':0,'Condition1':3},{'FBBoastID':2,'ConditionType':1,'Condition1':10},"
+			+ "{'FBBoastID':3,'ConditionType':2},{'FBBoastID':4,'ConditionType':3,'Condition1':2},{'FBBoastID':5,'ConditionType':4,'Condition1':0},{'FBBoastID':6,'ConditionType':5}]}");
 	}
 
 	[Fact]

@@ -11,13 +11,13 @@ public class SettingsTests
 	/// The game after a restart: its assemblies loaded afresh (nothing kept in memory), reading the
 	/// same data folder.
 	/// </summary>
-	private class Restart : AssemblyLoadContext
+	internal class Restart : AssemblyLoadContext
 	{
 		public Restart() : base(false) { }
 
 		protected override Assembly Load(AssemblyName name)
 		{
-			return name.Name == "UnityEngine" || name.Name == "Assembly-CSharp" ? LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll")) : null;
+			return Array.IndexOf(new[] { "UnityEngine", "NGUI", "Plugins", "Assembly-CSharp" }, name.Name) >= 0 ? LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll")) : null;
 		}
 
 		public static dynamic ConfigData()

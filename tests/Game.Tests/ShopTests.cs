@@ -10,14 +10,12 @@ public class ShopTests
 	private static UserInfoData User { get { return DM.Inst.UserInfoData; } }
 
 	/// <summary>
-	/// The started game with its clock synced and the seed's shop table in DM, as the loading scene
-	/// (not in this part of the game) extracts it.
+	/// The started game with its clock synced and the seed's code tables (the shop's among them) loaded.
 	/// </summary>
 	private static void Start()
 	{
-		TheGame.Start();
+		Play.LoadCodeData();
 		Send<JStruct.CommonCBData>(c => GL.Inst.HttpNetMgr.ServerTime(c));
-		DM.CodeDataExtractor.ExtractShopItemData(JsonUtil.Serialize(((Dictionary<string, object>)TheGame.Server.State["CodeData"])["1107"]));
 	}
 
 	private static T Send<T>(Action<Action<JStruct.CommonCBData>> send) where T : JStruct.CommonCBData
@@ -267,40 +265,15 @@ public class ShopTests
 		Assert.Equal(sent, SentCount);
 	}
 
-	private static void LoadCodeData()
+	[Fact]
+	public void BundleCodeDataIsAskedForUnderANewVersionThenReadFromItsSavedFile()
 	{
-		TheGame.Start();
 		Play.LoadCodeData();
-		Assert.Equal(0, Send<JStruct.CommonCBData>(c => GL.Inst.HttpNetMgr.BundleInfoCodeData(c, false)).ResCode);
-	}
-
-	[Fact]
-	public void BuildingAndBundleCodeDataAreRequestedSavedAndExtracted()
-	{
-		LoadCodeData();
-		// The building table as on a first start: not loaded (other tests loaded theirs) and not saved.
-		typeof(DM.CodeDataExtractor).GetProperty("IsBuildingDataLoad").SetValue(null, false);
-		foreach (string saved in Directory.GetFiles(UnityEngine.Application.persistentDataPath, "BuildingCodeData.bytes", SearchOption.AllDirectories)) File.Delete(saved);
-		Assert.Equal(0, Send<JStruct.CommonCBData>(c => GL.Inst.HttpNetMgr.BuildingCodeData(c, false)).ResCode);
-		List<BuildingData> buildings = DM.Inst.GetBuildingList(GLEnum.TerritoryLandType.All, true);
-		List<string> names = buildings.ConvertAll(b => b.Name);
-		names.Sort();
-		Assert.Equal(new[] { "Castle", "Farm" }, names);
-		Assert.True(DM.CodeDataExtractor.IsBundleInfoDataLoad);
-		Assert.NotEmpty(DM.Inst.ReadBundleInfoCodeData());
-		Assert.NotEmpty(DM.Inst.ReadBuildingCodeData());
-		Assert.Equal(1, DM.Inst.ConfigData.CodeDataVersion);
-	}
-
-	[Fact]
-	public void CodeDataIsSkippedWhenLoadedAndReadFromTheSavedFileWhenCurrent()
-	{
-		LoadCodeData();
 		int sent = SentCount;
-		LoadCodeData();
-		Assert.Equal(sent, SentCount);
+		Func<int> load = () => Send<JStruct.CommonCBData>(c => GL.Inst.HttpNetMgr.BundleInfoCodeData(c, false)).ResCode + SentCount - sent;
+		Assert.Equal(new[] { 1, 1 }, new[] { load(), load() });
 		File.Delete(Directory.GetFiles(UnityEngine.Application.persistentDataPath, "BundleInfoCodeData.bytes", SearchOption.AllDirectories)[0]);
-		LoadCodeData();
-		Assert.Equal(sent + 1, SentCount);
+		Assert.Equal(2, load());
+		Assert.True(DM.CodeDataExtractor.IsBundleInfoDataLoad);
 	}
 }
