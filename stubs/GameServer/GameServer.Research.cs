@@ -99,7 +99,7 @@ public partial class GameServer
 	{
 		int techType = JsonUtil.GetIntValue(request, "TechType");
 		Dictionary<string, object> tech = Tech(techType);
-		Dictionary<string, object> research = Find("ResearchList", "TechType", techType);
+		Dictionary<string, object> research = EntryOf(Researches, "TechType", techType);
 		long level = research == null ? 0 : JsonUtil.GetLongValue(research, "TechLevel");
 		StartTechResearchCBData.ResearchResult resCode = StartTechResearchCBData.ResearchResult.OK;
 

@@ -1,22 +1,49 @@
 // Stand-in for the game server's territory and kingdom requests (not rebuilt): the seed's one territory and its kingdoms.
+using System;
 using System.Collections.Generic;
 
 public partial class GameServer
 {
 	private static readonly string[] RESOURCES = { "Gold", "Food", "Wood", "Iron", "Goods", "HeroDrill" };
+	private static readonly string[] STORAGES = { "ResStorageCount", "ResStorageCount", "ResStorageCount", "ResStorageCount", "TradeGoodsStorageCount", "HeroDrillStorageCount" };
+
+	private static string Rate(string resource)
+	{
+		return resource + (resource == "Goods" || resource == "HeroDrill" ? "CountPerDay" : "CountPerHour");
+	}
 
 	/// <summary>
-	/// The resource keys ExtractResourceData reads, counted now.
+	/// Brings each count up to now, before a request's handler runs: what its rate gave since its
+	/// update time, up to its storage, as the client reckons it. A count with no update time starts now.
+	/// </summary>
+	private void AccrueResources()
+	{
+		for (int i = 0; i < RESOURCES.Length; ++i)
+		{
+			string count = RESOURCES[i] + "Count";
+			object updated;
+			if (Territory.TryGetValue(count + "UpdatedTime", out updated))
+			{
+				TimeSpan elapsed = Now - ParseTime(updated);
+				double value = JsonUtil.GetDoubleValue(Territory, count), storage = JsonUtil.GetDoubleValue(Territory, STORAGES[i]);
+				double accrued = JsonUtil.GetDoubleValue(Territory, Rate(RESOURCES[i])) * (i < 4 ? elapsed.TotalHours : elapsed.TotalDays);
+				if (accrued > 0) Territory[count] = value + Math.Max(Math.Min(accrued, storage - value), 0);
+			}
+			Territory[count + "UpdatedTime"] = Now;
+		}
+	}
+
+	/// <summary>
+	/// The resource keys ExtractResourceData reads, each count with its update time.
 	/// </summary>
 	private void AddResources(Dictionary<string, object> reply)
 	{
 		reply["ResStorageCount"] = Territory["ResStorageCount"];
 		foreach (string resource in RESOURCES)
 		{
-			string rate = resource + (resource == "Goods" || resource == "HeroDrill" ? "CountPerDay" : "CountPerHour");
 			reply[resource + "Count"] = Territory[resource + "Count"];
-			reply[resource + "CountUpdatedTime"] = Now;
-			reply[rate] = Territory[rate];
+			reply[resource + "CountUpdatedTime"] = Territory[resource + "CountUpdatedTime"];
+			reply[Rate(resource)] = Territory[Rate(resource)];
 		}
 	}
 
@@ -40,6 +67,7 @@ public partial class GameServer
 	{
 		foreach (KeyValuePair<string, object> entry in Territory)
 			reply[entry.Key] = entry.Value;
+		reply["ResearchList"] = Researches;
 		reply["DiamondCount"] = Player["DiamondCount"];
 		AddResources(reply);
 	}

@@ -64,11 +64,11 @@ public partial class GameServer
 	public Dictionary<string, object> Territory		{ get { return Dict(State["Territory"]); } }
 
 	/// <summary>
-	/// The server's clock: Korean time, as TimeManager expects it.
+	/// The server's clock: Korean time, as TimeManager expects it, in whole seconds as the replies carry it.
 	/// </summary>
 	private static DateTime Now
 	{
-		get { return DateTime.UtcNow.AddHours(9); }
+		get { DateTime now = DateTime.UtcNow.AddHours(9); return now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond)); }
 	}
 
 	private static Dictionary<string, object> Dict(object value)
@@ -125,7 +125,10 @@ public partial class GameServer
 
 		Handler handler;
 		if (CheckRequest(protocolID, request, reply) && m_Handlers.TryGetValue(protocolID, out handler))
+		{
+			AccrueResources();
 			handler(request, reply);
+		}
 
 		return SecurityUtil.Encrypt(CompressUtil.Compress(Encoding.UTF8.GetBytes(JsonUtil.Serialize(reply))));
 	}

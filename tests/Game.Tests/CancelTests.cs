@@ -14,6 +14,7 @@ public class CancelTests : IDisposable
 	int statusCalls;
 
 	static Dictionary<string, object> Server { get { return TheGame.Server.Territory; } }
+	// Gold accrues between requests, so it is compared within one.
 	static double ServerGold { get { return JsonUtil.GetDoubleValue(Server, "GoldCount"); } }
 
 	// Each test: a fresh current territory on the server's clock, its building-status callback
@@ -71,8 +72,8 @@ public class CancelTests : IDisposable
 		TerritoryData.LandData land = t.GetLandData((GLEnum.TerritoryLandIndex)5);
 		Assert.Equal((null, GLEnum.BuildingStatus.Destroy, 0), (land.Building, land.BuildingStatus, land.BuildingLevel));
 		Assert.DoesNotContain((List<object>)Server["LandList"], l => JsonUtil.GetIntValue((Dictionary<string, object>)l, "LandID") == 5);
-		Assert.Equal(gold + 50, ServerGold);
-		Assert.Equal(gold + 50, t.GoldCount, 0);
+		Assert.Equal(gold + 50, ServerGold, 1d);
+		Assert.Equal(gold + 50, t.GoldCount, 1d);
 		Assert.Equal(1, statusCalls);
 		Assert.Equal("Farm cancelled", GL.Inst.EffectMgr.InstantMessage);
 		Assert.Equal(string.Empty, DM.Inst.ConfigData.GetNotifyTime(GLEnum.CompleteType.Building));
@@ -89,7 +90,7 @@ public class CancelTests : IDisposable
 		Assert.Equal(0, Send<CancelArmUnitDrillCBData>(c => GL.Inst.HttpNetMgr.CancelArmUnitDrill(1, drill.DrillStartTime, drill.DrillReqTime, c)).CancelResCode);
 		Assert.Equal((0L, GLEnum.BuildingStatus.Destroy), (drill.DrillCount, drill.DrillStatus));
 		Assert.Empty((List<object>)Server["DrillList"]);
-		Assert.Equal(gold + 10 * 5, ServerGold);
+		Assert.Equal(gold + 10 * 5, ServerGold, 1d);
 		Assert.Equal(1, statusCalls);
 		Assert.Equal("Spear drill cancelled", GL.Inst.EffectMgr.InstantMessage);
 		Assert.Equal(string.Empty, DM.Inst.ConfigData.GetNotifyTime(GLEnum.CompleteType.ArmUnitDrill));
@@ -126,7 +127,7 @@ public class CancelTests : IDisposable
 			TerritoryData.LandData land = t.GetLandData((GLEnum.TerritoryLandIndex)3);
 			Assert.Equal((GLEnum.BuildingType)3, land.Building.BuildingType);
 			Assert.Equal((1, GLEnum.BuildingStatus.Completed), (land.BuildingLevel, land.BuildingStatus));
-			Assert.Equal(gold + 80, ServerGold);
+			Assert.Equal(gold + 80, ServerGold, 1d);
 			Assert.Equal(GL.Inst.TimeMgr.DateTimeString(GL.Inst.TimeMgr.ParseExact(start).AddSeconds(600)), DM.Inst.ConfigData.GetNotifyTime(GLEnum.CompleteType.Building));
 		}
 		finally { ((List<object>)Server["LandList"]).Remove(castle); }

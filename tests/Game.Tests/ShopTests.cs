@@ -82,7 +82,7 @@ public class ShopTests
 		BuyShopItemListCBData cb = Send<BuyShopItemListCBData>(c => GL.Inst.HttpNetMgr.BuyShopItemList(new List<int> { 103, 103 }, c));
 		Assert.Equal(0, cb.BuyItemResCode);
 		Assert.Equal(dia - 40, User.DiamondCount);
-		Assert.Equal(Convert.ToInt64(TheGame.Server.Territory["GoldCount"]), User.CurrTerritoryData.UIGoldCount);
+		Assert.Equal(JsonUtil.GetDoubleValue(TheGame.Server.Territory, "GoldCount"), User.CurrTerritoryData.GoldCount, 1d);
 	}
 
 	[Fact]
