@@ -265,7 +265,7 @@ public partial class TerritoryData
         return false;
     }
 
-    // True while a research line is free (a territory has at least one); showAlert tells the player when none is.
+    // True while a research line is free; showAlert tells the player when none is.
     public bool CheckTechResearchingLineCount(bool showAlert)
     {
         int count = 0;
@@ -273,7 +273,7 @@ public partial class TerritoryData
         {
             if (data.ResearchStatus == GLEnum.BuildingStatus.Building) ++count;
         }
-        bool result = count < Math.Max(m_TechResearchLineCount, 1) + (int)GetItemUsingCount(GLEnum.ShopItemType.TechResearchLineCount, false);
+        bool result = count < m_TechResearchLineCount + (int)GetItemUsingCount(GLEnum.ShopItemType.TechResearchLineCount, false);
         if (result == false && showAlert)
         {
             GL.Inst.ShowAlertPopup(GLEnum.MessageStringType.ExceedResearchLineTitle, GLEnum.MessageStringType.ExceedResearchLineMessage);

@@ -68,6 +68,9 @@ public partial class GameServer
 		foreach (KeyValuePair<string, object> entry in Territory)
 			reply[entry.Key] = entry.Value;
 		reply["ResearchList"] = Researches;
+		Dictionary<string, object> kingdom = EntryOf(State["Kingdoms"], "KingdomID", Territory["KingdomID"]);
+		reply["IsBeginnerKingdom"] = kingdom["IsBeginnerFlag"];
+		reply["KingdomCrackStartTime"] = kingdom["KingdomCrackStartTime"];
 		reply["DiamondCount"] = Player["DiamondCount"];
 		AddResources(reply);
 	}

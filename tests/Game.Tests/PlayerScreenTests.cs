@@ -83,6 +83,18 @@ public class PlayerScreenTests : IDisposable
 				Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/InviteFamilyBtn") });
 		}
 	}
+	// Goods and hero drill accrue up to the storage the territory reply gives (10 and 5 more in 3 seconds here), and a refresh keeps what accrued.
+	[Fact]
+	public void GoodsAndHeroDrillAccrueUpToTheirStorageAndARefreshKeepsThem()
+	{
+		TheGame.Server.Territory["GoodsCountPerDay"] = 288000L;
+		TheGame.Server.Territory["HeroDrillCountPerDay"] = 144000L;
+		TerritoryData territory = Enter();
+		Assert.True(TheGame.PumpUntil(() => territory.UIGoodsCount == 20 && territory.UIHeroDrillCount == 10, 2000));
+		Play.Request(cb => GL.Inst.HttpNetMgr.TerritoryInfo(cb));
+		Assert.Equal((20L, 10L), (territory.UIGoodsCount, territory.UIHeroDrillCount));
+	}
+
 	// Infantry (type 1) and cavalry (type 2); each section's first strategy asks for its own section.
 	const string ARM_UNITS = "{'ArmUnitDataList':[{'ArmUnitType':1,'ArmSection':0,'ProfileSpriteName':'Spear','WeaponList':[2]},{'ArmUnitType':2,'ArmSection':1,'ProfileSpriteName':'Rider','WeaponList':[3],'AttackType':1}],"
 		+ "'ArmSectionDataList':[{'ArmSection':0,'ATKStrategyName1FmID':1,'ATKStrategyEffectName2FmID':2},{'ArmSection':1,'ATKCondASectionType1':1,'ATKStrategyName1FmID':3}],'AttackTypeDataList':[],'WeaponDataList':[]}";

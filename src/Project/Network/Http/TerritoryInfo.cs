@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace Project.Network.Http
 {
     /// <summary>
-    /// Fills the current territory from the server: kingdom place, resources, lands, research,
-    /// drills, troops, heroes and items in use.
+    /// Fills the current territory from the server: kingdom place, resources and storages, lines,
+    /// lands, research, drills, troops, heroes and items in use; and the user's kingdom state.
     /// </summary>
     [AddComponentMenu("Project/Network/Http/Protocol/TerritoryInfo")]
     public class TerritoryInfo : ProtocolBase
@@ -31,6 +31,12 @@ namespace Project.Network.Http
             TerritoryData territoryData = DM.Inst.UserInfoData.CurrTerritoryData;
             territoryData.TerritoryID = JsonUtil.GetLongValue(dataDict, "TerritoryID");
             territoryData.NameValue = JsonUtil.GetStringValue(dataDict, "TerritoryNameValue");
+            territoryData.TechResearchLineCount = JsonUtil.GetIntValue(dataDict, "TechResearchLineCount");
+            territoryData.TradeGoodsStorageCount = JsonUtil.GetIntValue(dataDict, "TradeGoodsStorageCount");
+            territoryData.HeroDrillStorageCount = JsonUtil.GetIntValue(dataDict, "HeroDrillStorageCount");
+            territoryData.DoubleEventFlagResetStartTime = GL.Inst.TimeMgr.ParseExact(JsonUtil.GetStringValue(dataDict, "DoubleEventFlagResetStartTime"));
+            DM.Inst.UserInfoData.IsBeginnerKingdom = JsonUtil.GetIntValue(dataDict, "IsBeginnerKingdom") > 0;
+            DM.Inst.UserInfoData.KingdomCrackStartTime = GL.Inst.TimeMgr.ParseExact(JsonUtil.GetStringValue(dataDict, "KingdomCrackStartTime"));
 
             DM.Inst.UserInfoData.ExtractDiaCount(dataDict);
             DM.TerritoryDataExtractor.ExtractTerritoryKingdomData(dataDict);
