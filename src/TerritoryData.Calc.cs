@@ -533,7 +533,7 @@ public partial class TerritoryData
         private TechnologyData m_TechData = null;
         private TerritoryData m_Territory = null;
         private GLEnum.BuildingStatus m_ResearchStatus = GLEnum.BuildingStatus.None;
-        private bool m_IsResearching = false;
+        private int m_ResearchingLevel = -1;
 
         public TechResearchData() : this(0) { }
 
@@ -567,12 +567,18 @@ public partial class TerritoryData
             return string.Format(GL.Inst.LocalStringMgr.GetMessageString(GLEnum.MessageStringType.UnderResearchingInfoWithTitle), m_TechData.Name, m_Level + 1);
         }
 
-        // True once, on the first check after a research seen running has run out of time.
+        // True once, on the first check after a research seen running has run out of time, unless a
+        // reply has already raised the level it was first seen running at.
         internal bool CheckResearchDone()
         {
-            bool wasResearching = m_IsResearching;
-            m_IsResearching = (ResearchStatus == GLEnum.BuildingStatus.Building);
-            return wasResearching && !m_IsResearching && m_ResearchStatus == GLEnum.BuildingStatus.Completed;
+            int level = m_Territory.GetTechnologyLevel(m_TechIndex), seenLevel = m_ResearchingLevel;
+            if (ResearchStatus == GLEnum.BuildingStatus.Building)
+            {
+                if (seenLevel < 0) m_ResearchingLevel = level;
+                return false;
+            }
+            m_ResearchingLevel = -1;
+            return seenLevel == level && m_ResearchStatus == GLEnum.BuildingStatus.Completed;
         }
     }
     #endregion

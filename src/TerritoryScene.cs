@@ -5,6 +5,12 @@ using UnityEngine;
 /// </summary>
 public class TerritoryScene : SceneBase
 {
+	// The current territory's timers run once a frame while it is the scene.
+	void Update()
+	{
+		if (DM.Inst.UserInfoData.CurrTerritoryData != null) DM.Inst.UserInfoData.CurrTerritoryData.Update();
+	}
+
 	public void ShowMarketInfoPopup()
 	{
 		GL.Inst.DebugLog("TerritoryScene::ShowMarketInfoPopup");

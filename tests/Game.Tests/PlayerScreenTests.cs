@@ -250,12 +250,12 @@ public class PlayerScreenTests : IDisposable
 	}
 	static AlertPopup Alert() { return Play.Popup<AlertPopup>(); }
 
-	// The seed's territory with Agriculture (2001) at level 1 and no research running (or its level 2 for an hour from now), resources for it, and a manage table whose
-	// immediate finish stays for up to 5 diamonds.
-	static TerritoryData Lab(long resources, bool running = false)
+	// The seed's territory with Agriculture (2001) at level 1 and no research running (or its level 2 for the given seconds from now), resources for it, and a manage
+	// table whose immediate finish stays for up to 5 diamonds.
+	static TerritoryData Lab(long resources, long running = 0)
 	{
-		TheGame.Server.Territory["ResearchList"] = new List<object> { new Dictionary<string, object> { { "TechType", 2001L }, { "TechLevel", 1L }, { "ResearchStatus", running ? 0L : 1L },
-			{ "ResearchStartTime", running ? DateTime.UtcNow.AddHours(9).ToString("yyyy-MM-dd HH:mm:ss") : "2026-01-05 11:00:00" }, { "ResearchReqTime", running ? 3600L : 300L } } };
+		TheGame.Server.Territory["ResearchList"] = new List<object> { new Dictionary<string, object> { { "TechType", 2001L }, { "TechLevel", 1L }, { "ResearchStatus", running > 0 ? 0L : 1L },
+			{ "ResearchStartTime", running > 0 ? DateTime.UtcNow.AddHours(9).ToString("yyyy-MM-dd HH:mm:ss") : "2026-01-05 11:00:00" }, { "ResearchReqTime", running > 0 ? running : 300L } } };
 		foreach (string res in new[] { "Gold", "Food", "Wood", "Iron" }) TheGame.Server.Territory[res + "Count"] = resources;
 		TheGame.Server.Player["DiamondCount"] = 300L;
 		TerritoryData territory = Enter();
@@ -305,11 +305,27 @@ public class PlayerScreenTests : IDisposable
 		Assert.True(TheGame.PumpUntil(() => Shown(row, "Anchor_R/Offset/ButtonUI/Immediate") && !Loading()));
 		Assert.Equal(new object[] { 1, 295L, "4" }, new object[] { Sent(from, 1224), DM.Inst.UserInfoData.DiamondCount, Text(row, "Anchor_R/Offset/ButtonUI/Immediate/LabelOffset/CountLabel") });
 
-		// finish now, after the confirm: level 2
+		// finish now, after the confirm: level 2, which the territory's timers do not count again
 		Tap(row, "Anchor_R/Offset/ButtonUI/Immediate");
 		Play.Tap(Alert(), "OkBtn");
-		Assert.True(TheGame.PumpUntil(() => Sent(from, 1221) == 1 && !Loading()));
+		Assert.True(TheGame.PumpUntil(() => Sent(from, 1221) == 1 && !Loading() && territory.GetResearchData(2001).ResearchStatus == GLEnum.BuildingStatus.Completed));
+		TheGame.Pump(2);
 		Assert.Equal(new object[] { 2, 291L }, new object[] { territory.GetTechnologyLevel(2001), DM.Inst.UserInfoData.DiamondCount });
+	}
+
+	[Fact]
+	public void AResearchEndsByTimeInTheTerritoryAndTheServerCountsItDone()
+	{
+		// one that ran out while the player was away: the territory reply counts it done
+		((Dictionary<string, object>)((List<object>)TheGame.Server.Territory["ResearchList"])[0])["ResearchStatus"] = 0L;
+		Assert.Equal(2, Enter().GetTechnologyLevel(2001));
+
+		// one of 3 seconds runs out while the territory is the scene; the next is priced at the level reached (300 x 1.5 x 1.5 seconds)
+		TerritoryData territory = Lab(5000, 3);
+		Assert.Equal((1, GLEnum.BuildingStatus.Building), (territory.GetTechnologyLevel(2001), territory.GetResearchData(2001).ResearchStatus));
+		Assert.True(TheGame.PumpUntil(() => territory.GetTechnologyLevel(2001) == 2, 2000));
+		Play.Request(cb => GL.Inst.HttpNetMgr.StartTechResearch(2001, cb));
+		Assert.Equal((2, 675L), (territory.GetTechnologyLevel(2001), territory.GetResearchData(2001).ResearchReqTime));
 	}
 	static Dictionary<string, object> Hero(long hiredID, long strengthPlus)
 	{
@@ -458,7 +474,7 @@ public class PlayerScreenTests : IDisposable
 	[Fact]
 	public void LaboratoryTapsTheRowChecksShowTheirMessageAndSendNothing()
 	{
-		TerritoryData territory = Lab(5000, true);
+		TerritoryData territory = Lab(5000, 3600);
 		TheGame.Server.Player["DiamondCount"] = 0L;
 		Play.Request(cb => GL.Inst.HttpNetMgr.TerritoryInfo(cb));
 		Techs(5);
