@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -48,17 +47,5 @@ public class EnterTerritoryTests
 			Play.Tap(alert, "OkBtn");
 		}
 		GL.Inst.SceneMgr.LaunchScene(GLEnum.SceneType.LogoScene);
-	}
-
-	[Fact]
-	public void ANewKingdomCrackShowsTheCrackLog()
-	{
-		TheGame.Start();
-		DM.Inst.UserInfoData.KingdomCrackStartTime = new DateTime(2026, 1, 6, 4, 0, 0);
-		GL.Inst.ShowCrackLog();
-		Assert.True(TheGame.PumpUntil(() => Play.Popup<CrackLogPopup>() != null));
-		CrackLogPopup popup = Play.Popup<CrackLogPopup>();
-		Assert.Equal(new object[] { 1, "Aria's Keep" }, new object[] { popup.m_TerritoryCrackDataList.Count, popup.m_TerritoryCrackDataList[0].TerritoryNameValue });
-		Play.Tap(popup, "CloseBtn");
 	}
 }

@@ -95,6 +95,22 @@ public class PlayerScreenTests : IDisposable
 		Assert.Equal((20L, 10L), (territory.UIGoodsCount, territory.UIHeroDrillCount));
 	}
 
+	// The kingdom's last crack, as the territory reply tells it, shows its log once: each cracked territory's name and crack time.
+	[Fact]
+	public void TheKingdomsLastCrackShowsItsLogOnce()
+	{
+		Enter();
+		GL.Inst.ShowCrackLog();
+		Assert.True(TheGame.PumpUntil(() => Play.Popup<CrackLogPopup>() != null));
+		CrackLogPopup popup = Play.Popup<CrackLogPopup>();
+		Assert.Equal(new[] { "Aria's Keep", GL.Inst.TimeMgr.DateTimeBaseString(new DateTime(2026, 1, 6, 4, 0, 0)) },
+			new[] { Play.Label(popup, "CrackList/CrackItemSrc(Clone)/NameLabel"), Play.Label(popup, "CrackList/CrackItemSrc(Clone)/TimeLabel") });
+		Play.Tap(popup, "CloseBtn");
+		int from = TheGame.Server.Requests.Count;
+		GL.Inst.ShowCrackLog();
+		TheGame.Pump(10);
+		Assert.Equal((0, null), (Sent(from, 1209), Play.Popup<CrackLogPopup>()));
+	}
 	// Infantry (type 1) and cavalry (type 2); each section's first strategy asks for its own section.
 	const string ARM_UNITS = "{'ArmUnitDataList':[{'ArmUnitType':1,'ArmSection':0,'ProfileSpriteName':'Spear','WeaponList':[2]},{'ArmUnitType':2,'ArmSection':1,'ProfileSpriteName':'Rider','WeaponList':[3],'AttackType':1}],"
 		+ "'ArmSectionDataList':[{'ArmSection':0,'ATKStrategyName1FmID':1,'ATKStrategyEffectName2FmID':2},{'ArmSection':1,'ATKCondASectionType1':1,'ATKStrategyName1FmID':3}],'AttackTypeDataList':[],'WeaponDataList':[]}";
