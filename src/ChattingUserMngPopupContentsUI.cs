@@ -14,9 +14,10 @@ public class ChattingUserMngPopupContentsUI : MonoBehaviour
 	{
 		GuildData guildData = DM.Inst.GuildData;
 		bool isMe = DM.Inst.UserInfoData.UserID == m_chattingUserData.UserID;
-		// Only a guildless user of the real kingdom can be invited, by a member with Personnel authority.
+		// The guild row shows where the popup's height counts it: for a user of the real kingdom who is in
+		// a guild, or guildless when you have Personnel authority.
 		bool canInviteGuild = !isMe && m_chattingUserData.KingdomType == GLEnum.KingdomType.Real
-			&& m_chattingUserData.GuildID < 0 && guildData.IsAllowAccess(GLEnum.GuildAuthorityType.Personnel);
+			&& (m_chattingUserData.GuildID >= 0 || guildData.IsAllowAccess(GLEnum.GuildAuthorityType.Personnel));
 
 		transform.Find("Anchor_MM/Offset/NickNameLabel").GetComponent<UILabel>().text = m_chattingUserData.UserNickName;
 
