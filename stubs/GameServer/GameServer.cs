@@ -125,7 +125,10 @@ public partial class GameServer
 
 		Handler handler;
 		if (CheckRequest(protocolID, request, reply) && m_Handlers.TryGetValue(protocolID, out handler))
+		{
+			AccrueResources();
 			handler(request, reply);
+		}
 
 		return SecurityUtil.Encrypt(CompressUtil.Compress(Encoding.UTF8.GetBytes(JsonUtil.Serialize(reply))));
 	}

@@ -91,6 +91,44 @@ public class PlayerScreenTests : IDisposable
 				Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/InviteFamilyBtn") });
 		}
 	}
+	[Fact]
+	public void ChattingUserMngPopupShowsTheGuildRowItsHeightCountsForAUserInAGuild()
+	{
+		ChattingUserData user = new ChattingUserData { UserID = 9, UserNickName = "Cai", GuildID = 3, FamilyState = ChattingUserData.FAMILY_IS, KingdomType = GLEnum.KingdomType.Real };
+		Transform panel = Open<ChattingUserMngPopup>(p => p.m_chattingUserData = user).PopupRootObj.transform.Find("PopupPanel");
+		// only the family row is left out: the full height, with the private message and guild rows
+		Assert.Equal(new object[] { 610, true, true, false }, new object[] { Find(panel, "BGPlane").GetComponent<UISprite>().height, Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/SendPrivateBtn"),
+			Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/InviteGuildBtn"), Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/InviteFamilyBtn") });
+	}
+
+	// Goods and hero drill accrue up to the storage the territory reply gives (10 and 5 more in 3 seconds here), and a refresh keeps what accrued.
+	[Fact]
+	public void GoodsAndHeroDrillAccrueUpToTheirStorageAndARefreshKeepsThem()
+	{
+		TheGame.Server.Territory["GoodsCountPerDay"] = 288000L;
+		TheGame.Server.Territory["HeroDrillCountPerDay"] = 144000L;
+		TerritoryData territory = Enter();
+		Assert.True(TheGame.PumpUntil(() => territory.UIGoodsCount == 20 && territory.UIHeroDrillCount == 10, 2000));
+		Play.Request(cb => GL.Inst.HttpNetMgr.TerritoryInfo(cb));
+		Assert.Equal((20L, 10L), (territory.UIGoodsCount, territory.UIHeroDrillCount));
+	}
+
+	// The kingdom's last crack, as the territory reply tells it, shows its log once: each cracked territory's name and crack time.
+	[Fact]
+	public void TheKingdomsLastCrackShowsItsLogOnce()
+	{
+		Enter();
+		GL.Inst.ShowCrackLog();
+		Assert.True(TheGame.PumpUntil(() => Play.Popup<CrackLogPopup>() != null));
+		CrackLogPopup popup = Play.Popup<CrackLogPopup>();
+		Assert.Equal(new[] { "Aria's Keep", GL.Inst.TimeMgr.DateTimeBaseString(new DateTime(2026, 1, 6, 4, 0, 0)) },
+			new[] { Play.Label(popup, "CrackList/CrackItemSrc(Clone)/NameLabel"), Play.Label(popup, "CrackList/CrackItemSrc(Clone)/TimeLabel") });
+		Play.Tap(popup, "CloseBtn");
+		int from = TheGame.Server.Requests.Count;
+		GL.Inst.ShowCrackLog();
+		TheGame.Pump(10);
+		Assert.Equal((0, null), (Sent(from, 1209), Play.Popup<CrackLogPopup>()));
+	}
 	// Infantry (type 1) and cavalry (type 2); each section's first strategy asks for its own section.
 	const string ARM_UNITS = "{'ArmUnitDataList':[{'ArmUnitType':1,'ArmSection':0,'ProfileSpriteName':'Spear','WeaponList':[2]},{'ArmUnitType':2,'ArmSection':1,'ProfileSpriteName':'Rider','WeaponList':[3],'AttackType':1}],"
 		+ "'ArmSectionDataList':[{'ArmSection':0,'ATKStrategyName1FmID':1,'ATKStrategyEffectName2FmID':2},{'ArmSection':1,'ATKCondASectionType1':1,'ATKStrategyName1FmID':3}],'AttackTypeDataList':[],'WeaponDataList':[]}";
@@ -244,12 +282,12 @@ public class PlayerScreenTests : IDisposable
 	}
 	static AlertPopup Alert() { return Play.Popup<AlertPopup>(); }
 
-	// The seed's territory with Agriculture (2001) at level 1 and no research running (or its level 2 for an hour from now), resources for it, and a manage table whose
-	// immediate finish stays for up to 5 diamonds.
-	static TerritoryData Lab(long resources, bool running = false, int maxLevel = 0)
+	// The seed's territory with Agriculture (2001) at level 1 and no research running (or its level 2 for the given seconds from now), resources for it, and a manage
+	// table whose immediate finish stays for up to 5 diamonds.
+	static TerritoryData Lab(long resources, long running = 0, int maxLevel = 0)
 	{
-		TheGame.Server.Territory["ResearchList"] = new List<object> { new Dictionary<string, object> { { "TechType", 2001L }, { "TechLevel", 1L }, { "ResearchStatus", running ? 0L : 1L },
-			{ "ResearchStartTime", running ? DateTime.UtcNow.AddHours(9).ToString("yyyy-MM-dd HH:mm:ss") : "2026-01-05 11:00:00" }, { "ResearchReqTime", running ? 3600L : 300L } } };
+		TheGame.Server.Territory["ResearchList"] = new List<object> { new Dictionary<string, object> { { "TechType", 2001L }, { "TechLevel", 1L }, { "ResearchStatus", running > 0 ? 0L : 1L },
+			{ "ResearchStartTime", running > 0 ? DateTime.UtcNow.AddHours(9).ToString("yyyy-MM-dd HH:mm:ss") : "2026-01-05 11:00:00" }, { "ResearchReqTime", running > 0 ? running : 300L } } };
 		foreach (string res in new[] { "Gold", "Food", "Wood", "Iron" }) TheGame.Server.Territory[res + "Count"] = resources;
 		TheGame.Server.Player["DiamondCount"] = 300L;
 		string manage = JsonUtil.Serialize(new Dictionary<string, object>((Dictionary<string, object>)Codes["1109"]) { { "TaskSecondsRedDefaultDiaCount", 5 } });
@@ -298,11 +336,27 @@ public class PlayerScreenTests : IDisposable
 		Assert.True(TheGame.PumpUntil(() => Shown(row, "Anchor_R/Offset/ButtonUI/Immediate") && !Loading()));
 		Assert.Equal(new object[] { 1, 295L, "4" }, new object[] { Sent(from, 1224), DM.Inst.UserInfoData.DiamondCount, Text(row, "Anchor_R/Offset/ButtonUI/Immediate/LabelOffset/CountLabel") });
 
-		// finish now, after the confirm: level 2
+		// finish now, after the confirm: level 2, which the territory's timers do not count again
 		Tap(row, "Anchor_R/Offset/ButtonUI/Immediate");
 		Play.Tap(Alert(), "OkBtn");
-		Assert.True(TheGame.PumpUntil(() => Sent(from, 1221) == 1 && !Loading()));
+		Assert.True(TheGame.PumpUntil(() => Sent(from, 1221) == 1 && !Loading() && territory.GetResearchData(2001).ResearchStatus == GLEnum.BuildingStatus.Completed));
+		TheGame.Pump(2);
 		Assert.Equal(new object[] { 2, 291L }, new object[] { territory.GetTechnologyLevel(2001), DM.Inst.UserInfoData.DiamondCount });
+	}
+
+	[Fact]
+	public void AResearchEndsByTimeInTheTerritoryAndTheServerCountsItDone()
+	{
+		// one that ran out while the player was away: the territory reply counts it done
+		((Dictionary<string, object>)((List<object>)TheGame.Server.Territory["ResearchList"])[0])["ResearchStatus"] = 0L;
+		Assert.Equal(2, Enter().GetTechnologyLevel(2001));
+
+		// one of 3 seconds runs out while the territory is the scene; the next is priced at the level reached (300 x 1.5 x 1.5 seconds)
+		TerritoryData territory = Lab(5000, 3);
+		Assert.Equal((1, GLEnum.BuildingStatus.Building), (territory.GetTechnologyLevel(2001), territory.GetResearchData(2001).ResearchStatus));
+		Assert.True(TheGame.PumpUntil(() => territory.GetTechnologyLevel(2001) == 2, 2000));
+		Play.Request(cb => GL.Inst.HttpNetMgr.StartTechResearch(2001, cb));
+		Assert.Equal((2, 675L), (territory.GetTechnologyLevel(2001), territory.GetResearchData(2001).ResearchReqTime));
 	}
 	static Dictionary<string, object> Hero(long hiredID, long strengthPlus)
 	{
@@ -449,7 +503,7 @@ public class PlayerScreenTests : IDisposable
 	[Fact]
 	public void LaboratoryTapsTheRowChecksShowTheirMessageAndSendNothing()
 	{
-		TerritoryData territory = Lab(5000, true, 5);
+		TerritoryData territory = Lab(5000, 3600, 5);
 		TheGame.Server.Player["DiamondCount"] = 0L;
 		Play.Request(cb => GL.Inst.HttpNetMgr.TerritoryInfo(cb));
 		LaboratoryTechItemUI running = TechRow(territory, 2001), month = TechRow(territory, 2003), needs = TechRow(territory, 2002);
@@ -491,7 +545,7 @@ public class PlayerScreenTests : IDisposable
 	[Fact]
 	public void LaboratoryRowsShowMaxLevelAndLackAndAskBeforeAMonthsResearch()
 	{
-		TerritoryData territory = Lab(300, false, 1);
+		TerritoryData territory = Lab(300, 0, 1);
 		LaboratoryTechItemUI max = TechRow(territory, 2001), dear = TechRow(territory, 2004), month = TechRow(territory, 2003);
 		Assert.Equal(new object[] { true, true, false, false, CLConst.LACK_RESOURCES_COLOR, false, false }, new object[] { Shown(max, "Anchor_R/Offset/ResearchEndUI"),
 			Shown(max, "Anchor_M/Offset/CompleteUI"), Shown(max, "Anchor_R/Offset/ButtonUI/Research"), Shown(max, "Anchor_R/Offset/ButtonUI/Lack"),
