@@ -187,12 +187,12 @@ public class StringUtil
 	}
 
 	/// <summary>
-	/// Escapes what a browser or store link cannot carry as is (spaces, non-ASCII).
+	/// Escapes what a browser or store link cannot carry as is (spaces, non-ASCII); the rest of the
+	/// link is kept as given.
 	/// </summary>
 	public static string OpenURLStringConvert(string url)
 	{
-		Uri uri;
-		return Uri.TryCreate(url, UriKind.Absolute, out uri) ? uri.AbsoluteUri : url;
+		return System.Text.RegularExpressions.Regex.Replace(url, @"[^\x21-\x7E]+", m => Uri.EscapeDataString(m.Value));
 	}
 	#endregion
 }

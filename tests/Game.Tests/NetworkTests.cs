@@ -35,7 +35,7 @@ public class NetworkTests
 		Assert.Equal(new object[] { (int)ResError.INVALID_CLIENT_VERSION, "https://example.com/market/game" }, new object[] { reply.ResCode, reply.MarketURL });
 		GL.Inst.ShowNTErrorAlertPopup(reply);
 		Play.Tap(Play.Popup<AlertPopup>(), "OkBtn");
-		Assert.StartsWith("market://", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
+		Assert.Matches(@"^market://details\?id=[\w.]+$", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
 		Assert.True(Application.IsQuitRequested);
 
 		// Other code tables than the server's: back to LogoScene.

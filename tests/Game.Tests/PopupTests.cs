@@ -52,6 +52,8 @@ public class PopupTests
 		TheGame.Start();
 		GL.Inst.OpenCustomURL("https://example.com/notice");
 		Assert.Equal("https://example.com/notice", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
+		GL.Inst.OpenCustomURL("https://example.com/notice?q=new items");
+		Assert.Equal("https://example.com/notice?q=new%20items", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
 
 		// The game's own link scheme is the string GL.OpenCustomURL compares Uri.Scheme with; it is
 		// taken from its code rather than written here.
