@@ -7,6 +7,6 @@ public class TerritoryScene : SceneBase
 {
 	public void ShowMarketInfoPopup()
 	{
-		GL.Inst.DebugLog("TerritoryScene::ShowMarketInfoPopup");
+		GL.Inst.PopupMgr.ShowPopup<MarketInfoPopup>();
 	}
 }

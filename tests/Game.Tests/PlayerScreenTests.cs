@@ -495,10 +495,13 @@ public class PlayerScreenTests : IDisposable
 		Assert.Equal(new object[] { true, true, false, false, CLConst.LACK_RESOURCES_COLOR, false, false }, new object[] { Shown(max, "Anchor_R/Offset/ResearchEndUI"),
 			Shown(max, "Anchor_M/Offset/CompleteUI"), Shown(max, "Anchor_R/Offset/ButtonUI/Research"), Shown(max, "Anchor_R/Offset/ButtonUI/Lack"),
 			Find(dear, "Anchor_M/Offset/ResourceUI/Gold/LabelOffset/CountLabel").GetComponent<UILabel>().color, Shown(dear, "Anchor_M/Offset/ResourceUI/DescUI"), Shown(dear, "Anchor_R/Offset/ButtonUI/Research") });
-		// too few resources: the lack button offers the market
+		// too few resources: the lack button offers the market, whose OK opens its info
 		Tap(dear, "Anchor_R/Offset/ButtonUI/Lack");
 		Assert.Equal(Msg(GLEnum.MessageStringType.LackResourcesConfirmTitle), Play.Label(Alert(), "TitleLabel"));
-		Play.Tap(Alert(), "CancelBtn");
+		Play.Tap(Alert(), "OkBtn");
+		MarketInfoPopup market = Play.Popup<MarketInfoPopup>();
+		Assert.Equal(GL.Inst.LocalStringMgr.GetPopupTitle(GLEnum.PopupType.MarketInfoPopup) ?? "", Play.Label(market, "TitleLabel"));
+		Play.Tap(market, "CloseBtn");
 
 		// over a month asks first; the server does not know the tech
 		int from = TheGame.Server.Requests.Count;
