@@ -6,6 +6,8 @@ public partial class GameServer
 	private int m_LastShopID = 60000;
 	// Store orders already granted (by protocol, so by store): a receipt counts once.
 	private readonly HashSet<string> m_GrantedOrders = new HashSet<string>();
+	// Cash shop items a granted receipt paid for, each given once through 1800-1803.
+	private List<object> m_PaidCashItems = new List<object>();
 
 	private static Dictionary<string, object> FindIn(object list, string idKey, object id)
 	{
@@ -19,12 +21,13 @@ public partial class GameServer
 
 	/// <summary>
 	/// Pays for all the items in diamonds (Cash items are paid at the store) and grants them, or
-	/// none: BuyItemResCode 0, 1 for an unknown item, 2 for too few diamonds. The reply carries the
-	/// state a purchase changes.
+	/// none: BuyItemResCode 0, 1 for an unknown item, 2 for too few diamonds or a Cash item no
+	/// granted receipt paid for. The reply carries the state a purchase changes.
 	/// </summary>
 	private bool Buy(List<object> shopItemIDs, Dictionary<string, object> reply)
 	{
 		List<Dictionary<string, object>> items = new List<Dictionary<string, object>>();
+		List<object> paidCashItems = new List<object>(m_PaidCashItems);
 		long price = 0;
 		int resCode = 0;
 		foreach (object shopItemID in shopItemIDs)
@@ -33,6 +36,7 @@ public partial class GameServer
 			if (item == null) { resCode = 1; break; }
 			items.Add(item);
 			if (JsonUtil.GetIntValue(item, "PayType") == (int)GLEnum.ShopItemPayType.Diamond) price += JsonUtil.GetLongValue(item, "PayCount");
+			if (JsonUtil.GetIntValue(item, "PayType") == (int)GLEnum.ShopItemPayType.Cash && !paidCashItems.Remove(item["ShopItemID"])) { resCode = 2; break; }
 		}
 		if (resCode == 0 && (long)Player["DiamondCount"] < price) resCode = 2;
 		reply["BuyItemResCode"] = resCode;
@@ -40,6 +44,7 @@ public partial class GameServer
 		if (resCode == 0)
 		{
 			Player["DiamondCount"] = (long)Player["DiamondCount"] - price;
+			m_PaidCashItems = paidCashItems;
 			items.ForEach(item => Grant(item, reply));
 		}
 		AddPurchaseState(reply);
@@ -99,7 +104,8 @@ public partial class GameServer
 	}
 
 	/// <summary>
-	/// A hero item draws hero ItemVariable1; the reply names every state group it refreshes.
+	/// A hero item draws hero ItemVariable1 into the territory's heroes, at the hero table's level
+	/// and hit points; the reply names every state group it refreshes.
 	/// </summary>
 	[Protocol(1803)]
 	private void BuyShopHeroItem(Dictionary<string, object> request, Dictionary<string, object> reply)
@@ -107,6 +113,10 @@ public partial class GameServer
 		if (!Buy(new List<object> { request["ShopItemID"] }, reply)) return;
 		reply["KeyGroupList"] = new List<object> { "ShopItem", "TerrResource", "Quest", "UserInfo", "RandomHero", "UserVIPEffect", "TerrArmUnit", "Message" };
 		reply["HeroID"] = JsonUtil.GetLongValue(FindIn(ShopTable["ShopItemDataList"], "ShopItemID", request["ShopItemID"]), "ItemVariable1");
+		Dictionary<string, object> hero = EntryOf(Dict(Dict(State["CodeData"])["1102"])["HeroUnitDataList"], "HeroID", reply["HeroID"]);
+		((List<object>)Territory["TerritoryHeroList"]).Add(new Dictionary<string, object> { { "HeroID", reply["HeroID"] }, { "HiredID", ++m_LastShopID },
+			{ "TerritoryID", Territory["TerritoryID"] }, { "HiredSection", 0 }, { "HiredTime", Now }, { "Level", hero["Level"] }, { "ExpPoint", 0 },
+			{ "HitPoint", hero["HitPoint"] }, { "SkillList", new List<object>() } });
 		reply["UserVIPEffectList"] = new List<object>();
 		reply["ArmUnitList"] = Territory["ArmUnitList"];
 		List<object> totalList = new List<object>();
@@ -116,7 +126,8 @@ public partial class GameServer
 	}
 
 	/// <summary>
-	/// A store receipt grants its product's diamonds (with bonus) and VIP points once: BuyItemResCode
+	/// A store receipt grants its product's diamonds (with bonus) and VIP points once, and pays for
+	/// the Cash shop item its ItemGroupID names: BuyItemResCode
 	/// 0, 1 for an order granted before, 2 for an unknown product, no order or a state other than
 	/// purchased (StoreKit's Purchased, 0 for the others).
 	/// </summary>
@@ -135,6 +146,8 @@ public partial class GameServer
 		{
 			Player["DiamondCount"] = (long)Player["DiamondCount"] + JsonUtil.GetLongValue(product, "ItemCount") + JsonUtil.GetLongValue(product, "BonusItemCount");
 			Player["VIPPoint"] = (long)Player["VIPPoint"] + JsonUtil.GetLongValue(product, "VIPPoint");
+			Dictionary<string, object> cashItem = FindIn(ShopTable["ShopItemDataList"], "ShopItemID", product["ItemGroupID"]);
+			if (cashItem != null && JsonUtil.GetIntValue(cashItem, "PayType") == (int)GLEnum.ShopItemPayType.Cash) m_PaidCashItems.Add(cashItem["ShopItemID"]);
 			// The first-purchase offer is hidden once any store purchase is made.
 			object diaDoubleID = FindIn(ShopTable["ShopItemDataList"], "ItemType", (long)GLEnum.ShopItemType.DiaDouble)["ShopItemID"];
 			if (!((List<object>)Territory["ItemHideList"]).Contains(diaDoubleID)) ((List<object>)Territory["ItemHideList"]).Add(diaDoubleID);

@@ -86,9 +86,12 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void BuyShopItemPackageRecordsEachItemOfThePackage()
+	public void AStorePaidPackageComesOnceAfterItsReceiptAndRecordsEachItem()
 	{
 		Start();
+		// Not paid at the store: refused.
+		Assert.Equal(BuyShopItemCBData.BUY_FAIL_PAYMENT, Send<BuyShopItemCBData>(c => GL.Inst.HttpNetMgr.BuyShopItem(400, 20001, "", 0, c)).BuyItemResCode);
+		Send<BuyAmazonInAppItemCBData>(c => GL.Inst.HttpNetMgr.BuyAmazonInAppItem(new AmazonIapData { ReceiptId = "amz-package", Sku = "package_400" }, c));
 		int count101 = User.GetBuyShopItemCount(101), count103 = User.GetBuyShopItemCount(103);
 		long dia = ServerDia;
 		BuyShopItemPackageCBData cb = Send<BuyShopItemPackageCBData>(c => GL.Inst.HttpNetMgr.BuyShopItemPackage(400, c));
@@ -96,12 +99,14 @@ public class ShopTests
 		Assert.Equal(count101 + 1, User.GetBuyShopItemCount(101));
 		Assert.Equal(count103 + 1, User.GetBuyShopItemCount(103));
 		Assert.Equal(dia, User.DiamondCount);
+		Assert.Equal(BuyShopItemPackageCBData.BUY_FAIL_PAYMENT, Send<BuyShopItemPackageCBData>(c => GL.Inst.HttpNetMgr.BuyShopItemPackage(400, c)).BuyItemResCode);
 	}
 
 	[Fact]
 	public void BuyShopHeroItemDrawsTheHeroAndRefreshesEachGroup()
 	{
 		Start();
+		Play.LoadCodeData();
 		long dia = ServerDia;
 		BuyShopItemHeroCBData cb = Send<BuyShopItemHeroCBData>(c => GL.Inst.HttpNetMgr.BuyShopHeroItem(900, c));
 		Assert.Equal(0, cb.BuyItemResCode);
@@ -111,6 +116,9 @@ public class ShopTests
 		Assert.Equal(dia - 100, User.DiamondCount);
 		Assert.Equal(1, User.GetBuyShopItemCount(900));
 		Assert.Equal(120, User.CurrTerritoryData.GetArmUnitCount(1));
+		// The drawn hero is the territory's.
+		Play.Request(GL.Inst.HttpNetMgr.TerritoryHeroList);
+		Assert.Contains(User.CurrTerritoryData.GetHeroDataList(), hero => hero.ID == 2);
 	}
 
 	private class FBPurchase : FBIapData.IPurchaseData
