@@ -1,4 +1,4 @@
-// Stand-in for the OneStore IAP plugin (billing, answers unpaid): purchases fail unless a test calls IapPlugin.TestPayNextPurchase().
+// Stand-in for the OneStore IAP plugin (billing, answers unpaid): purchases fail unless a test calls IapPlugin.TestPayNextPurchase(price).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -52,14 +52,16 @@ namespace OneStore
 	public static class IapPlugin
 	{
 		static bool s_PayNext;
+		static int s_NextPrice;
 		static int s_LastTxID;
 		// Paid purchases not consumed yet, by product id.
 		static Dictionary<string, IapResponse.Response> s_Owned = new Dictionary<string, IapResponse.Response>();
 
-		// For tests only: the next RequestPayment is paid.
-		public static void TestPayNextPurchase()
+		// For tests only: the next RequestPayment is paid, at the product's price.
+		public static void TestPayNextPurchase(int price)
 		{
 			s_PayNext = true;
+			s_NextPrice = price;
 		}
 
 		// A paid payment answers with its receipt already verified.
@@ -74,7 +76,7 @@ namespace OneStore
 			IapResponse.Response response = new IapResponse.Response { result = new IapResponse.Result { txid = "stand-in-" + (++s_LastTxID) } };
 			response.result.receipt = Convert.ToBase64String(Encoding.UTF8.GetBytes(response.result.txid + ":" + productId + ":" + tid));
 			s_Owned[productId] = response;
-			IapVerifyReceipt.Product product = new IapVerifyReceipt.Product { product_id = productId, tid = tid, log_time = DateTime.Now.ToString("yyyyMMddHHmmss") };
+			IapVerifyReceipt.Product product = new IapVerifyReceipt.Product { product_id = productId, tid = tid, charge_amount = s_NextPrice, log_time = DateTime.Now.ToString("yyyyMMddHHmmss") };
 			succeeded(response, new IapVerifyReceipt.VerifyReceipt { product = new IapVerifyReceipt.Product[] { product } });
 		}
 

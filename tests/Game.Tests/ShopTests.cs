@@ -246,14 +246,14 @@ public class ShopTests
 		IapError.Error error = null;
 		one.Purchase("dia_100", "Diamonds", "payload", (r, v) => Assert.Fail("paid"), e => error = e);
 		Assert.NotNull(error);
-		OneStore.IapPlugin.TestPayNextPurchase();
+		OneStore.IapPlugin.TestPayNextPurchase(1100);
 		IapResponse.Response paid = null;
 		IapVerifyReceipt.VerifyReceipt receipt = null;
 		one.Purchase("dia_100", "Diamonds", "payload", (r, v) => { paid = r; receipt = v; }, e => Assert.Fail("unpaid"));
 		Assert.Equal(sent, SentCount);
 		long dia = ServerDia;
 		Send<BuyOneInAppItemCBData>(c => GL.Inst.HttpNetMgr.BuyOneInAppItem(paid, receipt, c));
-		Assert.Equal("payload", LastSent["DeveloperPayload"]);
+		Assert.Equal(new object[] { "payload", 1100L }, new[] { LastSent["DeveloperPayload"], LastSent["Amount"] });
 		Assert.Equal(dia + 110, User.DiamondCount);
 		IapResponse.Response held = null;
 		one.QueryInventory(r => held = r, e => Assert.Fail("query"));
