@@ -1,7 +1,10 @@
 using UnityEngine;
+using System;
+using Facebook.Unity;
 
 /// <summary>
-/// Contents of FacebookSharePopup: the boast image and the share button, which closes the popup.
+/// Contents of FacebookSharePopup: the share button shares the boast's link and image on Facebook;
+/// a done share asks the boast's reward, then the popup closes (a cancelled one only closes it).
 /// </summary>
 public class FacebookSharePopupContentsUI : MonoBehaviour
 {
@@ -21,6 +24,20 @@ public class FacebookSharePopupContentsUI : MonoBehaviour
 
 	void OnShareBtnClick()
 	{
-		m_FacebookSharePopup.ClosePopup();
+		FB.ShareLink(new Uri(DM.Inst.ManageData.FBBoastLinkURL), photoURL: new Uri(m_FacebookBoastData.ImageURL), callback: OnShareResult);
+	}
+
+	void OnShareResult(IShareResult result)
+	{
+		if (result.Cancelled || !string.IsNullOrEmpty(result.Error))
+		{
+			m_FacebookSharePopup.ClosePopup();
+			return;
+		}
+		GL.Inst.HttpNetMgr.FBBoastRewardReceive(m_FacebookBoastData.FBBoastID, m_SubLongData, cbData =>
+		{
+			GL.Inst.CheckNTCommonCBData(cbData);
+			m_FacebookSharePopup.ClosePopup();
+		});
 	}
 }

@@ -281,7 +281,7 @@ public class HttpNetworkManager : NetworkManagerBase, IHttpNetworkManager
 	public void FBLogin(long facebookID, Action<CommonCBData> callBack) { Send(1920, callBack, "FacebookID", facebookID); }
 	public void FBInviteFriends(long requestID, List<long> inviteeIDList, Action<CommonCBData> callBack) { Send(1921, callBack, "RequestID", requestID, "InviteeIDList", inviteeIDList); }
 	public void FBInvitationList(Action<CommonCBData> callBack) { Send(1922, callBack); }
-	public void FBBoastRewardReceive(int fbBoastID, long conditionValue, Action<CommonCBData> callBack) { Send(1923, callBack, "FbBoastID", fbBoastID, "ConditionValue", conditionValue); }
+	public void FBBoastRewardReceive(int fbBoastID, long conditionValue, Action<CommonCBData> callBack) { Send(new FBBoastRewardReceive() { m_FBBoastID = fbBoastID, m_ConditionValue = conditionValue }, callBack); }
 	public void KakaoInvitationList(Action<CommonCBData> callBack) { Send(1930, callBack); }
 	public void KakaoInviteFriends(List<string> inviteFriendIDList, List<string> inviteBlockFriendIDList, List<string> inviteAlreadyFriendIDList, Action<CommonCBData> callBack) { Send(1931, callBack, "InviteFriendIDList", inviteFriendIDList, "InviteBlockFriendIDList", inviteBlockFriendIDList, "InviteAlreadyFriendIDList", inviteAlreadyFriendIDList); }
 	public void AdvertisementRewardInfo(Action<CommonCBData> callBack) { Send(1940, callBack); }

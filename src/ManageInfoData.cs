@@ -36,6 +36,7 @@ public class ManageInfoData
 	/// Days between coffee shop item reminders.
 	/// </summary>
 	public int		ShopItemCoffeeInterval					{ get { return m_CodeData.ShopItemCoffeeIntervalDay; } }
+	public string	FBBoastLinkURL							{ get { return m_CodeData.FBBoastLinkURL; } }
 	#endregion
 
 	/// <summary>

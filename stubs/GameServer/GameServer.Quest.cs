@@ -66,15 +66,21 @@ public partial class GameServer
 
 		quest["ProgressType"] = GLEnum.QuestProgressType.Finish;
 		foreach (Dictionary<string, object> reward in (List<object>)mission["MissionRewardList"])
-		{
-			GLEnum.QuestRewardType rewardType = (GLEnum.QuestRewardType)JsonUtil.GetIntValue(reward, "RewardType");
-			Dictionary<string, object> owner = rewardType == GLEnum.QuestRewardType.Diamond ? Player : Territory;
-			string key = rewardType == GLEnum.QuestRewardType.Diamond ? "DiamondCount" : rewardType + "Count";
-			if (owner.ContainsKey(key)) owner[key] = JsonUtil.GetLongValue(owner, key) + JsonUtil.GetLongValue(reward, "RewardCount");
-		}
+			GrantReward(reward);
 		reply["QuestResCode"] = QuestProgressEndCBData.QUEST_END_SUCCESS;
 		reply["DiamondCount"] = Player["DiamondCount"];
 		AddResources(reply);
+	}
+
+	/// <summary>
+	/// A diamond or resource reward (RewardType, RewardCount) goes to the player or the territory.
+	/// </summary>
+	private void GrantReward(Dictionary<string, object> reward)
+	{
+		GLEnum.QuestRewardType rewardType = (GLEnum.QuestRewardType)JsonUtil.GetIntValue(reward, "RewardType");
+		Dictionary<string, object> owner = rewardType == GLEnum.QuestRewardType.Diamond ? Player : Territory;
+		string key = rewardType == GLEnum.QuestRewardType.Diamond ? "DiamondCount" : rewardType + "Count";
+		if (owner.ContainsKey(key)) owner[key] = JsonUtil.GetLongValue(owner, key) + JsonUtil.GetLongValue(reward, "RewardCount");
 	}
 
 	[Protocol(1710)]

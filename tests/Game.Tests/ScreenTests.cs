@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Facebook.Unity;
 using UnityEngine;
 using Xunit;
 
@@ -400,7 +401,7 @@ public class GuildAndShareScreenTests : ScreenTest
 	}
 
 	[Fact]
-	public void AShareOpensWithTheTitleOfItsTypeAndTheShareButtonClosesIt()
+	public void AShareOpensWithTheTitleOfItsType()
 	{
 		LoadBoasts();
 		object[][] shares = { new object[] { GLEnum.FacebookShareType.HireHero, new HeroUnitData(new JStruct.HeroUnitCodeData.HeroUnitData { Grade = 3 }), 0L, "FBShareHireHero", 1 },
@@ -415,11 +416,35 @@ public class GuildAndShareScreenTests : ScreenTest
 			int closed = 0;
 			popup.FacebookSharePopupCallBack = () => ++closed;
 			Assert.Equal("FBShareButton", Ui.Text(popup, "ContentsUI/Anchor_MM/Offset/ShareBtn/Label"));
-			Ui.Tap(popup, "ContentsUI/Anchor_MM/Offset/ShareBtn");
-			TheGame.Pump(2);
+			popup.ClosePopup();
 			Assert.Equal(1, closed);
-			Assert.Empty(GL.Inst.PopupMgr.PopupList);
 		}
+	}
+
+	[Fact]
+	public void ADoneShareGetsTheBoastsRewardOnceAndACancelledOneAsksNothing()
+	{
+		Ui.Start();
+		Ui.CloseAll();
+		TheGame.ResetServerPlayer();
+		DM.CodeDataExtractor.ExtractManageInfoData(JsonUtil.Serialize(((Dictionary<string, object>)TheGame.Server.State["CodeData"])["1109"]));
+		HeroUnitData hero = new HeroUnitData(new JStruct.HeroUnitCodeData.HeroUnitData { Grade = 3 });
+		long dia = (long)TheGame.Server.Player["DiamondCount"];
+		int sent = TheGame.Server.Requests.Count, shared = FB.Shares.Count;
+		FB.TestCancelNextShare();
+		DM.Inst.FacebookShare(GLEnum.FacebookShareType.HireHero, hero, 0);
+		Ui.Tap(Ui.Top<FacebookSharePopup>(), "ContentsUI/Anchor_MM/Offset/ShareBtn");
+		Assert.Equal(new[] { 0, sent, shared }, new[] { GL.Inst.PopupMgr.PopupList.Count, TheGame.Server.Requests.Count, FB.Shares.Count });
+
+		// Done: the boast's link and image are shared, its 15 diamonds given, then the popup closes.
+		DM.Inst.FacebookShare(GLEnum.FacebookShareType.HireHero, hero, 0);
+		Ui.Tap(Ui.Top<FacebookSharePopup>(), "ContentsUI/Anchor_MM/Offset/ShareBtn");
+		Assert.True(TheGame.PumpUntil(() => GL.Inst.PopupMgr.PopupList.Count == 0));
+		Assert.Equal(new[] { "https://example.com/boast", "https://example.com/boast/hero.png" }, Array.ConvertAll(FB.Shares[^1], uri => uri.OriginalString));
+		Assert.Equal(dia + 15, (long)TheGame.Server.Player["DiamondCount"]);
+		FBBoastRewardReceiveCBData again = (FBBoastRewardReceiveCBData)Play.Request(c => GL.Inst.HttpNetMgr.FBBoastRewardReceive(1, 0, c));
+		Assert.Equal(new[] { FBBoastRewardReceiveCBData.RECEIVE_FAIL_ALREADY, dia + 15 }, new[] { again.ReceiveResCode, (long)TheGame.Server.Player["DiamondCount"] });
+		TheGame.ResetServerPlayer();
 	}
 
 	[Fact]
