@@ -84,9 +84,12 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void BuyShopItemPackageRecordsEachItemOfThePackage()
+	public void AStorePaidPackageComesOnceAfterItsReceiptAndRecordsEachItem()
 	{
 		Start();
+		// Not paid at the store: refused.
+		Assert.Equal(BuyShopItemCBData.BUY_FAIL_PAYMENT, Send<BuyShopItemCBData>(c => GL.Inst.HttpNetMgr.BuyShopItem(400, 20001, "", 0, c)).BuyItemResCode);
+		Send<BuyAmazonInAppItemCBData>(c => GL.Inst.HttpNetMgr.BuyAmazonInAppItem(new AmazonIapData { ReceiptId = "amz-package", Sku = "package_400" }, c));
 		int count101 = User.GetBuyShopItemCount(101), count103 = User.GetBuyShopItemCount(103);
 		long dia = ServerDia;
 		BuyShopItemPackageCBData cb = Send<BuyShopItemPackageCBData>(c => GL.Inst.HttpNetMgr.BuyShopItemPackage(400, c));
@@ -94,6 +97,7 @@ public class ShopTests
 		Assert.Equal(count101 + 1, User.GetBuyShopItemCount(101));
 		Assert.Equal(count103 + 1, User.GetBuyShopItemCount(103));
 		Assert.Equal(dia, User.DiamondCount);
+		Assert.Equal(BuyShopItemPackageCBData.BUY_FAIL_PAYMENT, Send<BuyShopItemPackageCBData>(c => GL.Inst.HttpNetMgr.BuyShopItemPackage(400, c)).BuyItemResCode);
 	}
 
 	[Fact]
@@ -109,6 +113,9 @@ public class ShopTests
 		Assert.Equal(dia - 100, User.DiamondCount);
 		Assert.Equal(1, User.GetBuyShopItemCount(900));
 		Assert.Equal(120, User.CurrTerritoryData.GetArmUnitCount(1));
+		// The drawn hero is the territory's.
+		Play.Request(GL.Inst.HttpNetMgr.TerritoryHeroList);
+		Assert.Contains(User.CurrTerritoryData.GetHeroDataList(), hero => hero.ID == 2);
 	}
 
 	private class FBPurchase : FBIapData.IPurchaseData
@@ -236,14 +243,14 @@ public class ShopTests
 		IapError.Error error = null;
 		one.Purchase("dia_100", "Diamonds", "payload", (r, v) => Assert.Fail("paid"), e => error = e);
 		Assert.NotNull(error);
-		OneStore.IapPlugin.TestPayNextPurchase();
+		OneStore.IapPlugin.TestPayNextPurchase(1100);
 		IapResponse.Response paid = null;
 		IapVerifyReceipt.VerifyReceipt receipt = null;
 		one.Purchase("dia_100", "Diamonds", "payload", (r, v) => { paid = r; receipt = v; }, e => Assert.Fail("unpaid"));
 		Assert.Equal(sent, SentCount);
 		long dia = ServerDia;
 		Send<BuyOneInAppItemCBData>(c => GL.Inst.HttpNetMgr.BuyOneInAppItem(paid, receipt, c));
-		Assert.Equal("payload", LastSent["DeveloperPayload"]);
+		Assert.Equal(new object[] { "payload", 1100L }, new[] { LastSent["DeveloperPayload"], LastSent["Amount"] });
 		Assert.Equal(dia + 110, User.DiamondCount);
 		IapResponse.Response held = null;
 		one.QueryInventory(r => held = r, e => Assert.Fail("query"));
