@@ -7,8 +7,8 @@ public class DummyNotificationManager : MonoBehaviour, INotificationManager
 {
 	#region INotificationManager implements
 
-	public virtual bool IsNotifySupport	{ get { return false; } }
-	public virtual bool IsSoundSupport	{ get { return false; } }
+	public bool IsNotifySupport		{ get { return false; } }
+	public bool IsSoundSupport		{ get { return false; } }
 	public bool IsVibrateSupport	{ get { return false; } }
 
 	public void Init()

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.iOS;
 using Xunit;
 
 public class SoundTests
@@ -120,15 +121,28 @@ public class NotificationTests : ScreenTest
 		return GL.Inst.NotifyMgr;
 	}
 
-	[Fact]
-	public void ResearchIsNotifiedAndTurningAlertsOnAsksTheServerForEachTaskTypeInTurn()
+	private static TerritoryData.TechResearchData StartResearch()
 	{
-		INotificationManager notify = Notify();
 		Play.LoadCodeData();
 		GL.Inst.TimeMgr.UpdateServerTime();
 		Assert.True(TheGame.PumpUntil(() => GL.Inst.TimeMgr.ServerTime > System.DateTime.UtcNow.AddHours(8)));
 		Assert.Equal(0, Play.Request(callBack => GL.Inst.HttpNetMgr.StartTechResearch(2001, callBack)).ResCode);
-		TerritoryData.TechResearchData research = DM.Inst.UserInfoData.CurrTerritoryData.GetResearchData(2001);
+		return DM.Inst.UserInfoData.CurrTerritoryData.GetResearchData(2001);
+	}
+
+	/// <summary>
+	/// The NotifyInfo requests (protocol and task type) since the first asked.
+	/// </summary>
+	private static List<string> NotifyInfos(int asked)
+	{
+		return TheGame.Server.Requests.GetRange(asked, TheGame.Server.Requests.Count - asked).FindAll(r => r["ProtocolID"].Equals(1206L)).ConvertAll(r => r["ProtocolID"] + " " + r["NotifyType"]);
+	}
+
+	[Fact]
+	public void ResearchIsNotifiedAndTurningAlertsOnAsksTheServerForEachTaskTypeInTurn()
+	{
+		INotificationManager notify = Notify();
+		TerritoryData.TechResearchData research = StartResearch();
 		try
 		{
 			Assert.Equal(new[] { "2 NotifyResearchTitle NotifyResearchNotifyMessage" }, Sent.ConvertAll(n => n.Id + " " + n.Title + " " + n.Message));
@@ -138,12 +152,11 @@ public class NotificationTests : ScreenTest
 			int asked = TheGame.Server.Requests.Count;
 			DM.Inst.ConfigData.NotifySoundOn = false;
 			notify.UpdateNotifySetting();
-			System.Func<List<Dictionary<string, object>>> notifyInfos = () => TheGame.Server.Requests.GetRange(asked, TheGame.Server.Requests.Count - asked).FindAll(r => r["ProtocolID"].Equals(1206L));
-			Assert.True(TheGame.PumpUntil(() => notifyInfos().Count >= 3 && Sent.Exists(n => n.Id == 2)));
+			Assert.True(TheGame.PumpUntil(() => NotifyInfos(asked).Count >= 3 && Sent.Exists(n => n.Id == 2)));
 			TheGame.Pump(10);
 			Assert.Equal(new[] { 1, 2, 3, 4 }, AndroidLocalNotification.Cancelled);
 			Assert.Equal(new[] { false, true }, new[] { AndroidLocalNotification.SoundOn, AndroidLocalNotification.VibrateOn });
-			Assert.Equal(new[] { "1206 0", "1206 1", "1206 2" }, notifyInfos().ConvertAll(r => r["ProtocolID"] + " " + r["NotifyType"]));
+			Assert.Equal(new[] { "1206 0", "1206 1", "1206 2" }, NotifyInfos(asked));
 			Assert.Contains(2, Sent.ConvertAll(n => n.Id));
 		}
 		finally
@@ -153,6 +166,37 @@ public class NotificationTests : ScreenTest
 		}
 		// The cancelled research takes its alert away.
 		Assert.Equal(new[] { 1, 2, 3, 4, 2 }, AndroidLocalNotification.Cancelled);
+	}
+
+	[Fact]
+	public void OnIPhoneAResearchSchedulesItsAlertAlertsOnAskForEachTypeAndTheCancelRemovesIt()
+	{
+		SettingsTests.Restart.OnPlatform("IPhonePlayer", typeof(NotificationTests), nameof(ResearchOnIPhone));
+	}
+
+	/// <summary>
+	/// In the game restarted on IPhonePlayer, which registered for alerts as it started.
+	/// </summary>
+	public static void ResearchOnIPhone()
+	{
+		INotificationManager notify = Notify();
+		Assert.IsType<IOSNotificationManager>(notify);
+		TerritoryData.TechResearchData research = StartResearch();
+		Assert.Equal(NotificationType.Alert | NotificationType.Sound, NotificationServices.enabledNotificationTypes);
+		LocalNotification alert = Assert.Single(NotificationServices.scheduledLocalNotifications);
+		Assert.Equal(new object[] { "NotifyResearchNotifyMessage", "default", "2" }, new object[] { alert.alertBody, alert.soundName, alert.userInfo["NotifyID"] });
+		Assert.InRange(alert.fireDate, System.DateTime.Now.AddSeconds(research.ResearchReqTime - 2), System.DateTime.Now.AddSeconds(research.ResearchReqTime));
+
+		// Alerts turned on cancel it and ask for each type; the research's reply schedules it again.
+		int asked = TheGame.Server.Requests.Count;
+		notify.UpdateNotifySetting();
+		Assert.True(TheGame.PumpUntil(() => NotifyInfos(asked).Count >= 3 && NotificationServices.scheduledLocalNotifications.Length > 0));
+		TheGame.Pump(10);
+		Assert.Equal(new[] { "1206 0", "1206 1", "1206 2" }, NotifyInfos(asked));
+		Assert.NotSame(alert, Assert.Single(NotificationServices.scheduledLocalNotifications));
+
+		Play.Request(callBack => GL.Inst.HttpNetMgr.CancelTechResearch(2001, research.ResearchStartTime, research.ResearchReqTime, callBack));
+		Assert.Empty(NotificationServices.scheduledLocalNotifications);
 	}
 
 	[Fact]

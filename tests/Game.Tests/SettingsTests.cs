@@ -11,13 +11,36 @@ public class SettingsTests
 	/// The game after a restart: its assemblies loaded afresh (nothing kept in memory), reading the
 	/// same data folder.
 	/// </summary>
-	private class Restart : AssemblyLoadContext
+	internal class Restart : AssemblyLoadContext
 	{
+		private static readonly string[] s_Fresh = { "UnityEngine", "Assembly-CSharp", "NGUI", "Plugins", "GameServer", "Game.Tests" };
+
 		public Restart() : base(false) { }
 
 		protected override Assembly Load(AssemblyName name)
 		{
-			return name.Name == "UnityEngine" || name.Name == "Assembly-CSharp" ? LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll")) : null;
+			return Array.IndexOf(s_Fresh, name.Name) >= 0 ? LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll")) : null;
+		}
+
+		/// <summary>
+		/// Runs a public static method of these tests in a game restarted on another platform, with the
+		/// data folder these tests set as they load and its own server; this game's settings are put back.
+		/// </summary>
+		public static void OnPlatform(string platform, Type type, string method)
+		{
+			TheGame.Start();
+			string[] names = { "UNITY_PLATFORM", "UNITY_DATA_PATH", "GAME_SERVER_URL" };
+			string[] saved = Array.ConvertAll(names, Environment.GetEnvironmentVariable);
+			Environment.SetEnvironmentVariable("UNITY_PLATFORM", platform);
+			try
+			{
+				new Restart().LoadFromAssemblyName(type.Assembly.GetName()).GetType(type.FullName).GetMethod(method)
+					.Invoke(null, BindingFlags.DoNotWrapExceptions, null, null, null);
+			}
+			finally
+			{
+				for (int index = 0; index < names.Length; ++index) Environment.SetEnvironmentVariable(names[index], saved[index]);
+			}
 		}
 
 		public static dynamic ConfigData()
