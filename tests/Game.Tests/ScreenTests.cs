@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using GoogleMobileAds.Api;
 using Xunit;
 
 /// <summary>
@@ -257,9 +258,12 @@ public class OptionScreenTests : ScreenTest
 	{
 		Transform page = OpenProfile(GLEnum.LoginType.GuestID, "");
 		AudioSource.PlayedClips.Clear();
+		Assert.Contains("LoadAd YOUR_ADMOB_ANDROID_UNIT_ID", InterstitialAd.Calls);
+		InterstitialAd.Calls.Clear();
 		Ui.Tap(page.Find("AdMob/ShowBtn"));
 		Assert.Equal(new[] { "EFM_ButtonNormal" }, AudioSource.PlayedClips);
-		Assert.IsType<CommonGoogleADManager>(GL.Inst.GoogleADMgr);
+		// The load at the start found no fill: the tap loads again and shows nothing.
+		Assert.Equal(new[] { "Destroy", "LoadAd YOUR_ADMOB_ANDROID_UNIT_ID" }, InterstitialAd.Calls);
 		Assert.Empty(GL.Inst.PopupMgr.PopupList);
 	}
 
