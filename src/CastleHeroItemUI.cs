@@ -207,10 +207,10 @@ public class CastleHeroItemUI : PopupCommonItemUIBase, IRecyclerView
 		}
 		else
 		{
-			// Runs only on the first frame after the countdown reaches zero, because the timer is
-			// nulled here. The row is refreshed once so the Waiting button gives way to the Hire
-			// button.
-			if (m_TimeLabelUpdateTimer != null)
+			// Runs only on the first frame after the countdown reaches zero (also for a row that
+			// turned Waiting too late to start its timer), because the timer is nulled and the state
+			// left here. The row is refreshed once so the Waiting button gives way to the Hire button.
+			if (m_TimeLabelUpdateTimer != null || m_CurrHireState == HireState.Waiting)
 			{
 				// DestroyImmediate removes the component this frame, so no further timer callback
 				// can fire after the state has changed.

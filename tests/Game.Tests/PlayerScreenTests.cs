@@ -91,10 +91,12 @@ public class PlayerScreenTests : IDisposable
 				Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/InviteFamilyBtn") });
 		}
 	}
+
 	[Fact]
 	public void ChattingUserMngPopupShowsTheGuildRowItsHeightCountsForAUserInAGuild()
 	{
-		ChattingUserData user = new ChattingUserData { UserID = 9, UserNickName = "Cai", GuildID = 3, FamilyState = ChattingUserData.FAMILY_IS, KingdomType = GLEnum.KingdomType.Real };
+		// Dara: of the real kingdom, in a guild, already family
+		ChattingUserData user = ChatUser("Dara");
 		Transform panel = Open<ChattingUserMngPopup>(p => p.m_chattingUserData = user).PopupRootObj.transform.Find("PopupPanel");
 		// only the family row is left out: the full height, with the private message and guild rows
 		Assert.Equal(new object[] { 610, true, true, false }, new object[] { Find(panel, "BGPlane").GetComponent<UISprite>().height, Shown(panel, "ContentsUI/Anchor_MM/Offset/ButtonUI/SendPrivateBtn"),
