@@ -30,7 +30,7 @@ public partial class GameServer
 		reply["BuildingType"] = GLEnum.BuildingType.None;
 		reply["BuildingStatus"] = GLEnum.BuildingStatus.Destroy;
 		if (land != null)
-			foreach (KeyValuePair<string, object> entry in land) reply[entry.Key] = entry.Value;
+			AddEntry(reply, land);
 		reply["HiringHeroLineCount"] = Territory["HiringHeroLineCount"];
 		AddResources(reply);
 	}
@@ -55,7 +55,7 @@ public partial class GameServer
 		reply["CancelResCode"] = cancel ? 0 : 1;
 		reply["DrillStatus"] = GLEnum.BuildingStatus.Destroy;
 		if (drills.Contains(drill))
-			foreach (KeyValuePair<string, object> entry in drill) reply[entry.Key] = entry.Value;
+			AddEntry(reply, drill);
 		Dictionary<string, object> units = EntryOf(Territory["ArmUnitList"], "UnitType", request["UnitType"]);
 		reply["TotalUnitCount"] = units == null ? 0 : units["UnitCount"];
 	}

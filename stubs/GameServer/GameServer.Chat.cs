@@ -13,8 +13,7 @@ public partial class GameServer
 		foreach (Dictionary<string, object> user in (List<object>)State["Users"])
 		{
 			if ((string)user["UserNickName"] != JsonUtil.GetStringValue(request, "NickName")) continue;
-			foreach (KeyValuePair<string, object> entry in user)
-				reply[entry.Key] = entry.Value;
+			AddEntry(reply, user);
 			reply["InfoResCode"] = ChatUserInfoCBData.USER_INFO_SUCCESS;
 		}
 	}

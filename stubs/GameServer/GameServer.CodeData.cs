@@ -22,7 +22,6 @@ public partial class GameServer
 	[Protocol(1113)]	// EventCodeData
 	private void CodeData(Dictionary<string, object> request, Dictionary<string, object> reply)
 	{
-		foreach (KeyValuePair<string, object> entry in Dict(Dict(State["CodeData"])[JsonUtil.GetStringValue(request, Project.Network.Http.ProtocolBase.PROTOCOLID_KEYSTRING)]))
-			reply[entry.Key] = entry.Value;
+		AddEntry(reply, Dict(Dict(State["CodeData"])[JsonUtil.GetStringValue(request, Project.Network.Http.ProtocolBase.PROTOCOLID_KEYSTRING)]));
 	}
 }

@@ -15,7 +15,6 @@ public partial class GameServer
 			Fail(reply, ResError.NOT_DEFINED, "No such battle log.");
 			return;
 		}
-		foreach (KeyValuePair<string, object> entry in log)
-			reply[entry.Key] = entry.Value;
+		AddEntry(reply, log);
 	}
 }

@@ -52,8 +52,7 @@ public partial class GameServer
 	/// </summary>
 	private void AddResearch(Dictionary<string, object> reply, Dictionary<string, object> research)
 	{
-		foreach (KeyValuePair<string, object> entry in research)
-			reply[entry.Key] = entry.Value;
+		AddEntry(reply, research);
 		bool running = JsonUtil.GetIntValue(research, "ResearchStatus") == (int)GLEnum.BuildingStatus.Building;
 		reply["NotifyVariable"] = running ? research["TechType"] : -1;
 		reply["NotifyTerritoryNameValue"] = Territory["TerritoryNameValue"];

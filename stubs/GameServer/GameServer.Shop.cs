@@ -76,7 +76,7 @@ public partial class GameServer
 				{ "MissionID", Dict(((List<object>)FindIn(Dict(Dict(State["CodeData"])["1106"])["QuestDataList"], "QuestID", questID)["MissionDataList"])[0])["MissionID"] },
 				{ "ProgressType", (int)GLEnum.QuestProgressType.Ordered }, { "OrderedID", ++m_LastShopID }, { "MissionStartTime", Now } };
 			((List<object>)Player["QuestList"]).Add(quest);
-			foreach (KeyValuePair<string, object> entry in quest) reply[entry.Key] = entry.Value;
+			AddEntry(reply, quest);
 		}
 	}
 

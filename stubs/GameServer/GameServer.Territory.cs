@@ -65,8 +65,7 @@ public partial class GameServer
 	[Protocol(1201)]
 	private void TerritoryInfo(Dictionary<string, object> request, Dictionary<string, object> reply)
 	{
-		foreach (KeyValuePair<string, object> entry in Territory)
-			reply[entry.Key] = entry.Value;
+		AddEntry(reply, Territory);
 		reply["ResearchList"] = Researches;
 		Dictionary<string, object> kingdom = EntryOf(State["Kingdoms"], "KingdomID", Territory["KingdomID"]);
 		reply["IsBeginnerKingdom"] = kingdom["IsBeginnerFlag"];
@@ -149,8 +148,7 @@ public partial class GameServer
 				reply["AddrResCode"] = KingdomAddrInfoCBData.ADDRRES_BEGINNER;
 				return;
 			}
-			foreach (KeyValuePair<string, object> entry in kingdom)
-				reply[entry.Key] = entry.Value;
+			AddEntry(reply, kingdom);
 			reply["AddrResCode"] = KingdomAddrInfoCBData.ADDRRES_SUCCESS;
 		}
 	}

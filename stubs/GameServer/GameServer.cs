@@ -163,6 +163,15 @@ public partial class GameServer
 		return Version.TryParse(clientVersion.Replace("Ver.", string.Empty), out version) ? version : new Version();
 	}
 
+	/// <summary>
+	/// Each key of a state entry goes out in the reply.
+	/// </summary>
+	private static void AddEntry(Dictionary<string, object> reply, Dictionary<string, object> entry)
+	{
+		foreach (KeyValuePair<string, object> pair in entry)
+			reply[pair.Key] = pair.Value;
+	}
+
 	private static bool Fail(Dictionary<string, object> reply, ResError resCode, string resMessage)
 	{
 		reply[ProtocolBase.RESCODE_KEYSTRING] = resCode;
