@@ -116,7 +116,7 @@ public class HttpNetworkManager : NetworkManagerBase, IHttpNetworkManager
 	public void CheckSession(Action<CommonCBData> callBack) { Send(new CheckSession(), callBack); }
 	public void ServerTime(Action<CommonCBData> callBack) { Send(new ServerTime(), callBack); }
 	public void DeleteUser(Action<CommonCBData> callBack) { Send(1007, callBack); }
-	public void UserInfo(Action<CommonCBData> callBack) { Send(1008, callBack); }
+	public void UserInfo(Action<CommonCBData> callBack) { Send(new UserInfo(), callBack); }
 	public void ChangeGameIDInfo(string password, string email, Action<CommonCBData> callBack) { Send(1009, callBack, "Password", password, "Email", email); }
 	public void CreateAccountID(GLEnum.LoginType type, string id, string token, Action<CommonCBData> callBack) { Send(1010, callBack, "Type", type, "ID", id, "Token", token); }
 	public void LoginEventInfo(Action<CommonCBData> callBack) { Send(1011, callBack); }

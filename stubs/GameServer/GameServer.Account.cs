@@ -1,4 +1,4 @@
-// Stand-in for the game server's account requests (not rebuilt): session, server time and language files.
+// Stand-in for the game server's account requests (not rebuilt): session, server time, user info and language files.
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -23,6 +23,16 @@ public partial class GameServer
 	private void ServerTime(Dictionary<string, object> request, Dictionary<string, object> reply)
 	{
 		reply["CurrServerTime"] = Now;
+	}
+
+	/// <summary>
+	/// The player's own user info.
+	/// </summary>
+	[Protocol(1008)]
+	private void UserInfo(Dictionary<string, object> request, Dictionary<string, object> reply)
+	{
+		foreach (string key in new string[] { "UserID", "NickName", "PrimaryTerritoryID", "TradeGoodsStoragePlus", "DiamondCount", "VIPPoint" })
+			reply[key] = Player[key];
 	}
 
 	/// <summary>

@@ -15,6 +15,9 @@ public class EnterTerritoryTests
 		Assert.Equal(new object[] { 20001L, "Aria's Keep", 30001L, 120L, 1, TheGame.Server.Player["DiamondCount"] }, new object[] { territory.TerritoryID,
 			territory.NameValue, territory.KingdomID, territory.GetArmUnitCount(1), territory.GetTechnologyLevel(2001), DM.Inst.UserInfoData.DiamondCount });
 		Assert.Equal("Castle", territory.GetLandData(GLEnum.TerritoryLandIndex.Land00).Building.Name);
+		// The user info the set-up asked: the seed player's, whose primary territory this is.
+		UserInfoData user = DM.Inst.UserInfoData;
+		Assert.Equal(new object[] { 10001L, "Aria", 20001L, true }, new object[] { user.UserID, user.NickName, user.PrimaryTerritoryID, territory.IsPrimaryTerritory });
 		Assert.Null(Play.Popup<LoadingPopup>());
 
 		TheGame.Server.Territory["GoldCount"] = 5000;

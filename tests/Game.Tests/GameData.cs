@@ -66,13 +66,13 @@ public static class GameData
 		finally { timeMgr.ServerTime = timeMgr.ServerTime.AddSeconds(-seconds); }
 	}
 
-	// A fresh current territory, as SetCurrentTerritory makes one, for a user with no VIP.
+	// A fresh current territory, as SetCurrentTerritory makes one, for the seed's user (no VIP).
 	public static TerritoryData NewTerritory()
 	{
+		TheGame.Start();
+		TheGame.ResetServerPlayer();
 		LoadCodeTables();
 		UserInfoData user = DM.Inst.UserInfoData;
-		user.VIPPoint = 0;
-		user.TradeGoodsStoragePlus = 0;
 		user.ExtractUserVIPEffectData(D("{}"));
 		user.CurrTerritoryData = new TerritoryData();
 		user.CurrTerritoryData.TerritoryID = 77;

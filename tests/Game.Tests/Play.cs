@@ -34,7 +34,7 @@ public static class Play
 	/// <summary>
 	/// The code tables loaded as at start-up, from the server's: the seed's, with the given ones (id,
 	/// JSON with ' for ") in their place, under a new code data version, so the game's saved tables
-	/// are refused and each is asked for again.
+	/// are refused and each is asked for again; then the user info.
 	/// </summary>
 	public static void LoadCodeData(params string[] tables)
 	{
@@ -54,6 +54,8 @@ public static class Play
 			load(replies.Add, true);
 		Assert.True(TheGame.PumpUntil(() => replies.Count == 11), "no reply");
 		Assert.All(replies, reply => Assert.Equal(0, reply.ResCode));
+		// Then the player's own user info, as the login scene asks it.
+		Assert.Equal(0, Request(net.UserInfo).ResCode);
 	}
 
 	/// <summary>

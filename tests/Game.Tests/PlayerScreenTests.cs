@@ -80,9 +80,10 @@ public class PlayerScreenTests : IDisposable
 		TheGame.Pump(1);
 		Assert.Equal(new object[] { "Bran", 1, false }, new object[] { whisper, closed, GL.Inst.PopupMgr.PopupList.Contains(popup) });
 
-		// Cora, a beginners' kingdom user: no guild row, the full frame; own name (the client's own user): no rows, the short frame
+		// Cora, a beginners' kingdom user: no guild row, the full frame; own name (the user info's): no rows, the short frame
 		Assert.Null(ChatUser("Nobody"));
-		foreach (ChattingUserData other in new[] { ChatUser("Cora"), new ChattingUserData { UserID = DM.Inst.UserInfoData.UserID, KingdomType = GLEnum.KingdomType.Beginner } })
+		Play.Request(GL.Inst.HttpNetMgr.UserInfo);
+		foreach (ChattingUserData other in new[] { ChatUser("Cora"), ChatUser(DM.Inst.UserInfoData.NickName) })
 		{
 			bool me = other.UserID == DM.Inst.UserInfoData.UserID;
 			panel = Open<ChattingUserMngPopup>(p => p.m_chattingUserData = other).PopupRootObj.transform.Find("PopupPanel");

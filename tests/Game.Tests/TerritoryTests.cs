@@ -30,7 +30,8 @@ public class TerritoryTests
 		TerritoryData t = NewTerritory();
 		Resources(1500, 0);
 		t.TradeGoodsStorageCount = 3;
-		DM.Inst.UserInfoData.TradeGoodsStoragePlus = 1;
+		TheGame.Server.Player["TradeGoodsStoragePlus"] = 1L;
+		Play.Request(GL.Inst.HttpNetMgr.UserInfo);
 		t.HeroDrillStorageCount = 100;
 		Assert.Equal(4, t.UIGoodsCount);
 		Assert.Equal(4, t.UIHeroDrillCount);
@@ -47,7 +48,8 @@ public class TerritoryTests
 		Land(1, "{'BuildingType':3,'BuildingLevel':1,'BuildingStatus':1}");
 		TX.ExtractTechResearchData(1, D("{'TechLevel':2}"));
 		TX.ExtractItemUsingDataList(D("{'ItemUsingList':[{'ItemUsingID':1,'ShopItemID':10,'ItemCount':0.3}]}"));
-		DM.Inst.UserInfoData.VIPPoint = 100;
+		TheGame.Server.Player["VIPPoint"] = 100L;
+		Play.Request(GL.Inst.HttpNetMgr.UserInfo);
 		DM.Inst.UserInfoData.ExtractUserVIPEffectData(D("{'UserVIPEffectList':[{'EffectType':3,'EffectValue':0.05}]}"));
 		// (100 all) x (1 + 0.2 tech + 0.3 item + 0.1 VIP + 0.05 user VIP); food adds the farm's 50.
 		Assert.Equal(165, t.GoldCountPerHourFromEffectValue, 6);
