@@ -731,7 +731,7 @@ public class BattleBoardUI : MonoBehaviour {
                             localPos.x -= (sirroundGap * posFactor * ((i / 2) + (i % 2)));
 
                             subObj.transform.localEulerAngles = new Vector3(0, 0, ((i == 0) ? (0) : (surroundRateGap * calc * posFactor)));
-                            subUI.SetIconRotation(new Vector3(0, 0, -1 * surroundRateGap * calc * posFactor));
+                            subUI.SetIconRotation(new Vector3(0, 0, ((i == 0) ? (0) : (-1 * surroundRateGap * calc * posFactor))));
                             
                             subObj.transform.localPosition = localPos;
                         }
@@ -776,7 +776,7 @@ public class BattleBoardUI : MonoBehaviour {
                             localPos.x += (sirroundGap * posFactor * ((i / 2) + (i % 2)));
 
                             subObj.transform.localEulerAngles = new Vector3(0, 0, (i == 0) ? (0) : (-1 * surroundRateGap * calc * posFactor));
-                            subUI.SetIconRotation(new Vector3(0, 0, surroundRateGap * calc * posFactor));
+                            subUI.SetIconRotation(new Vector3(0, 0, (i == 0) ? (0) : (surroundRateGap * calc * posFactor)));
                             
                             subObj.transform.localPosition = localPos;
                         }

@@ -1125,8 +1125,8 @@ public partial class ConfigData
                 dictBundleData.Add(bt, bundleVersion);
         }
 
-        RestoreDefaultValue();      // 지정된 값 입력
         ConfigData.CPlayerPrefs.DeleteAll();
+        RestoreDefaultValue();      // 지정된 값 입력
 
         foreach (GLEnum.BundleType bt in dictBundleData.Keys)
         {

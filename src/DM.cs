@@ -2377,9 +2377,12 @@ public class DM
 
 			string filePath												= path + name;
 			FileStream fs												= new FileStream(filePath, FileMode.Create, FileAccess.Write);
-			fs.Write(data, 0, data.Length);
-			fs.Flush();
-			fs.Close();
+			try
+			{	fs.Write(data, 0, data.Length);
+				fs.Flush();
+			}
+			finally
+			{	fs.Close();	}
 			GL.Inst.DebugLog(string.Format("FileManager::SaveFileData({0}): [{1}] bytes.", filePath, data.Length));
 		}
 		/// <summary>

@@ -287,7 +287,7 @@ public class GL
 	{
 		get 
 		{ 
-#if UNITY_EDITOR || !BRIREVAN_RELEASE_KAKAO || !BRIREVAN_RELEASE_NOX
+#if UNITY_EDITOR || (!BRIREVAN_RELEASE_KAKAO && !BRIREVAN_RELEASE_NOX)
 			return true;
 #else
 			return false;
@@ -300,7 +300,7 @@ public class GL
 	{
 		get 
 		{
-#if UNITY_EDITOR || !BRIREVAN_RELEASE_KAKAO || BRIREVAN_RELEASE_NOX
+#if UNITY_EDITOR || !BRIREVAN_RELEASE_NOX
 			return false;
 #else
 			return true;

@@ -23,6 +23,7 @@ public class GuildData
 	public double			GetIncreasingTradeGoodsEffectValue		{ get { return 1d + GetBuffEffectValue(GLEnum.GuildBuffEffectType.IncreasingTradeGoods); } }
 	public double			GetReducingBuildingTimeEffectValue		{ get { return 1d - GetBuffEffectValue(GLEnum.GuildBuffEffectType.ReducingBuildingTime); } }
 	public double			GetReducingResearchTimeEffectValue		{ get { return 1d - GetBuffEffectValue(GLEnum.GuildBuffEffectType.ReducingResearchTime); } }
+	public double			GetReducingDrillTimeEffectValue			{ get { return 1d - GetBuffEffectValue(GLEnum.GuildBuffEffectType.ReducingDrillTime); } }
 	#endregion
 
 	/// <summary>

@@ -21,8 +21,8 @@ public class HeroUnitData : System.IComparable<HeroUnitData>
 		m_ExpPoint	= data.ExpPoint;
 		m_HitPoint	= data.HitPoint;
 	}
-	// Copies the code-data row, for the per-territory copy of a hired hero.
-	protected HeroUnitData(HeroUnitData heroData) : this(heroData.m_Data)
+	// Copies the code-data row, for the per-territory copy of a hired hero or a family's lord.
+	public HeroUnitData(HeroUnitData heroData) : this(heroData.m_Data)
 	{
 	}
 

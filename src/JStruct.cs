@@ -30,7 +30,7 @@ public struct JStruct
 		/// </summary>
 		public override string ToString ()
 		{
-			return string.Format ("ResCode : {0}, ResMessage : {1}, LastNoticeID : {2}, ClientVersion : {2}, MarketURL : {3}, CodeDataVersion : {4}, State : {5}, StateStartTime : {6}, StateDurationTime : {7}"
+			return string.Format ("ResCode : {0}, ResMessage : {1}, ClientVersion : {2}, MarketURL : {3}, CodeDataVersion : {4}, State : {5}, StateStartTime : {6}, StateDurationTime : {7}"
 				, this.ResCode, this.ResMessage, this.ClientVersion, this.MarketURL, this.CodeDataVersion, this.State, this.StateStartTime, this.StateDurationTime);
 		}
 	}

@@ -408,9 +408,13 @@ public class KingdomDataSerializer
         landData.TerritoryID = JsonUtil.GetLongValue(dataDict, KEY_TID);
         landData.TerritoryNameValue = JsonUtil.GetStringValue(dataDict, KEY_TNAME);
         landData.LordHeroData = DM.Inst.GetHeroUnitData(JsonUtil.GetIntValue(dataDict, KEY_LORDHEROID, -1));
-        // The level is forced to 0 right after the lookup, so whatever level the hero data held,
-        // family entries always show level 0.
-        landData.LordHeroData.Level = 0;
+        // Family entries show their lord at level 0, on a copy so the hero table keeps its level;
+        // -1 (no lord hero) gives none.
+        if (landData.LordHeroData != null)
+        {
+            landData.LordHeroData = new HeroUnitData(landData.LordHeroData);
+            landData.LordHeroData.Level = 0;
+        }
         landData.OccupyStartTime = GL.Inst.TimeMgr.ParseExact(JsonUtil.GetStringValue(dataDict, KEY_OCCUPYSTARTTIME));
         landData.LandState = (GLEnum.KingdomLandState)JsonUtil.GetIntValue(dataDict, KEY_STATE);
         landData.StateStartTime = GL.Inst.TimeMgr.ParseExact(JsonUtil.GetStringValue(dataDict, KEY_STATESTARTTIME));

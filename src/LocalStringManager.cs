@@ -386,7 +386,7 @@ public class LocalStringManager : MonoBehaviour
 						{
 							string dateformatString = string.Format("{{{0}:{1}}}", i, dateUIType);
 							string defaultFormatString = string.Format("{{{0}}}", i);
-							formatData.Replace(dateformatString, defaultFormatString);
+							formatData = formatData.Replace(dateformatString, defaultFormatString);
 						}
 
 						// Parsed with the invariant culture so the device locale cannot change how

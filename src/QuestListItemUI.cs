@@ -221,6 +221,7 @@ public class QuestListItemUI : PopupCommonItemUIBase, IComparable<QuestListItemU
 	protected void SetRewardItemData()
 	{
 		var rewardList = m_UserQuestData.MissionData.GetRewardDataList();
+		m_RewardMessageLabelObj.SetActive(false);
 		if(rewardList.Count == 0)
 		{
 			m_RewardMessageLabelObj.SetActive(true);
@@ -380,7 +381,8 @@ public class QuestListItemUI : PopupCommonItemUIBase, IComparable<QuestListItemU
 	}
 
 	/// <summary>
-	/// Replays the scene only when the log says it has already ended; otherwise nothing happens.
+	/// Replays the scene only when the log says it has already ended; otherwise only the loading
+	/// popup goes.
 	/// </summary>
 	void AgainVisualNovelLogListCallBack(CommonCBData cbData)
 	{
@@ -393,6 +395,10 @@ public class QuestListItemUI : PopupCommonItemUIBase, IComparable<QuestListItemU
 					m_UserQuestData,
 					GL.Inst.SceneMgr.CurrSceneType); 
 				GL.Inst.SceneMgr.CurrScene.LaunchNextScene(GLEnum.SceneType.VisualNovelScene, false);
+			}
+			else
+			{
+				GL.Inst.HideLoadingPopup();
 			}
 		}
 	}
@@ -519,6 +525,7 @@ public class QuestListItemUI : PopupCommonItemUIBase, IComparable<QuestListItemU
 					break;
 				
 				default:
+					GL.Inst.HideLoadingPopup();
 					GL.Inst.ShowNoResCodeAlertPopup();
 					break;
 			}

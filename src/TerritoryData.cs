@@ -1373,7 +1373,7 @@ public partial class TerritoryData : IArmCorpsData
         // Lord item reductions add to the same total as the buff and shop item reductions.
         fReducingRateEffectValue += GetLordItemBuffEffectValue(GLEnum.BuffEffectType.ReducingDrillTime, heroData);
         // The guild factor is applied to the combined multiplier.
-        return (1d - fReducingRateEffectValue) * DM.Inst.GuildData.GetReducingResearchTimeEffectValue;
+        return (1d - fReducingRateEffectValue) * DM.Inst.GuildData.GetReducingDrillTimeEffectValue;
     }
     #endregion
 

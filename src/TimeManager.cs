@@ -102,7 +102,7 @@ public class TimeManager : MonoBehaviour
     {
         get
         {
-            return new DateTime(2017,1,1).AddHours( m_TimeZoneDiffHours ).ToString(ONLYTIMEWITHOUTSECOND_FORMAT);
+            return ((m_TimeZoneDiffHours < 0) ? "-" : "") + new DateTime(2017,1,1).AddHours( Math.Abs(m_TimeZoneDiffHours) ).ToString(ONLYTIMEWITHOUTSECOND_FORMAT);
         }
     }
     
@@ -169,7 +169,7 @@ public class TimeManager : MonoBehaviour
 
         try
         {
-            DateTime nowServerTime = new DateTime(m_ServerTime.Year, m_ServerTime.Month, m_ServerTime.Day);
+            DateTime nowServerTime = ServerTime.Date;
             DateTime parseTime = DateTime.ParseExact(timeStr,"H:mm:ss", CultureInfo.InvariantCulture);
 
             nowServerTime = nowServerTime.AddHours(parseTime.Hour);
@@ -284,7 +284,7 @@ public class TimeManager : MonoBehaviour
             startTime = startTime.AddYears(ServerTime.Year - 1);
             startTime = startTime.AddMonths(ServerTime.Month - 1);
             startTime = startTime.AddDays(ServerTime.Day - 1);
-            if(startTime.AddSeconds(reqSeconds).Day > ServerTime.Day
+            if(startTime.AddSeconds(reqSeconds).Date > ServerTime.Date
             && startTime > ServerTime)
                 startTime = startTime.AddDays(-1);
         }
@@ -335,7 +335,7 @@ public class TimeManager : MonoBehaviour
             startTime = startTime.AddDays(ServerTime.Day - 1);
 
             var startDt = startTime.AddSeconds(reqSeconds);
-            if (startDt.Day > ServerTime.Day
+            if (startDt.Date > ServerTime.Date
                 && startTime > ServerTime)
                 startTime = startTime.AddDays(-1);
 

@@ -64,11 +64,16 @@ public partial class GameServer
 	public Dictionary<string, object> Territory		{ get { return Dict(State["Territory"]); } }
 
 	/// <summary>
+	/// For tests only: how far the server's clock runs from real time.
+	/// </summary>
+	public static TimeSpan TestClockShift;
+
+	/// <summary>
 	/// The server's clock: Korean time, as TimeManager expects it, in whole seconds as its times are sent.
 	/// </summary>
 	private static DateTime Now
 	{
-		get { DateTime now = DateTime.UtcNow.AddHours(9); return now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond)); }
+		get { DateTime now = DateTime.UtcNow.AddHours(9) + TestClockShift; return now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond)); }
 	}
 
 	private static Dictionary<string, object> Dict(object value)

@@ -45,6 +45,9 @@ public class KingdomDataTests
 		Assert.Equal((300L, 2, 40, true), (status.LastTradeGoldCount, status.DailyTradingCount, status.PreferPoint, status.PrimaryTerritoryFlag));
 		KingdomData.FamilyData family = KS.DoJsonDeserializeFamilyData(d);
 		Assert.Equal((50, true, GLEnum.FamilyState.Family, 0), (family.Contribution, family.IsReqFamilyFlag, family.FamilyState, family.LordHeroData.Level));
+		// The family's lord shows level 0 while the hero table keeps its own; a family without a lord has none.
+		Assert.Equal(5, DM.Inst.GetHeroUnitData(1).Level);
+		Assert.Null(KS.DoJsonDeserializeFamilyData(D("{'Contribution':1}")).LordHeroData);
 		KS.DoJsonDeserializeKingdomLandData(terr, D("{'LandType':1,'Value1':8}"));
 		Assert.Equal((GLEnum.KingdomLandType.Shrine, 8, 4), (terr.LandType, terr.Value1, terr.BuildingCount));
 		Dictionary<string, object> troops = D("{'ArmUnitList':[{'UnitType':1,'UnitCount':5}],'DispatchedArmUnitList':[{'HiredID':11,'UnitCount':5}]}");

@@ -283,6 +283,21 @@ public class PlayerScreenTests : IDisposable
 		Assert.Equal(new object[] { dia + 20, 500L }, new object[] { DM.Inst.UserInfoData.DiamondCount, (long)Math.Round(DM.Inst.UserInfoData.CurrTerritoryData.GoldCount - gold) });
 		Assert.True(TheGame.PumpUntil(() => Sent(from, 1700) == 1 && Row(popup) == null));
 	}
+
+	[Fact]
+	public void AQuestRowReboundFromAQuestWithoutRewardsShowsTheNewRewardsAlone()
+	{
+		QuestListPopup popup = QuestList(0, "'MissionDataList':[", "'MissionDataList':[{'MissionID':102,'MissionTitleFmID':8,'ReqTime':0,'EndConditionList':[],'MissionRewardList':[]},");
+		Transform row = Row(popup), rewards = Find(row, "Anchor_M/Offset/DescriptionUI/RewardUI");
+		Dictionary<string, object> quest = (Dictionary<string, object>)((List<object>)TheGame.Server.Player["QuestList"])[0];
+		foreach (long mission in new[] { 102L, 101L })
+		{
+			quest["MissionID"] = mission;
+			Play.Request(cb => GL.Inst.HttpNetMgr.QuestList(cb));
+			TheGame.Pump(2);
+		}
+		Assert.Equal(new object[] { row, false, 2 }, new object[] { Row(popup), Shown(rewards, "LabelOffset/MessageLabel"), Clones(rewards, "RewardItemSrc").Count });
+	}
 	static AlertPopup Alert() { return Play.Popup<AlertPopup>(); }
 
 	// The seed's territory with Agriculture (2001) at level 1 and no research running (or its level 2 for the given seconds from now), resources for it, and a manage
@@ -488,9 +503,17 @@ public class PlayerScreenTests : IDisposable
 		Assert.True(TheGame.PumpUntil(() => Shown(row, "Anchor_R/Offset/ButtonUI/Invalid") && !Loading()));
 		Assert.Equal(2L, JsonUtil.GetLongValue((Dictionary<string, object>)((List<object>)TheGame.Server.Player["QuestList"])[0], "ProgressType"));
 
-		// the replay tab holds the finished quest; its profile replays the story
+		// the replay tab holds the finished quest; its profile replays the story, but not one whose log has no end yet
 		row = Row(QuestList(4, tab: GLEnum.QuestListType.Replay));
 		Assert.True(Shown(row, "Anchor_R/Offset/ButtonUI/Rewarded"));
+		object logs = TheGame.Server.Player["VisualNovelLogList"];
+		TheGame.Server.Player["VisualNovelLogList"] = new List<object>();
+		int from = TheGame.Server.Requests.Count;
+		Tap(row, "Anchor_L/Offset/ProfileUI/CommonQuestProfileUI(Clone)");
+		Play.Tap(Play.Popup<QuestProfilePopup>(), "AgainBtn");
+		Assert.True(TheGame.PumpUntil(() => Sent(from, 1710) == 1 && !Loading()));
+		Assert.Equal("TerritoryScene", Application.loadedLevelName);
+		TheGame.Server.Player["VisualNovelLogList"] = logs;
 		Tap(row, "Anchor_L/Offset/ProfileUI/CommonQuestProfileUI(Clone)");
 		Play.Tap(Play.Popup<QuestProfilePopup>(), "AgainBtn");
 		Assert.True(TheGame.PumpUntil(() => Application.loadedLevelName == "VisualNovelScene"));

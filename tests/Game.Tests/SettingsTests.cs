@@ -56,7 +56,7 @@ public class SettingsTests
 	}
 
 	[Fact]
-	public void SettingsSurviveARestartAndUnregisterKeepsOnlyTheBundleVersions()
+	public void SettingsSurviveARestartAndUnregisterRestoresTheDefaultsAndKeepsTheBundleVersions()
 	{
 		TheGame.Start();
 		ConfigData config = DM.Inst.ConfigData;
@@ -71,7 +71,7 @@ public class SettingsTests
 
 		config.Unregister();
 		restarted = Restart.ConfigData();
-		Assert.Equal(new object[] { 60, true, null, 4 },
+		Assert.Equal(new object[] { 30, true, null, 4 },
 			new object[] { restarted.FrameRate, restarted.BGMOn, restarted.LoadArmPresetData<Dictionary<int, long>>(), HeroProfileBundleVersion(restarted) });
 	}
 }
