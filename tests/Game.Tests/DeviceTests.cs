@@ -124,8 +124,7 @@ public class NotificationTests : ScreenTest
 	private static TerritoryData.TechResearchData StartResearch()
 	{
 		Play.LoadCodeData();
-		GL.Inst.TimeMgr.UpdateServerTime();
-		Assert.True(TheGame.PumpUntil(() => GL.Inst.TimeMgr.ServerTime > System.DateTime.UtcNow.AddHours(8)));
+		Ui.SyncClock(System.TimeSpan.Zero);
 		Assert.Equal(0, Play.Request(callBack => GL.Inst.HttpNetMgr.StartTechResearch(2001, callBack)).ResCode);
 		return DM.Inst.UserInfoData.CurrTerritoryData.GetResearchData(2001);
 	}

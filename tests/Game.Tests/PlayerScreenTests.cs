@@ -41,8 +41,7 @@ public class PlayerScreenTests : IDisposable
 	static TerritoryData Enter(params string[] tables)
 	{
 		Play.LoadCodeData(tables);
-		GL.Inst.TimeMgr.UpdateServerTime();
-		Assert.True(TheGame.PumpUntil(() => Math.Abs((GL.Inst.TimeMgr.ServerTime - DateTime.UtcNow.AddHours(9)).TotalSeconds) < 2));
+		Ui.SyncClock(TimeSpan.Zero);
 		GL.Inst.SceneMgr.LaunchScene(GLEnum.SceneType.KingdomScene);
 		GL.Inst.RequestSetCurrentTerritory(20001);
 		Assert.True(TheGame.PumpUntil(() => Application.loadedLevelName == "TerritoryScene"));

@@ -22,6 +22,16 @@ public static class Ui
 		GL.Inst.LocalStringMgr.Init();
 	}
 
+	/// <summary>
+	/// The game's clock synced through its own requests to the server's, shifted by the given time from real time.
+	/// </summary>
+	public static void SyncClock(TimeSpan shift)
+	{
+		GameServer.TestClockShift = shift;
+		GL.Inst.TimeMgr.UpdateServerTime();
+		Assert.True(TheGame.PumpUntil(() => Math.Abs((GL.Inst.TimeMgr.ServerTime - DateTime.UtcNow.AddHours(9) - shift).TotalSeconds) < 2 && Play.Popup<LoadingPopup>() == null));
+	}
+
 	public static string At(double seconds) { return GL.Inst.TimeMgr.DateTimeString(GL.Inst.TimeMgr.ServerTime.AddSeconds(seconds)); }
 
 	/// <summary>
@@ -165,20 +175,12 @@ public class EventScreenTests : ScreenTest
 		Assert.Equal(4, Rows(popup).Count);
 	}
 
-	// The game's clock synced to the server's, shifted by the given time from real time.
-	private static void SyncClock(TimeSpan shift)
-	{
-		GameServer.TestClockShift = shift;
-		GL.Inst.TimeMgr.UpdateServerTime();
-		Assert.True(TheGame.PumpUntil(() => Math.Abs((GL.Inst.TimeMgr.ServerTime - DateTime.UtcNow.AddHours(9) - shift).TotalSeconds) < 2 && Play.Popup<LoadingPopup>() == null));
-	}
-
 	[Fact]
 	public void ADailyEventRunningPastMidnightShowsItsEndOnAMonthsLastDay()
 	{
 		// 01:00:30 on 31 January: the daily event from 22:00 for four hours started the evening before.
 		Ui.Start();
-		SyncClock(new DateTime(2027, 1, 31, 1, 0, 30) - DateTime.UtcNow.AddHours(9));
+		Ui.SyncClock(new DateTime(2027, 1, 31, 1, 0, 30) - DateTime.UtcNow.AddHours(9));
 		try
 		{
 			EventMainPopup popup = OpenEvents("{'EventDataList':[{'EventType':2,'MarketType':-1,'StartTime':'0001-01-01 22:00:00','DurationTime':14400}]}");
@@ -186,7 +188,7 @@ public class EventScreenTests : ScreenTest
 		}
 		finally
 		{
-			SyncClock(TimeSpan.Zero);
+			Ui.SyncClock(TimeSpan.Zero);
 		}
 	}
 }
